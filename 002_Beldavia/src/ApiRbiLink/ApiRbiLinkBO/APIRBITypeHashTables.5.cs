@@ -11,27 +11,10 @@ namespace Beldavia.ApiRbiLink.ApiRbiLinkBO
 	/// first access, cached in a static field, and the same instance is returned to every caller
 	/// afterwards. Any change a caller makes to a returned table is seen by all later callers.
 	/// </summary>
-	public class APIRBITypeHashTables
+	public partial class APIRBITypeHashTables
 	{
 		#region declaration
 
-		static private Hashtable _cuiAusteniticStainlessSteelsFromE2G;
-		static private Hashtable _cuiCarbonLowAlloySteelsToE2G;
-		static private Hashtable _cuiCarbonLowAlloySteelsFromE2G;
-		static private Hashtable _externalAusteniticStainlessSteelsToE2G;
-		static private Hashtable _externalAusteniticStainlessSteelsFromE2G;
-		static private Hashtable _externalCuiCarbonLowAlloySteelsToE2G;
-		static private Hashtable _externalCuiCarbonLowAlloySteelsFromE2G;
-		static private Hashtable _brittleFractureBaseToE2G;
-		static private Hashtable _brittleFractureBaseFromE2G;
-		static private Hashtable _885FToE2G;
-		static private Hashtable _885FFromE2G;
-		static private Hashtable _lowTemperatureBrittleFractureToE2G;
-		static private Hashtable _lowTemperatureBrittleFractureFromE2G;
-		static private Hashtable _sigmaPhaseToE2G;
-		static private Hashtable _sigmaPhaseFromE2G;
-		static private Hashtable _temperEmbrittlementToE2G;
-		static private Hashtable _temperEmbrittlementFromE2G;
 
 		#endregion
 

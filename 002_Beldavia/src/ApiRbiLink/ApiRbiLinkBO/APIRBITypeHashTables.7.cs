@@ -6,23 +6,12 @@ namespace Beldavia.ApiRbiLink.ApiRbiLinkBO
 	/// Static lookup tables that map field names between the asset-integrity families and the
 	/// external RBI calculator, each built on first access and then reused.
 	/// </summary>
-	public class APIRBITypeHashTables
+	public partial class APIRBITypeHashTables
 	{
         /// <summary>
         /// Each backing field stays null until its property is first read; the getters take no
         /// lock, so two threads reading at once may each build a table.
         /// </summary>
-        private static Hashtable _inspectionPlanningToE2G;
-        private static Hashtable _consequenceComponentFromE2G;
-        private static Hashtable _consequenceComponentToE2G;
-        private static Hashtable _consequenceCalcResultsFromE2G;
-        private static Hashtable _consequenceCalcResultsToE2G;
-        private static Hashtable _thinningRecommendationFromE2G;
-        private static Hashtable _crackingRecommendationFromE2G;
-        private static Hashtable _externalRecommendationFromE2G;
-        private static Hashtable _hthaRecommendationFromE2G;
-		private static Hashtable _inspEffecToInspHistory;
-		private static Hashtable _equipmentToE2G;
 
         public static Hashtable InspectionPlanningToE2G
         {

@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using Beldavia.Core.InstalledModuleManager.Client;
+using Beldavia.Core.Security.ApplicationUser;
+using Beldavia.Platform;
+using Beldavia.Registry.Framework;
+
+namespace Beldavia.Host
+{
+    /// <summary>
+    /// The start. Stands in for the host platform's program: signs in the user of the settings file,
+    /// registers the launchers and menu items that the settings file lists, and opens the main window
+    /// on a beldavia:// URL (default beldavia://RBICLIENT).
+    /// </summary>
+    public static class Program
+    {
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            BeldaviaApplicationContext.Current.User = new ApplicationUser(HostSettings.Get("User", "admin"));
+            List<IFrameworkMenuItem> menuItems = Register();
+
+            Application.EnableVisualStyles();
+            string url = args.Length > 0 ? args[0] : "beldavia://RBICLIENT";
+            MainFrameworkWindow window = new MainFrameworkWindow();
+            foreach (IFrameworkMenuItem item in menuItems)
+                window.AddMenuItem(item.Caption, item.Url, item.Icon);
+            window.Shown += delegate { window.Navigate(url); };
+            Application.Run(window);
+            return 0;
+        }
+
+        /// <summary>Registers the launchers; returns the menu items. A type that is not built is reported and left out.</summary>
+        public static List<IFrameworkMenuItem> Register()
+        {
+            List<IFrameworkMenuItem> items = new List<IFrameworkMenuItem>();
+            foreach (KeyValuePair<string, string> entry in HostSettings.All)
+            {
+                int dot = entry.Key.IndexOf('.');
+                if (dot < 0) continue;
+                string kind = entry.Key.Substring(0, dot).ToLowerInvariant();
+                if (kind != "launcher" && kind != "menuprovider" && kind != "menuitem") continue;
+                Type type = Type.GetType(entry.Value, false, true);
+                if (type == null)
+                {
+                    Console.Error.WriteLine("Not built: " + entry.Value);
+                    continue;
+                }
+                if (kind == "launcher")
+                    UrlLauncherRegistry.Register(entry.Key.Substring(dot + 1), type);
+                else if (kind == "menuitem")
+                    items.Add((IFrameworkMenuItem)Activator.CreateInstance(type, true));
+                else
+                    items.AddRange(((IFrameworkMenuItemProvider)Activator.CreateInstance(type, true)).GetMenus());
+            }
+            return items;
+        }
+    }
+}
