@@ -4,12 +4,14 @@ using Beldavia.Core.Internals;
 using Beldavia.Integration.SAP.Connector.BusinessObject;
 using Beldavia.Integration.SAP.Connector.Client;
 using Beldavia.Integration.SAP.Connector.DataClasses;
-using Beldavia.Platform;
 using Xunit;
 
 namespace Beldavia.Tests.Integration
 {
-    /// <summary>The server side of the SAP connector (ConnectorBL) over RFC and over the web service, on work orders made here.</summary>
+    /// <summary>
+    /// The server side of the SAP connector (ConnectorBL) over RFC and over the web service, on work orders made here;
+    /// RFCUSER is a user of the SAP system stand-in in host/Beldavia.Host.settings.
+    /// </summary>
     public abstract class SapConnectorTests
     {
         private readonly ConnectorType _type;
@@ -19,7 +21,6 @@ namespace Beldavia.Tests.Integration
         {
             _type = type;
             _connection = connection;
-            HostSettings.Set("sap.user.RFCUSER.password", "secret");
         }
 
         protected ConnectorBL Connector = new ConnectorBL();

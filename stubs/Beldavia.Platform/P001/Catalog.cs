@@ -30,6 +30,7 @@ namespace Beldavia.Core.Catalog.Manager
 
 	public partial class CatalogManager
 	{
+		private static readonly object _seedLock = new object();
 		private static string _seededRoot;
 
 		public CatalogManager(ApplicationUser user)
@@ -45,10 +46,13 @@ namespace Beldavia.Core.Catalog.Manager
 			get
 			{
 				string root = Path.Combine(HostSettings.DataFolder, "Catalog");
-				if (_seededRoot != root)
+				lock (_seedLock)
 				{
-					Seed(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Catalog"), root);
-					_seededRoot = root;
+					if (_seededRoot != root)
+					{
+						Seed(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Catalog"), root);
+						_seededRoot = root;
+					}
 				}
 				return root;
 			}
