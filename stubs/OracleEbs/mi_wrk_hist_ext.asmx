@@ -1,1 +1,2 @@
+<%-- Stand-in for an Oracle EBS SOA Provider service (see the .cs beside it). --%>
 <%@ WebService Language="C#" Class="OracleEbs.WorkHistoryExtraction, OracleEbs" %>
