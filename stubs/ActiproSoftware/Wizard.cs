@@ -145,6 +145,7 @@ namespace ActiproSoftware.Wizard
             page.Visible = false;
             _pageArea.Controls.Add(page);
             if (_selectedPage == null) SelectedPage = page;
+            else UpdateButtons();
         }
 
         internal void UpdateButtons()

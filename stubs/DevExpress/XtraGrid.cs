@@ -225,6 +225,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         protected BaseView()
         {
+            // Its own binding context: the rows are there as soon as the data source is set, before
+            // the grid is placed on a form.
+            Grid.BindingContext = new BindingContext();
             Grid.AllowUserToAddRows = false;
             Grid.AllowUserToDeleteRows = false;
             Grid.AutoGenerateColumns = false;
@@ -535,9 +538,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             ColumnsChanged();
         }
 
+        /// <summary>Sizes the columns to their contents (with ColumnAutoWidth they fill the width instead).</summary>
         public void BestFitColumns()
         {
-            Grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
+            if (!_optionsView.ColumnAutoWidth) Grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
         }
 
         public override void BeginInit() { _initCount++; }
@@ -557,7 +561,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 DataGridViewColumn gridColumn;
                 if (column.ColumnEdit is RepositoryItemHyperLinkEdit)
-                    gridColumn = new DataGridViewLinkColumn { TrackVisitedState = false };
+                    gridColumn = new DataGridViewLinkColumn();
                 else if (FieldType(column.FieldName) == typeof(bool))
                     gridColumn = new DataGridViewCheckBoxColumn();
                 else
@@ -741,8 +745,16 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (CustomDrawCell != null) CustomDrawCell(this, args);
             if (args.Handled) { e.Handled = true; return; }
             if (cell.CellButtonRect.IsEmpty) return;
-            e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
+            // The cell is drawn here with its text moved right of the expand button.
+            bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            using (Brush back = new SolidBrush(selected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor))
+                e.Graphics.FillRectangle(back, e.CellBounds);
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.Border);
             Rectangle box = cell.CellButtonRect;
+            DataGridViewLinkColumn linkColumn = Grid.Columns[e.ColumnIndex] as DataGridViewLinkColumn;
+            Color color = selected ? e.CellStyle.SelectionForeColor : linkColumn != null ? linkColumn.LinkColor : e.CellStyle.ForeColor;
+            Rectangle text = new Rectangle(box.Right + 3, e.CellBounds.Y, Math.Max(0, e.CellBounds.Right - box.Right - 3), e.CellBounds.Height);
+            TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue), e.CellStyle.Font, text, color, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             e.Graphics.FillRectangle(Brushes.White, box);
             e.Graphics.DrawRectangle(Pens.Gray, box);
             int middle = box.Y + box.Height / 2;

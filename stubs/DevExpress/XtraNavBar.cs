@@ -156,6 +156,7 @@ namespace DevExpress.XtraNavBar
         private readonly OptionsNavPane _optionsNavPane = new OptionsNavPane();
         private readonly ToolTip _toolTip = new ToolTip();
         private int _initCount;
+        private bool _rebuildPending;
 
         public NavBarControl()
         {
@@ -180,10 +181,20 @@ namespace DevExpress.XtraNavBar
         public void BeginUpdate() { BeginInit(); }
         public void EndUpdate() { EndInit(); }
 
-        /// <summary>Lays the groups and their links out again from the current state.</summary>
+        /// <summary>
+        /// Lays the groups and their links out again from the current state; once shown, this
+        /// happens after the current event (a link's click handler may change the items).
+        /// </summary>
         internal void Rebuild()
         {
-            if (_initCount > 0) return;
+            if (_initCount > 0 || _rebuildPending) return;
+            if (!IsHandleCreated) { LayOutLinks(); return; }
+            _rebuildPending = true;
+            BeginInvoke((MethodInvoker)delegate { _rebuildPending = false; LayOutLinks(); });
+        }
+
+        private void LayOutLinks()
+        {
             SuspendLayout();
             while (Controls.Count > 0) Controls[0].Dispose();
             int top = 0;

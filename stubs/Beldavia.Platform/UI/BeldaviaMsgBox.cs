@@ -48,6 +48,7 @@ namespace Beldavia.Common.BeldaviaMsgBox
             BeldaviaMsgBoxButton.Yes, BeldaviaMsgBoxButton.YesAll, BeldaviaMsgBoxButton.No, BeldaviaMsgBoxButton.NoAll,
             BeldaviaMsgBoxButton.OK, BeldaviaMsgBoxButton.Save, BeldaviaMsgBoxButton.Undo, BeldaviaMsgBoxButton.Cancel
         };
+        private static readonly string[] Captions = { "Yes", "Yes to All", "No", "No to All", "OK", "Save", "Undo", "Cancel" };
 
         private BeldaviaMsgBoxButton _result = BeldaviaMsgBoxButton.None;
 
@@ -79,11 +80,12 @@ namespace Beldavia.Common.BeldaviaMsgBox
             row.FlowDirection = FlowDirection.RightToLeft;
             row.SetBounds(12, top, textWidth + 44, 32);
             List<Button> shown = new List<Button>();
-            foreach (BeldaviaMsgBoxButton kind in Order)
+            for (int i = 0; i < Order.Length; i++)
             {
+                BeldaviaMsgBoxButton kind = Order[i];
                 if ((buttons & FlagFor(kind)) == 0) continue;
                 Button button = new Button();
-                button.Text = kind.ToString();
+                button.Text = Captions[i];
                 BeldaviaMsgBoxButton pressed = kind;
                 button.Click += delegate { _result = pressed; Close(); };
                 shown.Add(button);
@@ -93,7 +95,7 @@ namespace Beldavia.Common.BeldaviaMsgBox
             if (shown.Count == 0)
             {
                 Button ok = new Button();
-                ok.Text = BeldaviaMsgBoxButton.OK.ToString();
+                ok.Text = "OK";
                 ok.Click += delegate { _result = BeldaviaMsgBoxButton.OK; Close(); };
                 shown.Add(ok);
             }
