@@ -1,3 +1,2 @@
-// Stand-in for ActiproSoftware: namespaces the parts import.
-namespace ActiproSoftware.Wizard { internal partial class NamespacePlaceholder { } }
+// Stand-in for ActiproSoftware: namespaces the parts import but take no type from.
 namespace ActiproSoftware.UIStudio.Dock { internal partial class NamespacePlaceholder { } }

@@ -1,32 +1,11 @@
-// Stand-in for DevExpress: namespaces the parts import.
-namespace DevExpress { internal partial class NamespacePlaceholder { } }
+// Stand-in for DevExpress: namespaces the parts import but take no type from.
 namespace DevExpress.Data { internal partial class NamespacePlaceholder { } }
 namespace DevExpress.Data.Filter { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.Utils { internal partial class NamespacePlaceholder { } }
 namespace DevExpress.Utils.Drawing { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.Utils.Menu { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.XtraBars { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.XtraBars.Docking { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.XtraBars.Ribbon { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.XtraEditors { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.XtraEditors.Controls { internal partial class NamespacePlaceholder { } }
 namespace DevExpress.XtraEditors.DXErrorProvider { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.XtraEditors.Repository { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.XtraGrid { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.XtraGrid.Columns { internal partial class NamespacePlaceholder { } }
 namespace DevExpress.XtraGrid.Views.BandedGrid { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.XtraGrid.Views.Base { internal partial class NamespacePlaceholder { } }
 namespace DevExpress.XtraGrid.Views.Card { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.XtraGrid.Views.Grid { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.XtraGrid.Views.Grid.ViewInfo { internal partial class NamespacePlaceholder { } }
 namespace DevExpress.XtraGrid.Views.Layout { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.XtraLayout { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.XtraLayout.Utils { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.XtraNavBar { internal partial class NamespacePlaceholder { } }
 namespace DevExpress.XtraPrinting { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.XtraTab { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.XtraTreeList { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.XtraTreeList.Columns { internal partial class NamespacePlaceholder { } }
 namespace DevExpress.XtraTreeList.Menu { internal partial class NamespacePlaceholder { } }
-namespace DevExpress.XtraTreeList.Nodes { internal partial class NamespacePlaceholder { } }
 namespace DevExpress.XtraTreeList.StyleFormatConditions { internal partial class NamespacePlaceholder { } }

@@ -73,7 +73,7 @@ namespace DevExpress.XtraLayout
                 int delta = value - Bounds.Y;
                 if (Owner != null && Owner.Root != null)
                 {
-                    foreach (BaseLayoutItem item in Owner.Root.Items)
+                    foreach (BaseLayoutItem item in Owner.Root.AllItems())
                     {
                         if (item == this) continue;
                         Rectangle r = item.Bounds;
@@ -100,7 +100,28 @@ namespace DevExpress.XtraLayout
         private readonly LayoutItemCollection _items;
         public LayoutControlGroup() { _items = new LayoutItemCollection(this); }
         public LayoutItemCollection Items { get { return _items; } }
-        internal void SetOwner(LayoutControl owner) { Owner = owner; foreach (BaseLayoutItem item in _items) item.Owner = owner; }
+
+        internal void SetOwner(LayoutControl owner)
+        {
+            Owner = owner;
+            foreach (BaseLayoutItem item in _items)
+            {
+                item.Owner = owner;
+                if (item is LayoutControlGroup) ((LayoutControlGroup)item).SetOwner(owner);
+            }
+        }
+
+        /// <summary>The items of this group and of the groups inside it (their bounds are all in the control's terms).</summary>
+        internal List<BaseLayoutItem> AllItems()
+        {
+            List<BaseLayoutItem> all = new List<BaseLayoutItem>();
+            foreach (BaseLayoutItem item in _items)
+            {
+                if (item is LayoutControlGroup) all.AddRange(((LayoutControlGroup)item).AllItems());
+                else all.Add(item);
+            }
+            return all;
+        }
     }
 
     public partial class LayoutAppearanceCollection
@@ -136,7 +157,8 @@ namespace DevExpress.XtraLayout
             // Designed bounds, with each hidden item's space given to a shown neighbour of the same span.
             Dictionary<BaseLayoutItem, Rectangle> bounds = new Dictionary<BaseLayoutItem, Rectangle>();
             List<BaseLayoutItem> hidden = new List<BaseLayoutItem>();
-            foreach (BaseLayoutItem item in _root.Items)
+            List<BaseLayoutItem> items = _root.AllItems();
+            foreach (BaseLayoutItem item in items)
             {
                 if (item.Shown) bounds[item] = item.Bounds;
                 else hidden.Add(item);
@@ -162,7 +184,7 @@ namespace DevExpress.XtraLayout
                 }
             }
             float sx = (float)ClientSize.Width / _root.Size.Width, sy = (float)ClientSize.Height / _root.Size.Height;
-            foreach (BaseLayoutItem item in _root.Items)
+            foreach (BaseLayoutItem item in items)
             {
                 LayoutControlItem controlItem = item as LayoutControlItem;
                 if (controlItem == null || controlItem.Control == null) continue;
