@@ -45,7 +45,7 @@ namespace Beldavia.RCM.Client
 			FMEAAnalysis analysis = new FMEAAnalysis(entity);
 
 //Load the equipment associated with this analysis.
-			Equipment.LoadAll(analysis);
+			Client.Equipment.LoadAll(analysis);
 
 //Load the Team Members
 			Command cmd = new Command(user);

@@ -1,0 +1,153 @@
+// Stand-in for the host platform's metadata tables: reads the data file metadata.txt (embedded in
+// the platform assembly) that lists the families, their fields, the relationship definitions and
+// the users and groups of the records store.
+//
+//   family <ID> | <caption>                   an entity family
+//   relationship <ID> | <caption>             a relationship family
+//     <FIELD> <type>[(length)] [id] [calc] [state] [| caption]   a field of the family above
+//         type: C character, T text, N number, I integer, L logical, D date
+//     <PREDECESSOR FAMILY> > <SUCCESSOR FAMILY>   a definition of the relationship family above
+//   record <FAMILY> | <FIELD>=<value>; ...     a record the store holds from the start (once per record ID)
+//   link <REL> | <FAMILY>:<ID> > <FAMILY>:<ID> a link between two such records
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Beldavia.Core.DataManager;
+using Beldavia.Core.Internals;
+using Beldavia.Core.Metadata;
+
+namespace Beldavia.Platform.Data
+{
+    internal static class MetadataFile
+    {
+        internal sealed class RecordLine
+        {
+            public string Family;
+            public List<KeyValuePair<string, string>> Values = new List<KeyValuePair<string, string>>();
+        }
+
+        /// <summary>The records and links (relationship, predecessor "FAMILY:ID", successor "FAMILY:ID") to hold from the start.</summary>
+        internal static readonly List<RecordLine> Records = new List<RecordLine>();
+        internal static readonly List<string[]> Links = new List<string[]>();
+
+        public static MetadataReader Read()
+        {
+            using (Stream stream = typeof(MetadataFile).Assembly.GetManifestResourceStream("Beldavia.Platform.Data.metadata.txt"))
+            using (StreamReader reader = new StreamReader(stream))
+                return Parse(reader);
+        }
+
+        private static MetadataReader Parse(TextReader reader)
+        {
+            MetadataReader metadata = new MetadataReader();
+            List<string[]> definitions = new List<string[]>();
+            Records.Clear();
+            Links.Clear();
+            Family current = null;
+            string line;
+            int number = 0;
+            while ((line = reader.ReadLine()) != null)
+            {
+                number++;
+                string text = line.Trim();
+                if (text.Length == 0 || text.StartsWith("#")) continue;
+                string caption = null;
+                int bar = text.IndexOf('|');
+                if (bar >= 0)
+                {
+                    caption = text.Substring(bar + 1).Trim();
+                    text = text.Substring(0, bar).Trim();
+                }
+                bool indented = char.IsWhiteSpace(line[0]);
+                if (!indented && (text.StartsWith("family ") || text.StartsWith("relationship ")))
+                {
+                    bool isRelationship = text.StartsWith("relationship ");
+                    current = isRelationship ? (Family)new RelationshipFamily() : new EntityFamily();
+                    current.ID = text.Substring(text.IndexOf(' ') + 1).Trim();
+                    current.Caption = caption ?? current.ID;
+                    if (isRelationship) metadata.RelationshipFamilies.Add(current);
+                    else metadata.EntityFamilies.Add(current);
+                }
+                else if (!indented && text.StartsWith("record ") && caption != null)
+                {
+                    RecordLine record = new RecordLine { Family = text.Substring(7).Trim() };
+                    foreach (string pair in caption.Split(';'))
+                    {
+                        int eq = pair.IndexOf('=');
+                        if (eq > 0) record.Values.Add(new KeyValuePair<string, string>(pair.Substring(0, eq).Trim(), pair.Substring(eq + 1).Trim()));
+                    }
+                    Records.Add(record);
+                }
+                else if (!indented && text.StartsWith("link ") && caption != null && caption.Contains(">"))
+                {
+                    string[] ends = caption.Split('>');
+                    Links.Add(new[] { text.Substring(5).Trim(), ends[0].Trim(), ends[1].Trim() });
+                }
+                else if (indented && current != null && text.Contains(">"))
+                {
+                    string[] ends = text.Split('>');
+                    definitions.Add(new[] { current.ID, ends[0].Trim(), ends[1].Trim(), number.ToString() });
+                }
+                else if (indented && current != null)
+                {
+                    current.Fields.Add(ParseField(current, text, caption, number));
+                }
+                else
+                {
+                    throw new FormatException("metadata.txt line " + number + ": " + line);
+                }
+            }
+            foreach (string[] d in definitions)
+            {
+                RelationshipDefinition definition = new RelationshipDefinition
+                {
+                    RelationshipFamily = (RelationshipFamily)metadata.RelationshipFamilies.FindItem(d[0]),
+                    PredecessorFamily = metadata.EntityFamilies.FindItem(d[1]) as EntityFamily,
+                    SuccessorFamily = metadata.EntityFamilies.FindItem(d[2]) as EntityFamily,
+                };
+                if (definition.PredecessorFamily == null || definition.SuccessorFamily == null)
+                    throw new FormatException("metadata.txt line " + d[3] + ": unknown family");
+                definition.ID = definition.RelationshipFamily.ID;
+                definition.Caption = definition.PredecessorFamily.ID + " > " + definition.SuccessorFamily.ID;
+                metadata.AddDefinition(definition);
+            }
+            return metadata;
+        }
+
+        private static MetadataField ParseField(Family family, string text, string caption, int number)
+        {
+            string[] words = text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length < 2) throw new FormatException("metadata.txt line " + number + ": " + text);
+            string type = words[1];
+            int length = 255;
+            int paren = type.IndexOf('(');
+            if (paren > 0)
+            {
+                length = int.Parse(type.Substring(paren + 1).TrimEnd(')'));
+                type = type.Substring(0, paren);
+            }
+            MetadataField field = new MetadataField
+            {
+                ID = words[0],
+                Caption = caption ?? words[0],
+                Family = family,
+                Length = length,
+                IsIDField = Array.IndexOf(words, "id") > 1,
+                IsCalculated = Array.IndexOf(words, "calc") > 1,
+                IsStateManagementField = Array.IndexOf(words, "state") > 1,
+            };
+            switch (type)
+            {
+                case "C": field.DataType = DataType.String; break;
+                case "T": field.DataType = DataType.Text; break;
+                case "N": field.DataType = DataType.Double; break;
+                case "I": field.DataType = DataType.Integer; break;
+                case "L": field.DataType = DataType.Logical; break;
+                case "D": field.DataType = DataType.DateTimeTz; break;
+                default: throw new FormatException("metadata.txt line " + number + ": type " + type);
+            }
+            if (field.IsIDField && family is EntityFamily) ((EntityFamily)family).IDFields.Add(field);
+            return field;
+        }
+    }
+}

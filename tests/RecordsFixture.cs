@@ -1,0 +1,23 @@
+using System;
+using System.IO;
+using Beldavia.Platform;
+using Xunit;
+
+namespace Beldavia.Tests
+{
+    /// <summary>Points the host's data folder at a new temporary folder, once for all tests that use records.</summary>
+    public class TempDataFolder
+    {
+        public TempDataFolder()
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "beldavia-tests-" + Guid.NewGuid().ToString("N"));
+            HostSettings.Set("DataFolder", Folder);
+        }
+
+        public string Folder { get; private set; }
+    }
+
+    /// <summary>Tests that read or write records share one store and run one at a time.</summary>
+    [CollectionDefinition("Records")]
+    public class RecordsCollection : ICollectionFixture<TempDataFolder> { }
+}
