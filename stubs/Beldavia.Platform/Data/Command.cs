@@ -105,6 +105,7 @@ namespace Beldavia.Core.DataManager
         public CommandParameter this[int index] { get { return _items[index]; } }
 
         public void Add(CommandParameter parameter) { _items.Add(parameter); }
+        public CommandParameter[] ToArray() { return _items.ToArray(); }
         public void Clear() { _items.Clear(); }
 
         /// <summary>Makes one parameter, without a value, for each (? ...) of the command text.</summary>
@@ -285,6 +286,13 @@ namespace Beldavia.Core.DataManager
         }
 
         public object[] ItemArray { get { return (object[])_values.Clone(); } }
+
+        /// <summary>The value of the named column; null when the row has no such column.</summary>
+        public object GetValue(string name)
+        {
+            RowsetColumn column = _columns.FindByUniqueID(name);
+            return column == null ? null : _values[column.Index];
+        }
     }
 
     public partial class RowsetRowCollection : IEnumerable<RowsetRow>

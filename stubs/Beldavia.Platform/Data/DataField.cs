@@ -43,7 +43,8 @@ namespace Beldavia.Core.DataManager
         }
 
         public object OriginalValue { get { return _original; } }
-        public object BaseValue { get { return _original; } }
+        /// <summary>The value in the field's base unit (the store keeps values in base units).</summary>
+        public object BaseValue { get { return Value; } set { Value = value; } }
         public bool IsDirty { get { return !Equals(_value, _original); } }
 
         internal void SetLoaded(object value)

@@ -39,6 +39,12 @@ namespace Beldavia.Core.DataManager
         public EntitySession Session { get { return _session; } }
         public bool IsNew { get { return Key == 0; } }
         public bool IsMarkedForDelete { get; internal set; }
+
+        /// <summary>The datasheet the record is shown with; null for its family's default one.</summary>
+        public string DatasheetID { get; set; }
+
+        /// <summary>The family's rules object; the stand-in's families have none.</summary>
+        public object CustomizationObject { get { return null; } }
         public bool IsDisposed { get; internal set; }
 
         public virtual bool IsDirty
@@ -77,6 +83,14 @@ namespace Beldavia.Core.DataManager
         }
 
         internal virtual void OnFieldChanged(DataField field) { }
+
+        /// <summary>Writes the record (an entity with every changed record linked to it).</summary>
+        public abstract void Update();
+
+        public void Update(UpdateMode mode) { Update(); }
+
+        /// <summary>Marks the record to be deleted by the next update (an entity with its links).</summary>
+        public void MarkForDelete() { IsMarkedForDelete = true; }
     }
 
     /// <summary>A record of an entity family.</summary>
@@ -85,6 +99,7 @@ namespace Beldavia.Core.DataManager
         internal readonly RelationshipCollection _predecessors = new RelationshipCollection();
         internal readonly RelationshipCollection _successors = new RelationshipCollection();
         private string _storedId = string.Empty;
+        internal object _storedStamp;
 
         public event EventHandler IDChanged;
         public event EventHandler NewRecordRefreshedAfterUpdate;
@@ -208,6 +223,7 @@ namespace Beldavia.Core.DataManager
             entity.Key = key;
             entity.Load(row);
             entity.SetStoredId(row["ENTY_ID"] as string);
+            entity._storedStamp = row["LAST_UPDT_DT"];
             return entity;
         }
 
@@ -222,7 +238,7 @@ namespace Beldavia.Core.DataManager
         }
 
         /// <summary>Writes this entity and every changed record linked to it (through loaded links, at any depth).</summary>
-        public void Update()
+        public override void Update()
         {
             Updater updater = new Updater(ApplicationUser);
             HashSet<Entity> seen = new HashSet<Entity>();
@@ -249,9 +265,46 @@ namespace Beldavia.Core.DataManager
 
         public void Update(UpdateMode mode) { Update(); }
 
+        /// <summary>A new entity of the same family (and session) with the same field values, but for the fields named.</summary>
+        public Entity Copy() { return Copy(new string[0]); }
+
+        public Entity Copy(long[] excludedFieldKeys)
+        {
+            List<string> excluded = new List<string>();
+            foreach (long key in excludedFieldKeys)
+            {
+                DataField field = Fields.FindItem(key);
+                if (field != null) excluded.Add(field.ID);
+            }
+            return Copy(excluded.ToArray());
+        }
+
+        public Entity Copy(string[] excludedFieldIds)
+        {
+            Entity copy = Session != null ? NewEntity(Session, Family.Key) : NewEntity(ApplicationUser, Family.Key);
+            foreach (DataField field in Fields)
+                if (!field.MetadataField.IsCalculated && Array.IndexOf(excludedFieldIds, field.ID) < 0)
+                    copy.Fields[field.ID].Value = field.Value;
+            return copy;
+        }
+
+        /// <summary>Reads the fields again when the stored record was saved since they were read.</summary>
+        public void ReloadEntityIfChanged()
+        {
+            if (IsNew) return;
+            Dictionary<string, object> row = RecordStore.LoadRow(Family, Key);
+            if (row == null || Equals(row["LAST_UPDT_DT"], _storedStamp)) return;
+            Load(row);
+            SetStoredId(row["ENTY_ID"] as string);
+            _storedStamp = row["LAST_UPDT_DT"];
+        }
+
         #endregion
 
         #region Loading links
+
+        /// <summary>Loads the stored links of the entity in both directions.</summary>
+        public void LoadAllRelationships() { LoadLinks(null, true, true); }
 
         /// <summary>Loads the stored links in which this entity is the predecessor.</summary>
         public void LoadSuccessorRelationships() { LoadLinks(null, true, false); }
@@ -329,6 +382,8 @@ namespace Beldavia.Core.DataManager
         }
     }
 
+    public enum EntityProperty { Key, ID }
+
     /// <summary>A list of entities; bindable (IList) with DisplayMember "ID".</summary>
     public partial class EntityCollection : CollectionBase
     {
@@ -336,6 +391,15 @@ namespace Beldavia.Core.DataManager
         public void Remove(Entity entity) { List.Remove(entity); }
         public bool Contains(Entity entity) { return List.Contains(entity); }
         public Entity this[int index] { get { return (Entity)List[index]; } }
+
+        /// <summary>The entities whose key (or ID) is the value.</summary>
+        public EntityCollection Find(EntityProperty property, object value)
+        {
+            EntityCollection found = new EntityCollection();
+            foreach (Entity entity in List)
+                if (property == EntityProperty.Key ? entity.Key == Convert.ToInt64(value) : entity.ID == Convert.ToString(value)) found.Add(entity);
+            return found;
+        }
 
         public Entity FindItem(long key)
         {

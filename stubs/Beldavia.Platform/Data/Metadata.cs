@@ -40,6 +40,19 @@ namespace Beldavia.Core.Metadata
             get { return MetadataReader.Current.DefinitionsWhere(d => d.SuccessorFamily == this); }
         }
 
+        /// <summary>The relationship families that have a definition with this family at either end.</summary>
+        public FamilyCollection RelatedRelationshipFamilies
+        {
+            get
+            {
+                FamilyCollection families = new FamilyCollection();
+                foreach (RelationshipDefinition d in MetadataReader.Current.Definitions)
+                    if ((d.PredecessorFamily == this || d.SuccessorFamily == this) && families.FindItem(d.RelationshipFamily.Key) == null)
+                        families.Add(d.RelationshipFamily);
+                return families;
+            }
+        }
+
         /// <summary>The relationship definitions in which this family is the predecessor.</summary>
         public RelationshipDefinitionCollection Successors
         {
@@ -110,7 +123,7 @@ namespace Beldavia.Core.Metadata
         public bool IsIDField { get; internal set; }
         public bool IsStateManagementField { get; internal set; }
         public bool IsRequired { get; internal set; }
-        public string UnitOfMeasure { get; internal set; }
+        public Beldavia.Core.Uom.Uom UnitOfMeasure { get; internal set; }
     }
 
     public partial class MetadataFieldCollection : IEnumerable<MetadataField>
@@ -154,6 +167,33 @@ namespace Beldavia.Core.Metadata
         }
 
         public Family FindItem(long key) { return _items.Find(f => f.Key == key); }
+
+        /// <summary>The families whose ID (or caption, for Caption and Name) is the value.</summary>
+        public FamilyCollection Find(FamilyProperty property, object value, bool caseSensitive)
+        {
+            FamilyCollection found = new FamilyCollection();
+            StringComparison comparison = caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
+            foreach (Family family in _items)
+            {
+                bool match = property == FamilyProperty.Key ? family.Key == Convert.ToInt64(value)
+                    : string.Equals(property == FamilyProperty.Caption || property == FamilyProperty.Name ? family.Caption : family.ID,
+                        Convert.ToString(value), comparison);
+                if (match) found.Add(family);
+            }
+            return found;
+        }
+
+        /// <summary>The families ordered by ID, or by caption for Caption and Name.</summary>
+        public FamilyCollection Sort(FamilyProperty property, bool ascending, bool caseSensitive)
+        {
+            List<Family> sorted = new List<Family>(_items);
+            StringComparer comparer = caseSensitive ? StringComparer.Ordinal : StringComparer.OrdinalIgnoreCase;
+            Func<Family, string> text = f => property == FamilyProperty.Caption || property == FamilyProperty.Name ? f.Caption : f.ID;
+            sorted.Sort((a, b) => (ascending ? 1 : -1) * comparer.Compare(text(a), text(b)));
+            FamilyCollection result = new FamilyCollection();
+            foreach (Family family in sorted) result.Add(family);
+            return result;
+        }
 
         public IEnumerator<Family> GetEnumerator() { return _items.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return _items.GetEnumerator(); }

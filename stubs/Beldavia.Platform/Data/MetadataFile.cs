@@ -4,9 +4,12 @@
 //
 //   family <ID> | <caption>                   an entity family
 //   relationship <ID> | <caption>             a relationship family
-//     <FIELD> <type>[(length)] [id] [calc] [state] [| caption]   a field of the family above
+//     <FIELD> <type>[(length)] [id] [calc] [state] [uom=<unit>] [| caption]   a field of the family above
+//         (uom: the unit, with _ for a space, e.g. uom=DEG_C)
 //         type: C character, T text, N number, I integer, L logical, D date
 //     <PREDECESSOR FAMILY> > <SUCCESSOR FAMILY>   a definition of the relationship family above
+//     state <ID> | <caption>                a state of the family above (the first is the initial one;
+//                                           the state is kept in the field MI_SM_STATE_ID_C)
 //   record <FAMILY> | <FIELD>=<value>; ...     a record the store holds from the start (once per record ID)
 //   link <REL> | <FAMILY>:<ID> > <FAMILY>:<ID> a link between two such records
 using System;
@@ -83,6 +86,18 @@ namespace Beldavia.Platform.Data
                     string[] ends = caption.Split('>');
                     Links.Add(new[] { text.Substring(5).Trim(), ends[0].Trim(), ends[1].Trim() });
                 }
+                else if (indented && current is EntityFamily && text.StartsWith("state "))
+                {
+                    EntityFamily family = (EntityFamily)current;
+                    if (family.StateConfiguration == null)
+                    {
+                        family.StateConfiguration = new Beldavia.Core.StateManagement.Configuration.StateConfiguration();
+                        if (family.Fields.FindItem("MI_SM_STATE_ID_C") == null)
+                            family.Fields.Add(ParseField(family, "MI_SM_STATE_ID_C C state", "State", number));
+                    }
+                    string id = text.Substring(6).Trim();
+                    family.StateConfiguration.States.Add(new Beldavia.Core.StateManagement.Configuration.State(id, caption ?? id));
+                }
                 else if (indented && current != null && text.Contains(">"))
                 {
                     string[] ends = text.Split('>');
@@ -136,6 +151,8 @@ namespace Beldavia.Platform.Data
                 IsCalculated = Array.IndexOf(words, "calc") > 1,
                 IsStateManagementField = Array.IndexOf(words, "state") > 1,
             };
+            string uom = Array.Find(words, w => w.StartsWith("uom="));
+            if (uom != null) field.UnitOfMeasure = new Beldavia.Core.Uom.Uom(uom.Substring(4).Replace('_', ' '));
             switch (type)
             {
                 case "C": field.DataType = DataType.String; break;

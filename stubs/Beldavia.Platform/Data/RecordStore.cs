@@ -2,7 +2,7 @@
 // folder. It holds one table per entity family (ENTY_KEY plus a column per field) and one per
 // relationship family (ENRL_KEY, PRED_ENTY_KEY, SUCC_ENTY_KEY plus its fields), and the physical
 // tables that code queries by name: MI_ENTITIES, MI_FAMILIES, MI_REL_DEFINITIONS, the views
-// MI_ENTY_RELS and MI_SEC_USERS. The tables are made from metadata.txt on first use.
+// MI_ENTY_RELS and MI_SEC_USERS; and the preferences (MI_PREFERENCES). The tables are made from metadata.txt on first use.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -160,6 +160,7 @@ namespace Beldavia.Platform.Data
                 }
             };
             run("CREATE TABLE IF NOT EXISTS MI_SEQUENCES (SEQ_NAME TEXT PRIMARY KEY, SEQ_VALUE INTEGER)");
+            run("CREATE TABLE IF NOT EXISTS MI_PREFERENCES (PREF_USER TEXT, PREF_CATEGORY TEXT, PREF_NAME TEXT, PREF_TYPE TEXT, PREF_VALUE TEXT)");
             run("CREATE TABLE IF NOT EXISTS MI_ENTITIES (ENTY_KEY INTEGER PRIMARY KEY, FMLY_KEY INTEGER, ENTY_ID TEXT)");
             run("CREATE TABLE IF NOT EXISTS MI_FAMILIES (FMLY_KEY INTEGER PRIMARY KEY, FMLY_ID TEXT UNIQUE, FMLY_CAPTION_TX TEXT, FMLY_TYPE_C TEXT)");
             run("CREATE TABLE IF NOT EXISTS MI_FIELDS (FLD_KEY INTEGER PRIMARY KEY, FMLY_KEY INTEGER, FLD_ID TEXT, UNIQUE (FMLY_KEY, FLD_ID))");

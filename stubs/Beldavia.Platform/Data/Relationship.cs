@@ -80,9 +80,6 @@ namespace Beldavia.Core.DataManager
             return relationship;
         }
 
-        /// <summary>Marks the link to be deleted by the next update.</summary>
-        public void MarkForDelete() { IsMarkedForDelete = true; }
-
         /// <summary>Takes a link that was never stored off both its ends.</summary>
         public void Uncreate()
         {
@@ -97,7 +94,7 @@ namespace Beldavia.Core.DataManager
         }
 
         /// <summary>Writes the link (and a new end first, when it has no key yet).</summary>
-        public void Update()
+        public override void Update()
         {
             Updater updater = new Updater(ApplicationUser);
             updater.Add(this);

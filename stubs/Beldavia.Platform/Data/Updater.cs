@@ -24,6 +24,11 @@ namespace Beldavia.Core.DataManager
             if (record != null && !_records.Contains(record)) _records.Add(record);
         }
 
+        public void Add(EntityCollection entities)
+        {
+            foreach (Entity entity in entities) Add(entity);
+        }
+
         public void Update(UpdateMode mode) { Update(); }
 
         public void Update()
@@ -88,6 +93,7 @@ namespace Beldavia.Core.DataManager
                 Entity entity = record as Entity;
                 if (entity != null)
                 {
+                    entity._storedStamp = RecordStore.Scalar("SELECT LAST_UPDT_DT FROM " + RecordStore.Q(entity.Family.ID) + " WHERE ENTY_KEY = ?", entity.Key);
                     if (entity.Session != null) entity.Session.Stored(entity);
                     if (inserted.Contains(entity)) entity.RaiseNewRecordRefreshed();
                 }
