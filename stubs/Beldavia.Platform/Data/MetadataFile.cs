@@ -2,7 +2,7 @@
 // the platform assembly) that lists the families, their fields, the relationship definitions and
 // the users and groups of the records store.
 //
-//   family <ID> | <caption>                   an entity family
+//   family <ID> [: <BASE>] | <caption>        an entity family (with the fields and states of an earlier BASE)
 //   relationship <ID> | <caption>             a relationship family
 //     <FIELD> <type>[(length)] [id] [calc] [state] [uom=<unit>] [| caption]   a field of the family above
 //         (uom: the unit, with _ for a space, e.g. uom=DEG_C)
@@ -66,8 +66,21 @@ namespace Beldavia.Platform.Data
                 {
                     bool isRelationship = text.StartsWith("relationship ");
                     current = isRelationship ? (Family)new RelationshipFamily() : new EntityFamily();
-                    current.ID = text.Substring(text.IndexOf(' ') + 1).Trim();
+                    string[] names = text.Substring(text.IndexOf(' ') + 1).Split(':');
+                    current.ID = names[0].Trim();
                     current.Caption = caption ?? current.ID;
+                    if (names.Length > 1)
+                    {
+                        EntityFamily baseFamily = metadata.EntityFamilies.FindItem(names[1].Trim()) as EntityFamily;
+                        if (baseFamily == null || isRelationship) throw new FormatException("metadata.txt line " + number + ": no base " + names[1]);
+                        foreach (MetadataField field in baseFamily.Fields)
+                        {
+                            string flags = (field.IsIDField ? " id" : "") + (field.IsCalculated ? " calc" : "") + (field.IsStateManagementField ? " state" : "")
+                                + (field.UnitOfMeasure != null ? " uom=" + field.UnitOfMeasure.ID.Replace(' ', '_') : "");
+                            current.Fields.Add(ParseField(current, field.ID + " " + TypeCode(field.DataType) + "(" + field.Length + ")" + flags, field.Caption, number));
+                        }
+                        ((EntityFamily)current).StateConfiguration = baseFamily.StateConfiguration;
+                    }
                     if (isRelationship) metadata.RelationshipFamilies.Add(current);
                     else metadata.EntityFamilies.Add(current);
                 }
@@ -127,6 +140,19 @@ namespace Beldavia.Platform.Data
                 metadata.AddDefinition(definition);
             }
             return metadata;
+        }
+
+        private static string TypeCode(DataType type)
+        {
+            switch (type)
+            {
+                case DataType.Text: return "T";
+                case DataType.Double: return "N";
+                case DataType.Integer: return "I";
+                case DataType.Logical: return "L";
+                case DataType.DateTimeTz: return "D";
+                default: return "C";
+            }
         }
 
         private static MetadataField ParseField(Family family, string text, string caption, int number)

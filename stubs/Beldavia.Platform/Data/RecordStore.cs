@@ -189,12 +189,17 @@ namespace Beldavia.Platform.Data
                     string system = isRelationship
                         ? "ENRL_KEY INTEGER PRIMARY KEY, FMLY_KEY INTEGER, RLDF_KEY INTEGER, PRED_ENTY_KEY INTEGER, SUCC_ENTY_KEY INTEGER, LAST_UPDT_DT DATETIME, LAST_UPBY_SEUS_KEY INTEGER"
                         : "ENTY_KEY INTEGER PRIMARY KEY, ENTY_ID TEXT, FMLY_KEY INTEGER, LAST_UPDT_DT DATETIME, LAST_UPBY_SEUS_KEY INTEGER";
-                    run("CREATE TABLE IF NOT EXISTS " + Q(family.ID) + " (" + system + ")");
                     HashSet<string> columns = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                     using (SqliteCommand c = connection.CreateCommand())
                     {
                         c.CommandText = "PRAGMA table_info(" + Q(family.ID) + ")";
                         using (SqliteDataReader r = c.ExecuteReader()) while (r.Read()) columns.Add(r.GetString(1));
+                    }
+                    if (columns.Count == 0)
+                    {
+                        foreach (MetadataField field in family.Fields)
+                            if (columns.Add(field.ID)) system += ", " + Q(field.ID) + " " + ColumnType(field.DataType);
+                        run("CREATE TABLE " + Q(family.ID) + " (" + system + ")");
                     }
                     foreach (MetadataField field in family.Fields)
                     {
