@@ -43,18 +43,18 @@ namespace Beldavia.Core.DataManager
             return relationship;
         }
 
-        /// <summary>The stored link with this key, between entities of the given session (or new ones).</summary>
-        public static Relationship ExistingRelationship(ApplicationUser user, long key)
+        /// <summary>The stored link of the relationship family from the predecessor to the successor; null when there is none.</summary>
+        public static Relationship ExistingRelationship(ApplicationUser user, long relationshipFamilyKey, Entity predecessor, Entity successor)
         {
-            RelationshipFamily family = RecordStore.FamilyOf(key) as RelationshipFamily;
-            if (family == null) throw new BeldaviaException("No relationship has the key " + key + ".");
-            Dictionary<string, object> row = RecordStore.LoadRow(family, key);
-            Entity predecessor = Entity.ExistingEntity(user, Convert.ToInt64(row["PRED_ENTY_KEY"]));
-            return Attach(predecessor, family, key);
+            RelationshipFamily family = MetadataReader.Current.RelationshipFamilies.FindItem(relationshipFamilyKey) as RelationshipFamily;
+            if (family == null) throw new BeldaviaException("No relationship family has the key " + relationshipFamilyKey + ".");
+            object key = RecordStore.Scalar("SELECT ENRL_KEY FROM " + RecordStore.Q(family.ID) + " WHERE PRED_ENTY_KEY = ? AND SUCC_ENTY_KEY = ?",
+                predecessor.Key, successor.Key);
+            return key == null ? null : Attach(predecessor, family, Convert.ToInt64(key), successor);
         }
 
         /// <summary>Puts the stored link with this key on the entity (and its other end) unless it is there.</summary>
-        internal static Relationship Attach(Entity entity, RelationshipFamily family, long key)
+        internal static Relationship Attach(Entity entity, RelationshipFamily family, long key, Entity otherEnd = null)
         {
             foreach (Relationship r in entity._predecessors.All) if (r.Key == key) return r;
             foreach (Relationship r in entity._successors.All) if (r.Key == key) return r;
@@ -62,7 +62,7 @@ namespace Beldavia.Core.DataManager
             if (row == null) return null;
             long predecessorKey = Convert.ToInt64(row["PRED_ENTY_KEY"]);
             long successorKey = Convert.ToInt64(row["SUCC_ENTY_KEY"]);
-            Func<long, Entity> other = k => k == entity.Key ? entity
+            Func<long, Entity> other = k => k == entity.Key ? entity : otherEnd != null && k == otherEnd.Key ? otherEnd
                 : entity.Session != null ? Entity.ExistingEntity(entity.Session, k) : Entity.ExistingEntity(entity.ApplicationUser, k);
             Entity predecessor = other(predecessorKey);
             Entity successor = other(successorKey);

@@ -234,6 +234,12 @@ namespace Beldavia.Common.SiteReference.Client
             }
         }
 
+        /// <summary>True when the asset is linked to this site (MIR_HSSTREF).</summary>
+        public bool SiteContainsAsset(Entity asset)
+        {
+            return RecordStore.Scalar("SELECT 1 FROM [MIR_HSSTREF] WHERE PRED_ENTY_KEY = ? AND SUCC_ENTY_KEY = ?", asset.Key, Key) != null;
+        }
+
         /// <summary>The stored site with this key; null when there is none.</summary>
         public static SiteReference LoadExisting(EntitySession session, long key)
         {
