@@ -6,7 +6,7 @@ using Xunit;
 namespace Beldavia.Tests
 {
     /// <summary>Points the host's data folder at a new temporary folder, once for all tests that use records.</summary>
-    public class TempDataFolder
+    public class TempDataFolder : IDisposable
     {
         public TempDataFolder()
         {
@@ -15,6 +15,11 @@ namespace Beldavia.Tests
         }
 
         public string Folder { get; private set; }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
+        }
     }
 
     /// <summary>Tests that read or write records share one store and run one at a time.</summary>
