@@ -10,12 +10,12 @@ namespace Beldavia.Core.Security.ApplicationUser
         public ApplicationUser(string userId)
         {
             UserID = userId;
-            SessionID = Guid.NewGuid();
+            SessionID = Guid.NewGuid().ToString("N");
             Culture = CultureInfo.CurrentCulture;
         }
 
         public string UserID { get; private set; }
-        public Guid SessionID { get; private set; }
+        public string SessionID { get; private set; }
         public CultureInfo Culture { get; set; }
     }
 }
