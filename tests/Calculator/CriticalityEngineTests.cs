@@ -9,8 +9,10 @@ namespace Beldavia.Tests.Calculator
 {
     public class CriticalityEngineTests
     {
-        private static readonly int Inputs = Enum.GetValues(typeof(RBIInputNames)).Length;
-        private static readonly int Outputs = Enum.GetValues(typeof(RBIOutputNames)).Length;
+        // The mapped slots: the enums go on with names of the calculator forms, which are aliases
+        // of mapped slots or (one output) have no slot.
+        private const int Inputs = (int)RBIInputNames.CodeYear + 1;
+        private const int Outputs = (int)RBIOutputNames.BundleCombinedConsequenceCategory + 1;
 
         private static string Field(int slot)
         {
@@ -18,13 +20,14 @@ namespace Beldavia.Tests.Calculator
         }
 
         [Fact]
-        public void MatrixBaseMappingHasOneSlotPerEnumMemberInOrder()
+        public void MatrixBaseMappingHasOneSlotPerEnumValueInOrder()
         {
             Assert.Equal(Inputs + Outputs + Enum.GetValues(typeof(RBICommons)).Length, Consts.MatrixBaseMapping.Length);
             for (int i = 0; i < Consts.MatrixBaseMapping.Length; i++)
                 Assert.Equal(i < Inputs ? i : i < Inputs + Outputs ? i - Inputs : i - Inputs - Outputs, ((object[])Consts.MatrixBaseMapping[i])[0]);
             Assert.Equal("MI_CRITANAL_FLD_REP_TYPE_C", Field((int)RBIInputNames.RepresentativeFluid));
-            Assert.Equal("MI_CRITANAL_CRIT_RATING_C", Field(Inputs + (int)RBIOutputNames.RiskCategory));
+            Assert.Equal("MI_CRITANAL_SYS_INVENTRY_N", Field((int)RBIInputNames.ToxicVol));
+            Assert.Equal("MI_CRITANAL_CRIT_RATING_C", Field(Inputs + (int)RBIOutputNames.CRITICALITY_RATING));
             Assert.Equal("MI_CRITANAL_ANAL_TYPE_C", Field(Inputs + Outputs + (int)RBICommons.EventType));
         }
 
@@ -41,7 +44,7 @@ namespace Beldavia.Tests.Calculator
             inputs[(int)RBIInputNames.FluidType] = "Flammable";
             inputs[(int)RBIInputNames.TotalProcessInventory] = 5000.0;
             inputs[(int)RBIInputNames.ToxicMixture] = true;
-            inputs[(int)RBIInputNames.ToxicFraction] = 50.0;
+            inputs[(int)RBIInputNames.RepToxicWeight] = 50.0;
             return inputs;
         }
 
@@ -56,7 +59,7 @@ namespace Beldavia.Tests.Calculator
             Assert.Equal("C", outputs[(int)RBIOutputNames.FlammableConsequenceCategory]);
             Assert.Equal("B", outputs[(int)RBIOutputNames.Consequence]);
             Assert.Equal("MEDIUM HIGH", outputs[(int)RBIOutputNames.RiskCategory]);
-            Assert.Equal("6", outputs[(int)RBIOutputNames.InternalInspectionPriority]);
+            Assert.Equal(6.0, outputs[(int)RBIOutputNames.InternalInspectionPriority]);
         }
 
         [Fact]

@@ -44,21 +44,22 @@ namespace Beldavia.CriticalityCalculator.Engine
 			{ 1, 3, 5, 10, 12 }
 		};
 
-		// Without these the consequence can't be worked out, so the calculation stops.
-		private static readonly RBIInputNames[] RequiredInputs = { RBIInputNames.FluidType, RBIInputNames.TotalProcessInventory };
+		// Without these the consequence can't be worked out, so the calculation stops. (Named, as
+		// an aliased input's value gives any of its names.)
+		private static readonly string[] RequiredInputs = { nameof(RBIInputNames.FluidType), nameof(RBIInputNames.TotalProcessInventory) };
 
 		/// <summary>
 		/// Works out the probability categories from the wall loss and the cracking potential, the
 		/// consequence categories from the inventory, and the risk category and inspection
-		/// priorities from the matrix. A probability whose dates or thickness are missing is "N/A";
-		/// when every probability is "N/A" so are the risk category and the priorities. A missing
-		/// required input throws a BeldaviaException that names it.
+		/// priorities from the matrix. A probability whose dates or thickness are missing is "N/A",
+		/// and so is its priority (empty); when every probability is "N/A" so is the risk category.
+		/// A missing required input throws a BeldaviaException that names it.
 		/// </summary>
 		public object[] Calculate(ApplicationUser user, object[] inputs)
 		{
-			foreach (RBIInputNames name in RequiredInputs)
+			foreach (string name in RequiredInputs)
 			{
-				if (Text(inputs[(int)name]) == null)
+				if (Text(inputs[(int)Enum.Parse(typeof(RBIInputNames), name)]) == null)
 				{
 					throw new BeldaviaException(string.Format("The input {0} is required for the criticality calculation.", name));
 				}
@@ -120,6 +121,10 @@ namespace Beldavia.CriticalityCalculator.Engine
 			// release keeps its initial phase.
 			double? boilingPoint = Num(inputs[(int)RBIInputNames.BoilingPoint]);
 			outputs[(int)RBIOutputNames.FlowPhase] = boilingPoint.HasValue ? (boilingPoint.Value < 70 ? "GAS" : "LIQUID") : (object)inputs[(int)RBIInputNames.InitialReleasePhase] ?? DBNull.Value;
+
+			// The leak has the fluid's density (lb/ft3), which weighs the system's volume.
+			double? density = Num(inputs[(int)RBIInputNames.FluidDensity]);
+			outputs[(int)RBIOutputNames.LeakDensity] = density.HasValue ? (object)density.Value : DBNull.Value;
 			return outputs;
 		}
 
@@ -287,7 +292,7 @@ namespace Beldavia.CriticalityCalculator.Engine
 			}
 			else if (Flag(inputs[(int)RBIInputNames.ToxicMixture]))
 			{
-				toxic = inventory * (Num(inputs[(int)RBIInputNames.ToxicFraction]) ?? 0) / 100;
+				toxic = inventory * (Num(inputs[(int)RBIInputNames.RepToxicWeight]) ?? 0) / 100;
 			}
 
 			if (toxic.HasValue)
@@ -312,9 +317,13 @@ namespace Beldavia.CriticalityCalculator.Engine
 			return category;
 		}
 
-		private static string Priority(int consequence, object probability)
+		/// <summary>
+		/// The priority is a number (the analysis keeps it in a numeric field); none when the
+		/// probability is "N/A".
+		/// </summary>
+		private static object Priority(int consequence, object probability)
 		{
-			return (string)probability == NOT_APPLICABLE ? NOT_APPLICABLE : Priorities[consequence, int.Parse((string)probability) - 1].ToString(CultureInfo.InvariantCulture);
+			return (string)probability == NOT_APPLICABLE ? DBNull.Value : (object)(double)Priorities[consequence, int.Parse((string)probability) - 1];
 		}
 
 		private static object[] NewArray(Type names)

@@ -3,6 +3,7 @@ namespace Beldavia.CriticalityCalculator.Engine
 	/// <summary>
 	/// The engine's inputs, in the order of the input block of Consts.MatrixBaseMapping: the ordinal
 	/// of each name is its slot there, and the comment gives the analysis field that slot maps to.
+	/// The calculator forms name some slots otherwise; those names follow as aliases.
 	/// </summary>
 	public enum RBIInputNames
 	{
@@ -48,7 +49,7 @@ namespace Beldavia.CriticalityCalculator.Engine
 		PersonnelInjuryGasFactor,				// MI_CRITANAL_FLD_PIGF_N
 		ToxicMixture,							// MI_CRITANAL_FLD_TOXMIX_F
 		RepFluidCrit,							// MI_CRITANAL_FLD_TOXMIX_FLUID_C
-		ToxicFraction,							// MI_CRITANAL_FLD_PCT_TOX_N
+		RepToxicWeight,							// MI_CRITANAL_FLD_PCT_TOX_N (percent toxic)
 		ToxicEndpoint,							// MI_CRITANAL_FLD_TOXMIX_ENDPT_N
 		ToxicBuoyancy,							// MI_CRITANAL_FLD_TOXMIX_BOUY_C
 		MaterialSpecification,					// MI_CRITANAL_MTL_SPEC_C
@@ -161,6 +162,57 @@ namespace Beldavia.CriticalityCalculator.Engine
 		ShellCorrosionRate,					// MI_CRITANAL_TB_COR_RTE_SHL_N
 		ChannelCorrosionRate,					// MI_CRITANAL_TB_COR_RTE_CHL_N
 		TurnaroundID,							// MI_CRITANAL_TURNAROUND_ID_C
-		CodeYear								// MI_CRITANAL_CODE_YEAR_C
+		CodeYear,								// MI_CRITANAL_CODE_YEAR_C
+
+		// The fluid attributes (the fluid change rule reads them from the engine's fluid lookup).
+		AUTO_IGNITION_TEMPERATURE = AutoIgnitionTemperature,
+		BOILING_POINT = BoilingPoint,
+		BuoyancyC = Buoyancy,
+		ENDING_CAUSTIC_PERCENT_POINT = EquipmentDamageLimit,
+		FLASH_POINT = FlashPoint,
+		LOWER_BURNING_FLAME_LENGTH = FluidLBF,
+		LOWER_FLAMMABILITY_DISTANCE = FluidLFA,
+		MolWtT = MolecularWeight,
+		POLAR_INDEX_POLAR_REGION_INDICATOR = PersonnelInjuryGasFactor,
+		SPECIFIC_GRAVITY_LIQUID = FluidDensity,
+		VAPOR_HEAT_CAPACITY_RATIO = Gamma,
+		VapPress = BoilingPoint,
+		VaporPressure = PersonnelProtectionFactor,
+		// The representative fluid and its toxic mixture; Crit is the shell side, Det the channel side.
+		MWF = FluidType,
+		RepresentativeFlu = RepresentativeFluid,
+		ToxicFluid = ToxicMixture,
+		ToxicFraction = ToxicEndpoint,
+		ToxicWeight = ToxicBuoyancy,
+		CritFluid = ShellRepresentativeFluid,
+		PressForDet1 = ShellOperatingPressure,
+		RepFluidDet1 = ShellToxicFluid,
+		CxicWeight = ShellToxicFraction,
+		DetectableFluid = ChannelRepresentativeFluid,
+		PressForDet2 = ChannelOperatingPressure,
+		RepFluidDet2 = ChannelToxicFluid,
+		DxicWeight = ChannelToxicFraction,
+		// The toxic volume is the system inventory: from the counts of vessels, towers and tanks
+		// and the pipe's diameter (inches) and length, or from a vessel's inside diameter.
+		ToxicVol = TotalProcessInventory,
+		IsOverwriteToxicVol = ProcessInventoryOverride,
+		PressureVesselOpenings = NumberOfVessels,
+		PumpFlangeLoops = NumberOfTowers,
+		OpeningFlangeLoops = NumberOfTanks,
+		OpeningLoops = NominalPipeLength,
+		ArbitraryPipingLength = NominalPipeDiameter,
+		EquipmentInsideDiameter = InsideDiameter,
+		StructMinTck = StructuralMinimumThickness,
+		// Equipment, material and event fields.
+		CriticalityItemType = ItemType,
+		MaterialCode = MaterialSpecification,
+		Stress = AllowableStress,
+		OpStress = AllowableStress,
+		OpMetalProcTemp = NominalOperatingTemperature,
+		DesignTemperatureTank = DesignLimitTemperature,
+		RiskMaterial = SusceptibleToCUI,
+		Phase = InitialReleasePhase,
+		PlannedInspection = LastInspectionDate,
+		DEF_CUI_ACTIONS = IsOnHold
 	}
 }

@@ -1,7 +1,9 @@
 namespace Beldavia.CriticalityCalculator.Engine
 {
 	/// <summary>
-	/// The engine's outputs, in the order of the output block of Consts.MatrixBaseMapping.
+	/// The engine's outputs, in the order of the output block of Consts.MatrixBaseMapping. Then
+	/// an output the calculator form reads that has no slot there, and the forms' other names
+	/// for slots.
 	/// </summary>
 	public enum RBIOutputNames
 	{
@@ -88,6 +90,14 @@ namespace Beldavia.CriticalityCalculator.Engine
 		BundleToxicConsequenceCategory,		// MI_CRITANAL_TB_TX_CONSQ_CAT_C
 		BundleProductionLossCategory,			// MI_CRITANAL_TB_PROD_LK_CAT_C
 		BundleLostProductionCategory,			// MI_CRITANAL_TB_LST_PROD_CAT_C
-		BundleCombinedConsequenceCategory		// MI_CRITANAL_TB_COMB_CONS_CAT_C
+		BundleCombinedConsequenceCategory,		// MI_CRITANAL_TB_COMB_CONS_CAT_C
+
+		// The allowable stress at the operating temperature (no analysis field).
+		OperatingStressOperatingTemperature,
+
+		CRITICALITY_RATING = RiskCategory,
+		// The density that turns the toxic volume into an inventory.
+		PotentialRelevant = LeakDensity,
+		CorrAnAFactorEstMinThickness = PreliminaryMinimumWallThickness
 	}
 }
