@@ -117,7 +117,7 @@ namespace Beldavia.RCM.UI
             _type = type;
 			InitializeComponent();
 			// The window title and the header text from resources carry a {0} placeholder.
-			// Formatting them with the type turns a text like "{0} Administration" into "DRCM
+			// Formatting them with the type turns a text like "{0} Administration" into "RCM
 			// Administration".
 			Text = String.Format(Text, type.ToString());
 			beldaviaFormHeader1.HeaderText = String.Format(beldaviaFormHeader1.HeaderText, type.ToString());
@@ -358,7 +358,7 @@ namespace Beldavia.RCM.UI
 
         /// <summary>
         /// Returns true for both help menu items, which marks them as handled. If the type is
-        /// neither DRCM nor FMEA, those items still count as handled but no help opens. Every other
+        /// neither RCM nor FMEA, those items still count as handled but no help opens. Every other
         /// item returns false so that the framework can deal with it.
         /// </summary>
         protected override bool MenuItemClicked(FrameworkMenuItems clickedItem)
@@ -367,7 +367,7 @@ namespace Beldavia.RCM.UI
             {
                 case FrameworkMenuItems.Help_Contents:
                     {
-						if (_taskWindow.AnalysisType == AnalysisType.DRCM)
+						if (_taskWindow.AnalysisType == AnalysisType.RCM)
 							ShowHelp(HelpNavigator.Topic, Beldavia.RCM.UI.Properties.Resources.FRAMEWORK_HELP_RCM);
 						else if (_taskWindow.AnalysisType == AnalysisType.FMEA)
 							ShowHelp(HelpNavigator.Topic, Beldavia.RCM.UI.Properties.Resources.FRAMEWORK_HELP_FMEA);
@@ -375,7 +375,7 @@ namespace Beldavia.RCM.UI
                     return true;
                 case FrameworkMenuItems.Help_Index:
 					{
-						if (_taskWindow.AnalysisType == AnalysisType.DRCM)
+						if (_taskWindow.AnalysisType == AnalysisType.RCM)
 							ShowHelp(HelpNavigator.Index, Beldavia.RCM.UI.Properties.Resources.FRAMEWORK_HELP_RCM);
 						else if (_taskWindow.AnalysisType == AnalysisType.FMEA)
 							ShowHelp(HelpNavigator.Index, Beldavia.RCM.UI.Properties.Resources.FRAMEWORK_HELP_FMEA);
@@ -404,7 +404,7 @@ namespace Beldavia.RCM.UI
 		/// </summary>
 		private void ShowContextHelp()
 		{
-			if (_taskWindow.AnalysisType == AnalysisType.DRCM)
+			if (_taskWindow.AnalysisType == AnalysisType.RCM)
 				ShowHelp(HelpNavigator.Topic, Beldavia.RCM.UI.Properties.Resources.ADMINPAGE_HELP_TOPIC);
 			else if (_taskWindow.AnalysisType == AnalysisType.FMEA)
 				ShowHelp(HelpNavigator.Topic, Beldavia.RCM.UI.Properties.Resources.ADMINPAGE_HELP_TOPIC_FMEA);
@@ -497,7 +497,7 @@ namespace Beldavia.RCM.UI
                 pref = new Pref(RCM_PREFERENCES, name, val);
                 pref.Type = Core.Preferences.DataClasses.PreferenceTypes.String;
                 // The key is formatted above, before insertion, so an entry is stored as
-                // "DRCM_EVAL_QUERY_PATH" and never as the raw pattern.
+                // "RCM_EVAL_QUERY_PATH" and never as the raw pattern.
                 _rcmPrefs.Insert(pref);
             }
             else

@@ -20,6 +20,7 @@ using Beldavia.Registry.UrlRegistration;
 using Beldavia.RCM.Client;
 using Beldavia.RCM.Controls;
 using Beldavia.RCM.UI.Properties;
+using Resources = Beldavia.RCM.UI.Properties.Resources;
 
 namespace Beldavia.RCM.UI
 {

@@ -11,6 +11,7 @@ using Beldavia.Registry.Framework;
 using Beldavia.Registry.Grids.Common;
 using Beldavia.Registry.ResultGrid;
 using Beldavia.RCM.UI.Properties;
+using Resources = Beldavia.RCM.UI.Properties.Resources;
 using Beldavia.Core.DataManager;
 using Beldavia.Core.Preferences;
 using DevExpress.XtraNavBar;

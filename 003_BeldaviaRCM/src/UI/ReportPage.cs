@@ -7,6 +7,7 @@ using Beldavia.RCM.Controls;
 using Beldavia.RCM.Client;
 using Beldavia.Core.Catalog.Manager;
 using Beldavia.RCM.UI.Properties;
+using Resources = Beldavia.RCM.UI.Properties.Resources;
 using System.IO;
 
 namespace Beldavia.RCM.UI

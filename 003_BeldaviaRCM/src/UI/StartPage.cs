@@ -8,6 +8,7 @@ using Beldavia.RCM.Client;
 using Beldavia.RCM.Controls;
 using Beldavia.Registry.Framework;
 using Beldavia.RCM.UI.Properties;
+using Resources = Beldavia.RCM.UI.Properties.Resources;
 using Beldavia.Core.Preferences;
 
 namespace Beldavia.RCM.UI
@@ -40,7 +41,7 @@ namespace Beldavia.RCM.UI
 			this.InitializeComponent();
 			_prefManager = new PreferenceManager(BeldaviaApplicationContext.Current.User);
 			_rcmPrefs = _prefManager.GetPreferences("RCM_PREFERENCES");
-			if (type == AnalysisType.DRCM)
+			if (type == AnalysisType.RCM)
 			{
 				beldaviaFormHeader1.ModuleIconToUse = BeldaviaFormHeader.ModuleIcon.DRCM;
 				// When the resource matches the English name, the constant is used; a localised
@@ -75,7 +76,7 @@ namespace Beldavia.RCM.UI
 			this.beldaviaFormHeader1.HelperText = string.Format(this.beldaviaFormHeader1.HelperText, type.ToString());
 			this.ManageBeldaviaStyleForThisStartPage();
 			// Each link target is a resource template whose "{0}" is filled with the type, so one
-			// page layout serves both DRCM and FMEA navigation.
+			// page layout serves both RCM and FMEA navigation.
 			this.siApprove.LinkData = string.Format(Resources.LINK_APPROVE, type.ToString());
 			this.siCreate.LinkData = string.Format(Resources.LINK_CREATE, type.ToString());
 			this.siFind.LinkData = string.Format(Resources.LINK_FIND, type.ToString());
@@ -264,9 +265,9 @@ namespace Beldavia.RCM.UI
 			switch (clickedItem)
 			{
 				case FrameworkMenuItems.HelpTopic:
-					// An analysis type other than DRCM or FMEA shows no topic but still reports
+					// An analysis type other than RCM or FMEA shows no topic but still reports
 					// the item as handled.
-					if (this._type == AnalysisType.DRCM)
+					if (this._type == AnalysisType.RCM)
 						this.ShowHelp(HelpNavigator.Topic,Resources.FRAMEWORK_HELP_RCM);
 					else if (this._type == AnalysisType.FMEA)
 						this.ShowHelp(HelpNavigator.Topic,Resources.FRAMEWORK_HELP_FMEA);
@@ -303,7 +304,7 @@ namespace Beldavia.RCM.UI
 		}
 		private void ShowContextHelp()
 		{
-			if (this._type == AnalysisType.DRCM)
+			if (this._type == AnalysisType.RCM)
 				this.ShowHelp(HelpNavigator.Topic,Resources.STARTPAGE_HELP_TOPIC);
 			else if (this._type == AnalysisType.FMEA)
 				this.ShowHelp(HelpNavigator.Topic,Resources.STARTPAGE_HELP_TOPIC_FMEA);
@@ -335,7 +336,7 @@ namespace Beldavia.RCM.UI
 		private string LoadValues(string name)
 		{
 			// The "{0}" in the key is filled with the analysis type, so "{0}_MANAGE_TASKS" becomes
-			// "DRCM_MANAGE_TASKS" or "FMEA_MANAGE_TASKS".
+			// "RCM_MANAGE_TASKS" or "FMEA_MANAGE_TASKS".
 			name = string.Format(name, _type);
 			// Any failure while reading the preference, such as a missing entry, yields null
 			// instead of an exception, and callers treat null as "not set".

@@ -13,6 +13,7 @@ using Beldavia.Core.DataManager.Expression;
 using Beldavia.Registry.Framework;
 using Beldavia.Common.Controls.UI.BeldaviaStyle;
 using Beldavia.RCM.UI.Properties;
+using Resources = Beldavia.RCM.UI.Properties.Resources;
 using Beldavia.Common.Exception.UI;
 using Beldavia.RCM.Controls;
 using Beldavia.RCM.Client;

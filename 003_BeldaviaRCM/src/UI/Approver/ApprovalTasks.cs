@@ -17,6 +17,7 @@ using Point = System.Drawing.Point;
 using Image = System.Drawing.Image;
 using Beldavia.Core.Security.ApplicationUser;
 using Beldavia.RCM.UI.Properties; 
+using Resources = Beldavia.RCM.UI.Properties.Resources;
 
 #endregion
 

@@ -6,6 +6,7 @@ using Beldavia.Core.Internals;
 using Beldavia.RCM.Client;
 using Beldavia.Registry.Framework;
 using Beldavia.RCM.UI.Properties;
+using Resources = Beldavia.RCM.UI.Properties.Resources;
 
 namespace Beldavia.RCM.UI.Approver
 {

@@ -16,6 +16,8 @@ namespace Beldavia.RCM.UI.Approver
         /// <summary>
         /// Obsolete.  Do not use.
         /// </summary>
-        GroupingActions
+        GroupingActions,
+        /// <summary>No tasks: the navigation bar is hidden.</summary>
+        None
     }
 }

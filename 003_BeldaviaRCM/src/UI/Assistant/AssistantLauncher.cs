@@ -12,6 +12,7 @@ using Beldavia.RCM.Client;
 using Beldavia.Registry.Datasheet.UI;
 using Beldavia.Registry.Framework;
 using Beldavia.RCM.UI.Properties;
+using Resources = Beldavia.RCM.UI.Properties.Resources;
 
 namespace Beldavia.RCM.UI.Assistant
 {

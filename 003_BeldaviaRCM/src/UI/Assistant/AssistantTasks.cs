@@ -7,6 +7,7 @@ using DevExpress.XtraNavBar;
 using Beldavia.Registry.Framework;
 using Beldavia.RCM.Client;
 using Beldavia.RCM.UI.Properties;
+using Resources = Beldavia.RCM.UI.Properties.Resources;
 
 namespace Beldavia.RCM.UI.Assistant
 {

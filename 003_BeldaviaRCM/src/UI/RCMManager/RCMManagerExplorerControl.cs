@@ -400,7 +400,7 @@ namespace Beldavia.RCM.UI.RCMManager
 			Beldavia.RCM.Client.AnalysisNode owner = _analysis.FindNode(updateEnt.Key);
 
 			if (owner == null)
-				throw new Beldavia.Core.Internals.BeldaviaException(string.Format(Resources.ANALYSIS_NODE_NOT_FOUND, updateEnt.Key, updateEnt.ID));
+				throw new Beldavia.Core.Internals.BeldaviaException(string.Format(Beldavia.RCM.UI.Properties.Resources.ANALYSIS_NODE_NOT_FOUND, updateEnt.Key, updateEnt.ID));
 
 			Beldavia.RCM.Client.AnalysisNode newNode = null;
 

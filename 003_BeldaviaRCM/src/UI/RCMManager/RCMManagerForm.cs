@@ -33,6 +33,7 @@ using Beldavia.RCM.UI.Controls;
 using Beldavia.RCM.UI.Properties;
 using Beldavia.Core.Preferences;
 using Beldavia.Core.Metadata;
+using Strings = Beldavia.Common.Utility.StringSupport.Strings;
 
 namespace Beldavia.RCM.UI.RCMManager 
 {
@@ -150,7 +151,7 @@ namespace Beldavia.RCM.UI.RCMManager
 			this._linkEquipmentFinder = new LinkEquipmentFinder(this._user);
 
 			this.DatasheetControl.OnDeleteButtonClicked += new EventHandler(DataSheetControl_OnDeleteClicked);
-			this.DatasheetControl.OnNewButtonClicked += new EventHandler(DataSheetControl_OnNewClicked);
+			this.DatasheetControl.OnNewButtonClick += new EventHandler(DataSheetControl_OnNewClicked);
 			this.DatasheetControl.OnSaveButtonClicked += new EventHandler(DatasheetControl_OnSaveClicked);
 
 			this.rcmManagerExplorerControl1.ContextMenuSave += new EventHandler(this.DatasheetControl_OnSaveClicked);

@@ -12,6 +12,7 @@ using Beldavia.RCM.BusinessLogic;
 using Beldavia.RCM.Client.AnalysisComparison.GeneratedTypes;
 using Beldavia.RCM.Client.Configuration;
 using AnalysisType = Beldavia.RCM.Client.AnalysisType;
+using Strings = Beldavia.Common.Utility.StringSupport.Strings;
 namespace Beldavia.RCM.UI.RCMManager
 {
     /// <summary>
