@@ -4,6 +4,10 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+if [ -z "${DISPLAY:-}" ] && command -v Xvfb >/dev/null; then
+  Xvfb :98 -screen 0 1280x1024x24 >/dev/null 2>&1 &
+  export DISPLAY=:98
+fi
 dotnet build Beldavia.sln -nologo -v q -clp:ErrorsOnly
 runner=$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 results=$(mktemp -d)/results.xml
