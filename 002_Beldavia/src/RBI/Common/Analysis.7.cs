@@ -308,7 +308,7 @@ namespace Beldavia.RBI.Common
                             {
                                 DataField FAach = newDmEval.Fields[enviro];
                                 string FieldID = FAach.MetadataField.ID;
-                                if (this.FieldExistsEnvDegMechEval(FieldID) == false)
+                                if (FieldExistsEnvDegMechEval(FieldID) == false)
                                 {
                                     newDmEval.Fields.FindItem(FieldID).Value = srcDmEntity.Fields.FindItem(FieldID).Value;
                                 }
@@ -320,7 +320,7 @@ namespace Beldavia.RBI.Common
                             {
                                 DataField FAach = newDmEval.Fields[ext];
                                 string FieldID = FAach.MetadataField.ID;
-                                if (this.FieldExistsExtDegMechEval(FieldID) == false)
+                                if (FieldExistsExtDegMechEval(FieldID) == false)
                                 {
                                     newDmEval.Fields.FindItem(FieldID).Value = srcDmEntity.Fields.FindItem(FieldID).Value;
                                 }
@@ -332,7 +332,7 @@ namespace Beldavia.RBI.Common
                             {
                                 DataField FAach = newDmEval.Fields[inte];
                                 string FieldID = FAach.MetadataField.ID;
-                                if (this.FieldExistsIntDegMechEval(FieldID) == false)
+                                if (FieldExistsIntDegMechEval(FieldID) == false)
                                 {
                                     newDmEval.Fields.FindItem(FieldID).Value = srcDmEntity.Fields.FindItem(FieldID).Value;
                                 }

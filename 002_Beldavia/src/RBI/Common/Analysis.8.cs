@@ -297,19 +297,5 @@ namespace Beldavia.RBI.Common {
         /// still overwritten when the other mechanisms are copied.
         /// </summary>
         private static string[] DoNotCopyFieldsIntCorrDegMechEval = new string[] { "MI_CRDEMEEV_YEARS_IN_SERV_N", "MI_CRDEMEEV_STR_MIN_THK_N", "MI_CRDEMEEV_PRESS_MIN_TCK_N", "MI_CRDEMEEV_EST_MIN_TCK_INP_N", "MI_CRDEMEEV_EST_WAL_LOS_N", "MI_CRDEMEEV_FRAC_WAL_LOS_N", "MI_CRDEMEEV_WALL_RATIO_N", "MI_RBDEMEEV_DF_N", "MI_RBDEMEEV_LIKE_CAT_C", "MI_CRDEMEEV_ESTI_HALF_LIFE_N" };
-        #region Delegates
-
-        /// <summary>
-        /// Callback that lets the calculation code pass a text message to whatever UI or log is
-        /// listening, without depending on Windows Forms itself.
-        /// </summary>
-        public delegate void CalculationMessageShown(string message);
-
-		/// <summary>
-		/// Callback that reports calculation progress as an integer. The shown code does not set
-		/// the range of the value; callers and handlers must agree on it.
-		/// </summary>
-		public delegate void UpdateProgressHandler(int progress);
-		#endregion 
 	}
 }

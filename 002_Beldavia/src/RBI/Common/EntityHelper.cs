@@ -2,6 +2,7 @@ using System;
 using Beldavia.Core.Metadata;
 using Beldavia.Core.DataManager;
 using Beldavia.Core.Security;
+using ApplicationUser = Beldavia.Core.Security.ApplicationUser;
 namespace Beldavia.RBI.Common
 {
     /// <summary>

@@ -108,7 +108,7 @@ namespace Beldavia.RBI.DataMapping.Common
 	    /// With null pars, no parameters are generated or bound. Otherwise the count of generated
 	    /// parameters must equal pars.Length exactly, and values are bound by position.
 	    /// </summary>
-	    public static Rowset GetRowset(ApplicationUser user, string sql, object[] pars)
+	    public static Rowset GetRowset(ApplicationUser user, string sql, params object[] pars)
 	    {
 	        Command cmd = new Command(user);
 	        cmd.CommandText = sql;

@@ -1,0 +1,29 @@
+// The RBI part's own namespaces that its files import but take no type from. Each holds one
+// internal placeholder so that the namespace exists (partial, so repeats are fine).
+namespace Beldavia.RBI.IndustrialStandards { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.IndustrialStandards.Modules.ASME.API_571 { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.IndustrialStandards.Modules.ASME.API_571.IDP { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.IndustrialStandards.Modules.ASME.API_580 { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.IndustrialStandards.Modules.ASME.API_581.ConsequenceAreaDataShortCuts { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.IndustrialStandards.Modules.ASME.API_581.FamilyDataShortCuts { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.IndustrialStandards.Modules.ASME.API_581.FamilyDataShortCuts.API_580 { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.IndustrialStandards.Modules.ASME.API_581.FamilyDataShortCuts.FamilyDataCategories.General { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.IndustrialStandards.Modules.ASME.API_581.FormulaBalloonTips { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.IndustrialStandards.Modules.ASME.API_581.Helpers { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.IndustrialStandards.Modules.ASME.API_581.RBIStandardsValueProvider { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.IndustrialStandards.Modules.ASME.API_581.RBIStandardsValueProvider.DefaultValueProvider { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.IndustrialStandards.Modules.ASME.API_581.ResultsSummary { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.IndustrialStandards.Modules.EEMUA.EEMUA_159 { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.IndustrialStandards.Modules.IndustrialStandards { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Common.Calculation.Logic.Interface { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Common.Events { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Common.ImportSCE.Wizard { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Common.Interfaces { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Common.Lookups { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.ActiveX.RiskEngine { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.ClientServices { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.FlightRecorder { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.GapAnalysis { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Module { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Module.Security { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Shell.StrategyManagementAddIn.Views { internal partial class NamespacePlaceholder { } }

@@ -1,0 +1,22 @@
+// Stand-in for the host platform: namespaces that RBI Common and DataMapping import but take no type from.
+namespace Beldavia.Common.FtFp.Client { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Common.Interfaces.Core { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Common.RBI { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Core.Async { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Core.Common { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Core.Common.Analysis { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Core.Configuration { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Core.Csla.Server { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Core.DatabaseManager { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Core.Exceptions { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Core.Export { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Core.FormulaHandler { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Core.Interfaces { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Core.Logging { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Core.Support { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Core.SystemDataCollection { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Core.Util { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Core.Utility { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Core.Validation { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Core.Validation.Validators { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Core.ValueType { internal partial class NamespacePlaceholder { } }
