@@ -272,10 +272,10 @@ namespace Beldavia.Platform.Data
 
         private static ParameterSpec ParseParameter(string text)
         {
-            ParameterSpec spec = new ParameterSpec { Type = DataType.String };
+            ParameterSpec spec = new ParameterSpec { Type = DataType.Text };
             foreach (string part in text.Trim('(', ')', ' ').Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                if (part == ":n") spec.Type = DataType.Numeric;
+                if (part == ":n") spec.Type = DataType.Long;
                 else if (part == ":d") spec.Type = DataType.DateTime;
                 else if (part.StartsWith(":id=")) spec.Name = part.Substring(4).Trim('\'');
             }

@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using Beldavia.Core.DataManager;
+using Beldavia.Core.DataManager.ObjectModel;
+using Beldavia.Core.Metadata;
+using Beldavia.Core.Security.ApplicationUser;
+using Beldavia.RBI.Common;
+using Beldavia.Registry.Framework;
+using Xunit;
+
+namespace Beldavia.Tests.RBI
+{
+    [Collection("Records")]
+    public class RbiModelTests
+    {
+        private readonly ApplicationUser _user = new ApplicationUser("admin");
+
+        private Entity New(EntitySession session, string family, params object[] fieldsAndValues)
+        {
+            Entity entity = Entity.NewEntity(session, MetadataReader.CreateInstance(_user).EntityFamilies.FindItem(family).Key);
+            for (int i = 0; i < fieldsAndValues.Length; i += 2) entity.Fields[(string)fieldsAndValues[i]].Value = fieldsAndValues[i + 1];
+            return entity;
+        }
+
+        /// <summary>A stored criticality component (inventory 25,000 lb, 0.5 in wall, in service 20 years) with internal corrosion as its potential mechanism.</summary>
+        private RBIComponent NewComponent(EntitySession session, object corrosionRate)
+        {
+            Entity component = New(session, "MI_CCRBICOM", "MI_RBICOMPO_COMPO_C", "C-" + Guid.NewGuid().ToString("N").Substring(0, 6),
+                "MI_RBICOMPO_INVEN_N", 25000.0, "MI_RBICOMPO_NOMIN_THICK_N", 0.5, "MI_RBICOMPO_CODE_TMIN_N", 0.2,
+                "MI_RBICOMPO_EXP_INT_CORR_RT_N", corrosionRate, "MI_RBICOMPO_COMP_STRT_DATE_DT", DateTime.Today.AddYears(-20));
+            Entity pdm = New(session, "MI_PTDEMECH", "MI_PTDEMECH_DEG_MECH_C", "Internal Corrosion",
+                "MI_PTDEMECH_DM_METH_C", "RBI Internal Corrosion Evaluation", "MI_PTDEMECH_CON_EVAL_USED_1_C", "RBI Consequence Evaluation", "MI_PTDEMECH_CONSE_1_C", "Flammable");
+            Relationship.NewRelationship(_user, MetadataReader.CreateInstance(_user).RelationshipFamilies.FindItem("MIR_HSPODEME").Key, component, pdm);
+            component.Update();
+            RBIComponent wrapped = EntityWrapper.WrapEntity<RBIComponent>(component);
+            wrapped.LoadPotentialDegradationMechanisms();
+            return wrapped;
+        }
+
+        private Analysis Reload(Analysis analysis)
+        {
+            Analysis loaded = EntityWrapper.WrapEntity<Analysis>(Entity.ExistingEntity(new EntitySession(_user), analysis.Entity.Key));
+            loaded.LoadEverything();
+            return loaded;
+        }
+
+        [Fact]
+        public void DataMappingLinkCreatesTheMappedAnalysisAndItsEvaluation()
+        {
+            BeldaviaApplicationContext.Current.User = _user;
+            RBIComponent component = NewComponent(new EntitySession(_user), 6.0);
+
+            new Beldavia.RBI.DataMapping.Launcher().ProcessUrl(null, "beldavia://RBIDataMapping?Action=CreateEntityBasedOnDataMapping&SourceEntityKeys="
+                + component.Entity.Key + "&DataMappingGroupID=RBI Criticality Analysis&Options=SuppressRecordManager");
+
+            component.LoadAllAnalysis();
+            Analysis analysis = Reload(component.AllAnalyses[0]);
+            Assert.Equal(component.ComponentID, analysis.AnalysisID);
+            Assert.Equal(25000.0, analysis.Inventory);
+            Assert.Equal(25000.0, analysis.ConsequenceEvaluations[0].Inventory);
+            Assert.Equal(analysis.Entity.Key, (long)analysis.ConsequenceEvaluations[0].AnalysisEntityKey);
+        }
+
+        [Fact]
+        public void DataMappingLinkWithoutSourceKeysFailsAndCreatesNothing()
+        {
+            BeldaviaApplicationContext.Current.User = _user;
+            object before = Count("MI_MRBIANAL");
+            Assert.ThrowsAny<Exception>(() => new Beldavia.RBI.DataMapping.Launcher().ProcessUrl(null,
+                "beldavia://RBIDataMapping?Action=CreateEntityBasedOnDataMapping&DataMappingGroupID=RBI Criticality Analysis&Options=SuppressRecordManager"));
+            Assert.Equal(before, Count("MI_MRBIANAL"));
+        }
+
+        private object Count(string family)
+        {
+            Command command = new Command(_user) { CommandText = "SELECT COUNT(*) FROM [" + family + "]" };
+            return command.Execute().Rows[0][0];
+        }
+
+        [Fact]
+        public void AnalysisCalculatesAndRollsUpItsRisk()
+        {
+            EntitySession session = new EntitySession(_user);
+            Analysis analysis = NewComponent(session, 6.0).CreateAnalysis();
+
+            analysis.Calculate();
+
+            Analysis loaded = Reload(analysis);
+            Assert.Equal(0.24, loaded.DegredationMechanismEvalutions[0].FractionalWallLoss, 2);
+            Assert.Equal("C", loaded.ConsequenceEvaluations[0].ConsequenceCategory);
+            Assert.Equal("2", loaded.DegradationMechanisms[0].ProbabilityOfFailure);
+            Assert.Equal("MEDIUM HIGH", loaded.CriticalityRating);
+            Assert.Equal(8.0, loaded.InspectionPriorityRolledUp);
+        }
+
+        [Fact]
+        public void CalculationWithoutACorrosionRateIsReportedAndNotRolledUp()
+        {
+            Analysis analysis = NewComponent(new EntitySession(_user), null).CreateAnalysis();
+            List<string> messages = new List<string>();
+            analysis.CalcMessageShown += messages.Add;
+
+            analysis.Calculate();
+
+            Assert.Contains(messages, m => m.StartsWith("Calculation failed:") && m.Contains("Corrosion"));
+            Assert.Contains("The roll-up of the analysis " + analysis.Entity.ID + " was not performed.", messages);
+            Assert.Null(Reload(analysis).CriticalityRating);
+        }
+
+        [Fact]
+        public void WhatIfAndFutureChildrenAreMadeAndAWhatIfUpdatesItsParent()
+        {
+            Analysis analysis = NewComponent(new EntitySession(_user), 6.0).CreateAnalysis();
+            analysis.Calculate();
+
+            analysis.CreateWhatIf("TA-1");
+            analysis.CreateFutureRisk("TA-2", DateTime.Today.AddYears(5));
+
+            analysis.LoadChildAnalyses();
+            Assert.Equal(2, analysis.Analyses.Count);
+            Analysis whatIf = analysis.Analyses[0].EventType == "W" ? analysis.Analyses[0] : analysis.Analyses[1];
+            Analysis future = analysis.Analyses[0] == whatIf ? analysis.Analyses[1] : analysis.Analyses[0];
+            Assert.Equal("F", future.EventType);
+            Assert.Equal(DateTime.Today.AddYears(5), future.EffDateForRiskAnalysis);
+            Assert.Equal("MI_RESERVED_WHATIF", whatIf.Entity.Fields["MI_SM_STATE_ID_C"].Value);
+            whatIf.LoadEverything();
+            Assert.Equal(1, whatIf.DegredationMechanismEvalutions.Count);
+
+            whatIf.Inventory = 50000;
+            whatIf.Entity.Update();
+            whatIf.UpdateParentAnalysis();
+
+            Analysis parent = Reload(analysis);
+            Assert.Equal(50000.0, parent.Inventory);
+            Assert.Null(parent.CriticalityRating);
+        }
+    }
+}
