@@ -104,7 +104,11 @@ namespace Beldavia.Core.DataManager
         public event EventHandler IDChanged;
         public event EventHandler NewRecordRefreshedAfterUpdate;
 
-        internal Entity(ApplicationUser user, EntitySession session, EntityFamily family) : base(user, session, family) { }
+        /// <summary>A record of a family with states starts in the family's first state (a stored one's is read over it).</summary>
+        internal Entity(ApplicationUser user, EntitySession session, EntityFamily family) : base(user, session, family)
+        {
+            if (family.StateConfiguration != null) Fields["MI_SM_STATE_ID_C"].Value = family.StateConfiguration.States[0].ID;
+        }
 
         public new EntityFamily Family { get { return (EntityFamily)base.Family; } }
 
