@@ -133,6 +133,7 @@ namespace Beldavia.Registry.Datasheet.UI
             _table.RowCount = section.Rows.Count + 1;
             _table.RowStyles.Clear();
             int height = 0;
+            int captionWidth = 150;
             for (int r = 0; r < section.Rows.Count; r++)
             {
                 int rowHeight = 24;
@@ -144,7 +145,7 @@ namespace Beldavia.Registry.Datasheet.UI
                     if (field == null) continue;
                     FieldControl control = new FieldControl { Dock = DockStyle.Fill, ReadOnly = !EnableEdit, Margin = new Padding(2, 1, 2, 1) };
                     if (_options.RowCaptionColumnDefaultWidthOption != DefaultColumnWidthOption.Fixed)
-                        control.CaptionWidth = Math.Max(120, TextRenderer.MeasureText(field.Caption, Font).Width + 12);
+                        captionWidth = Math.Max(captionWidth, TextRenderer.MeasureText(field.Caption, Font).Width + 12);
                     control.Bind(field);
                     control.ValueChanged += OnFieldChanged;
                     _fields.Add(control);
@@ -155,6 +156,7 @@ namespace Beldavia.Registry.Datasheet.UI
                 height += rowHeight + 2;
             }
             _table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
+            foreach (FieldControl control in _fields) control.CaptionWidth = captionWidth;
             _table.ResumeLayout();
             MinimumSize = new Size(0, height + 4);
         }

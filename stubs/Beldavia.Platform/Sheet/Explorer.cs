@@ -384,7 +384,7 @@ namespace Beldavia.Registry.Explorer.UI
         /// Opens the tree along a path and selects its end. The path lists keys from the node to
         /// select upwards (a record key, the key of its family's node, its parent record's key ...)
         /// up to a node in the tree, whose children are read again; with no path, the record with
-        /// the key selectKey is looked for in the loaded nodes (reading the roots' children again).
+        /// the key selectKey is looked for level by level from the roots.
         /// </summary>
         public void ExpandTree(long[] path, long? selectKey, bool reloadTree)
         {
@@ -407,11 +407,19 @@ namespace Beldavia.Registry.Explorer.UI
             }
             else if (selectKey.HasValue)
             {
-                foreach (TreeNode root in _tree.Nodes) if (root is EntityNode) { ((EntityNode)root).ReloadChildren(); root.Expand(); }
-                target = FindNode(_tree.Nodes, selectKey.Value);
+                Queue<TreeNode> queue = new Queue<TreeNode>();
+                foreach (TreeNode root in _tree.Nodes) queue.Enqueue(root);
+                for (int visited = 0; queue.Count > 0 && target == null && visited < 1000; visited++)
+                {
+                    TreeNode node = queue.Dequeue();
+                    if (KeyOf(node) == selectKey.Value && node is EntityNode) { target = node; break; }
+                    if (node is ExplorerNode) ((ExplorerNode)node).LoadChildren();
+                    foreach (TreeNode child in node.Nodes) queue.Enqueue(child);
+                }
             }
             if (target != null)
             {
+                for (TreeNode up = target.Parent; up != null; up = up.Parent) up.Expand();
                 target.EnsureVisible();
                 _tree.SelectedNode = target;
             }

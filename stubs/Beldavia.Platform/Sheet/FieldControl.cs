@@ -25,7 +25,7 @@ namespace Beldavia.Registry.Datasheet.UI
         public FieldControl()
         {
             CaptionWidth = 150;
-            Height = 24;
+            Size = new Size(320, 24);
             _caption.Dock = DockStyle.Left;
             _caption.TextAlign = ContentAlignment.MiddleLeft;
             _caption.AutoEllipsis = true;
