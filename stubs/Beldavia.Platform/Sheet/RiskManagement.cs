@@ -217,7 +217,10 @@ namespace Beldavia.Common.RiskManagement.UI
             foreach (string column in new[] { "Category", "Probability", "Consequence", "Protection Level", "Rank", "Unmitigated Rank" })
                 _grid.Columns.Add(column.Replace(" ", string.Empty), column);
             _grid.Columns[0].ReadOnly = _grid.Columns[4].ReadOnly = _grid.Columns[5].ReadOnly = true;
-            _grid.CellEndEdit += delegate (object sender, DataGridViewCellEventArgs e) { ShowRank(_grid.Rows[e.RowIndex]); };
+            _grid.CellValueChanged += delegate (object sender, DataGridViewCellEventArgs e)
+            {
+                if (e.RowIndex >= 0 && e.ColumnIndex >= 1 && e.ColumnIndex <= 3) ShowRank(_grid.Rows[e.RowIndex]);
+            };
             Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
             buttons.Controls.Add(cancel);
