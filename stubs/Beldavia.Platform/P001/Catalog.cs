@@ -48,7 +48,7 @@ namespace Beldavia.Core.Catalog.Manager
 				string root = Path.Combine(HostSettings.DataFolder, "Catalog");
 				lock (_seedLock)
 				{
-					if (_seededRoot != root)
+					if (_seededRoot != root || !Directory.Exists(root))
 					{
 						Seed(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Catalog"), root);
 						_seededRoot = root;
