@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Beldavia.Core.InstalledModuleManager.Client;
+using Beldavia.Core.Scheduling;
 using Beldavia.Core.Security.ApplicationUser;
 using Beldavia.Platform;
 using Beldavia.Registry.Framework;
@@ -12,7 +14,8 @@ namespace Beldavia.Host
     /// <summary>
     /// The start. Stands in for the host platform's program: signs in the user of the settings file,
     /// registers the launchers and menu items that the settings file lists, and opens the main window
-    /// on a beldavia:// URL (default beldavia://RBICLIENT).
+    /// on a beldavia:// URL (default beldavia://RBICLIENT); with "--task <work item type>" it does the
+    /// scheduler's part for that scheduled task instead.
     /// </summary>
     public static class Program
     {
@@ -20,15 +23,38 @@ namespace Beldavia.Host
         public static int Main(string[] args)
         {
             BeldaviaApplicationContext.Current.User = new ApplicationUser(HostSettings.Get("User", "admin"));
+            Application.EnableVisualStyles();
+            if (args.Length == 2 && args[0] == "--task")
+                return RunTask(Type.GetType(args[1], true, true));
             List<IFrameworkMenuItem> menuItems = Register();
 
-            Application.EnableVisualStyles();
             string url = args.Length > 0 ? args[0] : "beldavia://RBICLIENT";
             MainFrameworkWindow window = new MainFrameworkWindow();
             foreach (IFrameworkMenuItem item in menuItems)
                 window.AddMenuItem(item.Caption, item.Url, item.Icon);
             window.Shown += delegate { window.Navigate(url); };
             Application.Run(window);
+            return 0;
+        }
+
+        /// <summary>
+        /// The scheduler's part for one work item: the item kept from its last run (data folder
+        /// Scheduler/<type>.task) is read back, else it is configured through its own form; then it
+        /// runs and is kept again. Returns 1 when its configuration is cancelled.
+        /// </summary>
+        public static int RunTask(Type type)
+        {
+            WorkItem item = (WorkItem)Activator.CreateInstance(type);
+            string file = Path.Combine(WorkItem.Folder, type.FullName + ".task");
+            if (!item.Restore(file))
+            {
+                Schedule schedule;
+                DateTime nextExecution;
+                if (!item.ConfigureNew(null, out schedule, out nextExecution)) return 1;
+                item.Schedule = schedule;
+            }
+            item.Execute();
+            item.Save(file);
             return 0;
         }
 

@@ -3,7 +3,7 @@
 // without regard to case); an item is a file in its folder: "<ID>.query" holds a saved query's text
 // (its "Query Source"), "<ID>.report" is a report, "<ID>.project" is a Rules Library project whose
 // first line names its assembly's file. The catalog seed shipped beside the program (its "Catalog"
-// folder) is copied in on first use, each file the data folder lacks.
+// folder) is copied in on first use (and again when the catalog folder is gone), each file the data folder lacks.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -48,7 +48,7 @@ namespace Beldavia.Core.Catalog.Manager
 				string root = Path.Combine(HostSettings.DataFolder, "Catalog");
 				lock (_seedLock)
 				{
-					if (_seededRoot != root)
+					if (_seededRoot != root || !Directory.Exists(root))
 					{
 						Seed(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Catalog"), root);
 						_seededRoot = root;

@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Beldavia.Common.BeldaviaMsgBox;
+
+namespace Beldavia.Tests.Integration
+{
+    /// <summary>
+    /// Plays the user of a modal form of type T: while the form is shown, does one step on it per idle turn of the
+    /// message loop; a message box that opens meanwhile is closed and its text kept.
+    /// </summary>
+    public sealed class FormDriver<T> : IDisposable where T : Form
+    {
+        private readonly Queue<Action<T>> _steps;
+        private bool _busy;
+
+        public FormDriver(params Action<T>[] steps)
+        {
+            _steps = new Queue<Action<T>>(steps);
+            Application.Idle += OnIdle;
+        }
+
+        public List<string> Messages { get; } = new List<string>();
+
+        private void OnIdle(object sender, EventArgs e)
+        {
+            BeldaviaMsgBox box = Application.OpenForms.OfType<BeldaviaMsgBox>().FirstOrDefault();
+            if (box != null)
+            {
+                Messages.Add(box.Controls.OfType<Label>().Single().Text);
+                box.Close();
+                return;
+            }
+            T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+            if (form == null || _busy || _steps.Count == 0) return;
+            _busy = true;
+            try { _steps.Dequeue()(form); }
+            finally { _busy = false; }
+        }
+
+        public static TControl Find<TControl>(Control parent, string name) where TControl : Control
+        {
+            return (TControl)parent.Controls.Find(name, true).Single();
+        }
+
+        public void Dispose()
+        {
+            Application.Idle -= OnIdle;
+        }
+    }
+}
