@@ -55,7 +55,7 @@ namespace Beldavia.Core.Scheduling.UI
 		/// <summary>The schedule entered: from the next run on, every so often (once when the count is 0).</summary>
 		public Schedule Schedule
 		{
-			get { return new Schedule(_next.Value, TimeSpan.FromTicks(UnitSpans[_unit.SelectedIndex].Ticks * (long)_every.Value)); }
+			get { return new Schedule(_next.Value, TimeSpan.FromTicks(UnitSpans[_unit.SelectedIndex].Ticks * long.Parse(_every.Text))); }
 			set
 			{
 				if (value == null) return;
