@@ -19,13 +19,17 @@ namespace Beldavia.Registry.Framework
     {
         File, Save, Print, Cut, Copy, Paste, Find, Help, HELP, Contents, Index, OnlineHelp, SPECIFIC,
         HelpContents, HelpIndex, HelpSearch, HelpTopic, HelpMenuItemOnlineHelp, HelpMenuItemUserGuide,
-        RcmHelp, RegistryHelp, RelatedHelp, SelectGeneralHelp, StartPageHelp, TaskHelp, TaskbarHelp, WindowHelp
+        RcmHelp, RegistryHelp, RelatedHelp, SelectGeneralHelp, StartPageHelp, TaskHelp, TaskbarHelp, WindowHelp,
+        HELP_TOPICS, SPECIFIC_HELP, Help_Online_Help, Help_Contents, Help_Index, File_New
     }
+
+    public delegate void PageEnterEventHandler(object sender, string url);
 
     public partial class PageLeaveEventArgs : EventArgs
     {
-        public PageLeaveEventArgs(string nextUrl) { NextUrl = nextUrl; }
-        public string NextUrl { get; private set; }
+        public PageLeaveEventArgs(string url) { Url = url; }
+        /// <summary>The URL navigated to.</summary>
+        public string Url { get; private set; }
         public bool Cancel { get; set; }
     }
 
@@ -67,6 +71,17 @@ namespace Beldavia.Registry.Framework
         public MainFrameworkWindow ActiveFrameworkWindow
         {
             get { return _windows.Count == 0 ? null : _windows[_windows.Count - 1]; }
+        }
+
+        /// <summary>
+        /// Fetches a file the server keeps (help files) into the program's folder: the file of that
+        /// name in the data folder's Files folder, when there is one.
+        /// </summary>
+        public void DownloadFile(string fileName)
+        {
+            string source = System.IO.Path.Combine(System.IO.Path.Combine(Beldavia.Platform.HostSettings.DataFolder, "Files"), System.IO.Path.GetFileName(fileName));
+            if (System.IO.File.Exists(source))
+                System.IO.File.Copy(source, System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.IO.Path.GetFileName(fileName)), true);
         }
 
         public void Navigate(string url)
@@ -150,11 +165,14 @@ namespace Beldavia.Registry.Framework
             }
             _taskHost.Controls.Clear();
             page.MainFrameworkWindow = this;
+            page.TopLevel = false;
+            page.FormBorderStyle = FormBorderStyle.None;
             page.Dock = DockStyle.Fill;
             CurrentWindow = page;
             CurrentUrl = url;
             _history.Push(url);
             _pageHost.Controls.Add(page);
+            page.Show();
             TaskWindow tasks = page.RaiseGetTaskWindow();
             if (tasks != null)
             {
@@ -174,10 +192,28 @@ namespace Beldavia.Registry.Framework
         }
     }
 
-    /// <summary>A page shown in the main window.</summary>
-    public partial class ChildFrameworkWindow : UserControl
+    /// <summary>A page shown in the main window (a form hosted in the main window's page area).</summary>
+    public partial class ChildFrameworkWindow : Form
     {
+        public ChildFrameworkWindow()
+        {
+            TopLevel = false;
+        }
+
         public MainFrameworkWindow MainFrameworkWindow { get; internal set; }
+        public bool OverrideBeldaviaStyle { get; set; }
+        public event PageEnterEventHandler PageEnterEvent;
+
+        public void ActivateAsNewPage(MainFrameworkWindow frameworkWindow, string url)
+        {
+            frameworkWindow.ActivateNewPage(this, url);
+        }
+
+        /// <summary>Gives a start page the platform's start-page look.</summary>
+        protected void ManageBeldaviaStyleForThisStartPage()
+        {
+            BackColor = Color.White;
+        }
 
         protected virtual TaskWindow GetTaskWindow() { return null; }
         protected virtual void OnPageEnter(string url) { }
@@ -186,7 +222,11 @@ namespace Beldavia.Registry.Framework
         protected virtual bool MenuItemClicked(FrameworkMenuItems clickedItem) { return false; }
 
         internal TaskWindow RaiseGetTaskWindow() { return GetTaskWindow(); }
-        internal void RaisePageEnter(string url) { OnPageEnter(url); }
+        internal void RaisePageEnter(string url)
+        {
+            OnPageEnter(url);
+            if (PageEnterEvent != null) PageEnterEvent(this, url);
+        }
         internal void RaisePageLeave(PageLeaveEventArgs e) { OnPageLeave(e); }
         internal void RaisePageRefresh(string url) { OnPageRefresh(url); }
         public bool RaiseMenuItemClicked(FrameworkMenuItems item) { return MenuItemClicked(item); }
@@ -206,6 +246,8 @@ namespace Beldavia.Registry.Framework
             Controls.Add(ModuleNameLabel);
             Controls.Add(panel_RightSeparator);
         }
+
+        public bool OverrideBeldaviaStyle { get; set; }
 
         protected Label ModuleNameLabel;
         protected Panel panel1;
