@@ -456,7 +456,7 @@ namespace Beldavia.RBI.Client
 
 		private void LoadGlobalPref()
 		{
-			GlobalPreferences globPrefs = new GlobalPreferences(_user);
+			Beldavia.RBI.Common.GlobalPreferences globPrefs = new Beldavia.RBI.Common.GlobalPreferences(_user);
 
 			_riskAssessmentEnabled = globPrefs.RiskAssessmentEnabled;
 			_riskMitigationEnabled = globPrefs.RiskMitigationEnabled;

@@ -31,7 +31,6 @@ namespace Beldavia.RBI.Client
     using Beldavia.Core.Query.Iql;
     using Beldavia.Core.Query.Runtime;
     using Beldavia.Core.Query.Utility;
-    using Beldavia.Core.Relationship;
     using Beldavia.Core.Security;
     using Beldavia.Core.Security.ApplicationUser;
     using Beldavia.Core.Security.Exceptions;
@@ -41,8 +40,6 @@ namespace Beldavia.RBI.Client
     using Beldavia.Core.StateManagement;
     using Beldavia.Core.Types;
     using Beldavia.RBI.Client.AccordianNavBarControl;
-    using Beldavia.RBI.Client.Analysis;
-    using Beldavia.RBI.Client.Asset;
     using Beldavia.RBI.Client.Asset_ApprovalPending;
     using Beldavia.RBI.Client.AssetView;
     using Beldavia.RBI.Client.CalculateConsequenceEventCategory;
@@ -82,8 +79,6 @@ namespace Beldavia.RBI.Client
     using Beldavia.RBI.Client.RemainingLife.Helpers;
     using Beldavia.RBI.Client.RemainingLife.ManageInspection;
     using Beldavia.RBI.Client.RemainingLife.UserControls;
-    using Beldavia.RBI.Client.RiskAssessment;
-    using Beldavia.RBI.Client.RiskAssessment.Tasks;
     using Beldavia.RBI.Client.RiskAssessmentView;
     using Beldavia.RBI.Client.SuppressedHistoryPanel;
     using Beldavia.RBI.Common;
@@ -109,7 +104,6 @@ namespace Beldavia.RBI.Client
     using Beldavia.Registry.Framework;
     using Beldavia.Registry.Grid.Core;
     using Beldavia.Registry.Grid.Toolbar.Buttons;
-    using Beldavia.Registry.Relationship.Core;
     using Beldavia.Registry.Search.Core;
     using Beldavia.RelationshipManager.UI;
     using System;
@@ -451,7 +445,7 @@ namespace Beldavia.RBI.Client
             this._assets.Clear();
         }
 
-        protected override TaskWindow GetTaskWindow()
+        protected override Beldavia.Registry.Framework.TaskWindow GetTaskWindow()
         {
             return this._taskWindow;
         }

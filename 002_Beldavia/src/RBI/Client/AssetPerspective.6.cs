@@ -20,13 +20,10 @@ using Beldavia.Registry.Finder;
 using Beldavia.Registry.Framework;
 using Beldavia.Registry.ReferenceDocuments;
 using Beldavia.RBI.Common;
-using Beldavia.Registry.Utility;
 using Beldavia.Core.Data.DataSets.RBI;
 
 using Beldavia.Registry.Windows;
 using Beldavia.Registry.Framework.GridViewClipboard;
-using Beldavia.Registry.Utility.ExcelUtilities;
-using Beldavia.Registry.Utility.WaitDialog;
 using Beldavia.Registry.CatalogProviders.AlarmCatalogs;
 
 using DevExpress.XtraGrid.Views.Layout;

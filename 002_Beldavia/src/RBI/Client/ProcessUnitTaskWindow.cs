@@ -142,10 +142,10 @@ namespace Beldavia.RBI.Client
 
                 if (currentItem.DefaultItem)
                 {
-                    navbaritem.Appearance.Assign(Common.Controls.UI.BeldaviaStyle.BeldaviaStyles.BeldaviaNavBarStyle_Item.DefaultAppearance);
-                    navbaritem.AppearanceDisabled.Assign(Common.Controls.UI.BeldaviaStyle.BeldaviaStyles.BeldaviaNavBarStyle_ItemDisabled.DefaultAppearance);
-                    navbaritem.AppearanceHotTracked.Assign(Common.Controls.UI.BeldaviaStyle.BeldaviaStyles.BeldaviaNavBarStyle_ItemHotTracked.DefaultAppearance);
-                    navbaritem.AppearancePressed.Assign(Common.Controls.UI.BeldaviaStyle.BeldaviaStyles.BeldaviaNavBarStyle_ItemPressed.DefaultAppearance);
+                    navbaritem.Appearance.Assign(Beldavia.Common.Controls.UI.BeldaviaStyle.BeldaviaStyles.BeldaviaNavBarStyle_Item.DefaultAppearance);
+                    navbaritem.AppearanceDisabled.Assign(Beldavia.Common.Controls.UI.BeldaviaStyle.BeldaviaStyles.BeldaviaNavBarStyle_ItemDisabled.DefaultAppearance);
+                    navbaritem.AppearanceHotTracked.Assign(Beldavia.Common.Controls.UI.BeldaviaStyle.BeldaviaStyles.BeldaviaNavBarStyle_ItemHotTracked.DefaultAppearance);
+                    navbaritem.AppearancePressed.Assign(Beldavia.Common.Controls.UI.BeldaviaStyle.BeldaviaStyles.BeldaviaNavBarStyle_ItemPressed.DefaultAppearance);
                 }
 
                 // Items stay visible for an entity whose Key is 0 but are disabled.

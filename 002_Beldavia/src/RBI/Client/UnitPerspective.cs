@@ -964,7 +964,7 @@ namespace Beldavia.RBI.Client
         /// Gets the TaskWindow
         /// </summary>
         /// <returns>Returns the Task Window for the current window class to show.</returns>
-        protected override TaskWindow GetTaskWindow()
+        protected override Beldavia.Registry.Framework.TaskWindow GetTaskWindow()
         {
             return _taskWindow;
         }

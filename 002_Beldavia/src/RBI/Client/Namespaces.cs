@@ -1,0 +1,46 @@
+// The RBI Client's own namespaces that its files import but take no type from. Each holds one
+// internal placeholder so that the namespace exists (partial, so repeats are fine). Client.Analysis,
+// .Asset and .RiskAssessment are not declared: they would hide the types of those names.
+namespace Beldavia.RBI.Client.AccordianNavBarControl { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.AssetView { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.Asset_ApprovalPending { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.CUI_ApprovalPending { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.CalculateConsequenceEventCategory { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.ChangeConfig { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.Common.CalculateConsequenceEventCategory { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.Common { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.Component { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.ConsequenceAnalysisFlow.ConsequenceCategory { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.ConsequenceAnalysisFlow { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.CreateCopy.Analysis { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.CreateCopy.Asset_ApprovalPending { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.CreateCopy.CUI_ApprovalPending { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.CreateCopy.Component { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.CreateCopy.DF_ApprovalPending { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.CreateCopy.DM { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.CreateCopy.DMView_ApprovalPending { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.CreateCopy.PUI_ApprovalPending { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.CreateCopy { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.DF_ApprovalPending { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.DMView_ApprovalPending { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.DP.RRPanel { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.DesignCheckVerificationFlow.Tasks { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.DesignCheckVerificationFlow { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.Exceptions { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.PUI_ApprovalPending { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.RBIManagers { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.RecommendationManager { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.RemainingLife.CalculateRemainingLife.CalculateSafeOperatingLimitWindow { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.RemainingLife.CalculateRemainingLife.DataWindows { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.RemainingLife.CalculateRemainingLife.SafeOperatingLimitFieldControls { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.RemainingLife.CalculateRemainingLife.SafeOperatingLimitHelpers { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.RemainingLife.CalculateRemainingLife.UserControls { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.RemainingLife.CalculateRemainingLife { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.RemainingLife.DataWindows { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.RemainingLife.FieldControls { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.RemainingLife.Helpers { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.RemainingLife.ManageInspection { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.RemainingLife.UserControls { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.RemainingLife { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.RiskAssessmentView { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.RBI.Client.SuppressedHistoryPanel { internal partial class NamespacePlaceholder { } }

@@ -1,0 +1,21 @@
+// Stand-in for DevExpress.XtraTreeList: the tree's mouse buttons reach the TreeList's own mouse
+// events, and a right click focuses the node under the mouse first.
+using System.Windows.Forms;
+
+namespace DevExpress.XtraTreeList
+{
+    public partial class TreeList
+    {
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control != View) return;
+            View.MouseDown += delegate(object sender, MouseEventArgs m)
+            {
+                if (m.Button == MouseButtons.Right && View.GetNodeAt(m.Location) != null) View.SelectedNode = View.GetNodeAt(m.Location);
+                OnMouseDown(m);
+            };
+            View.MouseUp += delegate(object sender, MouseEventArgs m) { OnMouseUp(m); };
+        }
+    }
+}
