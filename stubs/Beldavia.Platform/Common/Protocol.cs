@@ -40,12 +40,4 @@ namespace Beldavia.Common.Protocol
 
         public override string ToString() { return OriginalString; }
     }
-
-    public static partial class BeldaviaProtocol
-    {
-        public static void Navigate(string url)
-        {
-            Beldavia.Registry.Framework.BeldaviaApplicationContext.Current.Navigate(url);
-        }
-    }
 }
