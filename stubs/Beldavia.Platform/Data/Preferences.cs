@@ -67,7 +67,10 @@ namespace Beldavia.Core.Preferences
                     {
                         Type = (PreferenceTypes)Enum.Parse(typeof(PreferenceTypes), reader.GetString(2))
                     });
+            AddInstalled(category, name);
         }
+
+        partial void AddInstalled(string category, string name);
 
         public int Count { get { return _items.Count; } }
         public Preference this[int index] { get { return _items[index]; } }

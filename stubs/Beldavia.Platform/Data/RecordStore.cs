@@ -139,7 +139,7 @@ namespace Beldavia.Platform.Data
         {
             switch (type)
             {
-                case DataType.Double: return "REAL";
+                case DataType.Double: return "DOUBLE";
                 case DataType.Integer: return "INTEGER";
                 case DataType.DateTimeTz: return "DATETIME";
                 default: return "TEXT";
