@@ -1,6 +1,7 @@
 // Stand-in for the host platform's record fields (Beldavia.Core.DataManager.DataField,
 // DataFieldCollection, DynamicPickList): a field holds its value in the type its metadata gives
-// (text, double, long, bool or DateTime; DBNull.Value when empty) and knows its stored value.
+// (text, double, long, bool or DateTime; DBNull.Value when empty, false for a logical field) and
+// knows its stored value.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,6 +22,7 @@ namespace Beldavia.Core.DataManager
         {
             _record = record;
             MetadataField = field;
+            _value = _original = ToFieldType(DBNull.Value, field.DataType);
         }
 
         public MetadataField MetadataField { get; private set; }
@@ -70,7 +72,8 @@ namespace Beldavia.Core.DataManager
         /// <summary>Converts a value to the kind the data type stores.</summary>
         internal static object ToFieldType(object value, DataType type)
         {
-            if (value == null || value == DBNull.Value) return DBNull.Value;
+            bool logical = type == DataType.Logical || type == DataType.Boolean;
+            if (value == null || value == DBNull.Value) return logical ? (object)false : DBNull.Value;
             string text = value as string;
             switch (type)
             {
@@ -98,7 +101,7 @@ namespace Beldavia.Core.DataManager
                     if (text != null)
                     {
                         text = text.Trim();
-                        if (text.Length == 0) return DBNull.Value;
+                        if (text.Length == 0) return false;
                         return text == "1" || text.Equals("Y", StringComparison.OrdinalIgnoreCase)
                             || text.Equals("true", StringComparison.OrdinalIgnoreCase);
                     }

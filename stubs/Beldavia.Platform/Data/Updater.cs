@@ -33,7 +33,7 @@ namespace Beldavia.Core.DataManager
 
         public void Update()
         {
-            // Links need stored ends; an entity brings its links marked for delete.
+            // Links need stored ends; an entity brings its new links and its links marked for delete.
             List<DataRecord> records = new List<DataRecord>();
             Action<DataRecord> add = r => { if (!records.Contains(r)) records.Add(r); };
             foreach (DataRecord record in _records)
@@ -48,8 +48,8 @@ namespace Beldavia.Core.DataManager
                 Entity entity = record as Entity;
                 if (entity != null)
                 {
-                    foreach (Relationship r in entity._predecessors.All) if (r.IsMarkedForDelete) add(r);
-                    foreach (Relationship r in entity._successors.All) if (r.IsMarkedForDelete) add(r);
+                    foreach (Relationship r in entity._predecessors.All) if (r.IsMarkedForDelete || r.IsNew) add(r);
+                    foreach (Relationship r in entity._successors.All) if (r.IsMarkedForDelete || r.IsNew) add(r);
                 }
             }
 
