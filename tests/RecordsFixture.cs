@@ -5,9 +5,11 @@ using Xunit;
 
 namespace Beldavia.Tests
 {
-    /// <summary>Points the host's data folder at a new temporary folder, once for all tests that use records.</summary>
+    /// <summary>Points the host's data folder at a new temporary folder, once for all tests that use records; puts the old one back afterwards.</summary>
     public class TempDataFolder : IDisposable
     {
+        private readonly string _previous = HostSettings.Get("DataFolder", "data");
+
         public TempDataFolder()
         {
             Folder = Path.Combine(Path.GetTempPath(), "beldavia-tests-" + Guid.NewGuid().ToString("N"));
@@ -18,6 +20,7 @@ namespace Beldavia.Tests
 
         public void Dispose()
         {
+            HostSettings.Set("DataFolder", _previous);
             if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
         }
     }
