@@ -1,13 +1,17 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Beldavia.ApiRbiLink.ApiRbiLinkBO;
 using Beldavia.ApiRbiLink.ApiRbiLinkUI;
+using Beldavia.Common.BeldaviaMsgBox;
 using Beldavia.Core.DataManager;
 using Beldavia.Core.Internals;
 using Beldavia.Core.Security.ApplicationUser;
 using Beldavia.Registry.Framework;
+using Beldavia.Registry.RecordManager.UI;
 using Xunit;
 
 namespace Beldavia.Tests.ApiRbiLink
@@ -65,9 +69,43 @@ namespace Beldavia.Tests.ApiRbiLink
 			return command.Execute();
 		}
 
-		private static Entity Analysis(string component)
+		/// <summary>The component's first analysis (the imported one), or its last.</summary>
+		private static Entity Analysis(string component, bool last = false)
 		{
-			return Entity.ExistingEntity(User, Find(component).GetDataRecord(0, 0).Key);
+			Rowset found = Find(component);
+			return Entity.ExistingEntity(User, found.GetDataRecord(last ? found.Rows.Count - 1 : 0, 0).Key);
+		}
+
+		/// <summary>
+		/// Runs the ApiRbi URL of the action on the record manager page of the key, as the page's links do;
+		/// answers the message boxes with the button named (or closes them) and returns their texts.
+		/// </summary>
+		private static List<string> Launch(string action, long key, string answer = null)
+		{
+			List<string> messages = new List<string>();
+			EventHandler idle = delegate
+			{
+				BeldaviaMsgBox box = Application.OpenForms.OfType<BeldaviaMsgBox>().FirstOrDefault();
+				if (box == null) return;
+				messages.Add(box.Controls.OfType<Label>().Single().Text);
+				Button button = box.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
+				if (button != null) button.PerformClick();
+				else box.Close();
+			};
+			MainFrameworkWindow window = new MainFrameworkWindow();
+			window.Show();
+			Application.Idle += idle;
+			try
+			{
+				new RecordManagerLauncher().ProcessUrl(window, "beldavia://Registry/RecordManager?EntityKey=" + key);
+				new Launcher().ProcessUrl(window, "beldavia://ApiRbi?Action=" + action + "&EntityKeys=" + key);
+			}
+			finally
+			{
+				Application.Idle -= idle;
+				window.Close();
+			}
+			return messages;
 		}
 
 		/// <summary>The successor of the family through the relationship.</summary>
@@ -107,8 +145,9 @@ namespace Beldavia.Tests.ApiRbiLink
 			Entity supplement = Related(Related(analysis, "MIR_HSARBIDME", "MI_ARTHIN00"), "MIR_HSSUPEVA", "MI_AR_T_SPL");
 			Assert.Equal(true, supplement.Fields["MI_AR_T_SPL_BM_H2S_H2_CR_FLG_L"].Value);
 
+			int analyses = Find("SHELL").Rows.Count;
 			Assert.Contains("Failed: The component already exists as record SHELL.", Import("SHELL"));
-			Assert.Equal(1, Find("SHELL").Rows.Count);
+			Assert.Equal(analyses, Find("SHELL").Rows.Count);
 		}
 
 		[Fact]
@@ -184,6 +223,50 @@ namespace Beldavia.Tests.ApiRbiLink
 
 			BeldaviaException missing = Assert.Throws<BeldaviaException>(() => E2GClient.GetComponentList("Beldavia Refining", "North Plant", "Crude Unit", "", User));
 			Assert.Equal("Required fields are missing: Equipment", missing.Message);
+		}
+
+		[Fact]
+		public void CreateNewFromCopiesTheAnalysisAndItsRecordsUnderTheSameComponent()
+		{
+			Entity analysis = Analysis("SHELL");
+			Launch("CreateNewFrom", analysis.Key);
+
+			Entity copy = Analysis("SHELL", true);
+			Assert.NotEqual(analysis.Key, copy.Key);
+			Assert.Equal(analysis.Fields["MI_CRITANAL_TOT_DF_N"].Value, copy.Fields["MI_CRITANAL_TOT_DF_N"].Value);
+			Assert.Equal(DBNull.Value, copy.Fields["MI_ARANAL00_UID_IMPOR_CHR"].Value);
+			copy.LoadAllRelationships();
+			Assert.Equal("SHELL", copy.PredecessorRelationships.Find(RelationshipProperty.Family, "MIR_HSARCRAN")[0].Predecessor.ID);
+			Assert.Equal(2, copy.SuccessorRelationships.Find(RelationshipProperty.Family, "MIR_HSINSHST").Count);
+			Entity thinning = Related(copy, "MIR_HSARBIDME", "MI_ARTHIN00");
+			Assert.NotEqual(Related(analysis, "MIR_HSARBIDME", "MI_ARTHIN00").Key, thinning.Key);
+			Assert.NotNull(Related(thinning, "MIR_HSSUPEVA", "MI_AR_T_SPL"));
+		}
+
+		[Fact]
+		public void DeleteAsksAndDeletesTheAnalysis()
+		{
+			Launch("CreateNewFrom", Analysis("BOOT").Key);
+			Entity copy = Analysis("BOOT", true);
+
+			List<string> messages = Launch("Delete", copy.Key, "Yes");
+
+			Assert.StartsWith("Are you sure you want to delete the analysis", Assert.Single(messages));
+			Assert.Throws<BeldaviaException>(() => Entity.ExistingEntity(User, copy.Key));
+		}
+
+		[Fact]
+		public void SendingIsRefusedOnACompletedAnalysis()
+		{
+			Launch("CreateNewFrom", Analysis("BOOT").Key);
+			Entity copy = Analysis("BOOT", true);
+			copy.Fields["MI_CRITANAL_EQ_RSK_COMPLETED_F"].Value = true;
+			copy.Update();
+
+			List<string> messages = Launch("SendAnalyzeReceive", copy.Key);
+
+			Assert.Equal("This action is not allowed because the risk calculation of the analysis is completed.", Assert.Single(messages));
+			Assert.Equal(DBNull.Value, Entity.ExistingEntity(User, copy.Key).Fields["MI_ARANAL00_UID_EXPOR_CHR"].Value);
 		}
 	}
 }
