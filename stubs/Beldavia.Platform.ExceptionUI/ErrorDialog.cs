@@ -20,6 +20,16 @@ namespace Beldavia.Common.Exception.UI
             Controls.Add(_text);
         }
 
+        /// <summary>Shows the error of an exception over the owner window.</summary>
+        public static void ShowException(IWin32Window owner, System.Exception exception)
+        {
+            using (ErrorDialog dialog = new ErrorDialog())
+            {
+                dialog.Exception = exception;
+                dialog.ShowDialog(owner);
+            }
+        }
+
         public System.Exception Exception
         {
             get { return _exception; }
