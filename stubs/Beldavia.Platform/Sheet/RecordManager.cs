@@ -16,6 +16,7 @@ using Beldavia.Registry.Framework;
 
 namespace Beldavia.Registry.RecordManager.UI
 {
+    using Utility = Beldavia.Registry.Datasheet.UI.Utility;
     public partial class RecordManagerForm : ChildFrameworkWindow
     {
         private readonly ExplorerControl _explorer = new ExplorerControl { Dock = DockStyle.Left, Width = 280 };
