@@ -208,6 +208,7 @@ namespace DevExpress.XtraTreeList
             _byId[node.Id] = node;
             (parent == null ? _nodes : parent.Nodes).Add(node);
             if (stateImageIndex >= 0) node.StateImageIndex = stateImageIndex;
+            if (_focused == null) FocusFirstNode(node);
             return node;
         }
 

@@ -30,7 +30,8 @@ namespace Beldavia.Common.Protocol
                 int eq = pair.IndexOf('=');
                 string name = Uri.UnescapeDataString(eq < 0 ? pair : pair.Substring(0, eq));
                 string value = eq < 0 ? string.Empty : Uri.UnescapeDataString(pair.Substring(eq + 1).Replace('+', ' '));
-                Parameters.Add(name, value);
+                // A comma list is several values of the name (GetValues splits it; the indexer joins it again).
+                foreach (string part in value.Split(',')) Parameters.Add(name, part);
             }
         }
 
