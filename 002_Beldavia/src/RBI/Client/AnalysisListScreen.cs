@@ -142,7 +142,7 @@ namespace Beldavia.RBI.Client
             this.UpdateResults();
         }
 
-		protected override TaskWindow GetTaskWindow()
+		protected override Beldavia.Registry.Framework.TaskWindow GetTaskWindow()
 		{
 			return this.taskWindow;
 		}

@@ -312,7 +312,7 @@ namespace Beldavia.RBI.Client
             this._parameterDisplayed = true;
         }
 
-        protected override TaskWindow GetTaskWindow()
+        protected override Beldavia.Registry.Framework.TaskWindow GetTaskWindow()
         {
             return this.taskWindow;
         }

@@ -261,7 +261,7 @@ namespace Beldavia.RBI.Client
         /// Gets the task window.
         /// </summary>
         /// <returns>TaskWindow.</returns>
-        protected override TaskWindow GetTaskWindow()
+        protected override Beldavia.Registry.Framework.TaskWindow GetTaskWindow()
         {
             return this.taskWindow;
         }

@@ -338,7 +338,7 @@ namespace Beldavia.RBI.Client
 		#endregion
 		#region Methods
 		
-		protected override TaskWindow GetTaskWindow()
+		protected override Beldavia.Registry.Framework.TaskWindow GetTaskWindow()
 		{
 			return new TaskWindow();
 		}

@@ -202,7 +202,7 @@ namespace Beldavia.RBI.Client
         /// Normally overriden to return a custom TaskWindow. Adds standard members.
         /// </summary>
         /// <returns></returns>
-        protected override TaskWindow GetTaskWindow()
+        protected override Beldavia.Registry.Framework.TaskWindow GetTaskWindow()
         {
             return this.taskWindow;
         }
