@@ -21,6 +21,7 @@ using RenderingDatasheet = Beldavia.Core.RenderingInfo.Reader.Datasheet;
 
 namespace Beldavia.Registry.Datasheet.UI
 {
+    using Relationship = Beldavia.Core.DataManager.Relationship;
     [Flags]
     public enum DatasheetToolbarItems
     {

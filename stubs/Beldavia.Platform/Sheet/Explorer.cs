@@ -17,6 +17,7 @@ using Beldavia.Core.Security.ApplicationUser;
 
 namespace Beldavia.Registry.Explorer.UI
 {
+    using Relationship = Beldavia.Core.DataManager.Relationship;
     /// <summary>A node of the explorer's tree.</summary>
     public abstract partial class ExplorerNode : TreeNode
     {

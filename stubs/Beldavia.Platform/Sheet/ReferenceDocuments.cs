@@ -13,6 +13,8 @@ using Beldavia.Core.Security.ApplicationUser;
 
 namespace Beldavia.Registry.ReferenceDocuments
 {
+    using Relationship = Beldavia.Core.DataManager.Relationship;
+
     /// <summary>The reference documents of one record.</summary>
     public partial class ReferenceDocumentsManager
     {
