@@ -17,10 +17,12 @@ namespace Beldavia.Core.DataManager
         private object _original = DBNull.Value;
         private IList _pickList;
 
+        /// <summary>A logical field starts as false (N): it is never empty, though a stored record may have none.</summary>
         internal DataField(DataRecord record, MetadataField field)
         {
             _record = record;
             MetadataField = field;
+            if (field.DataType == DataType.Logical) _value = _original = false;
         }
 
         public MetadataField MetadataField { get; private set; }

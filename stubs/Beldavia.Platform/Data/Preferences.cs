@@ -1,9 +1,11 @@
 // Stand-in for the host platform's preferences (Beldavia.Core.Preferences): named values in
-// categories, kept in the records store's MI_PREFERENCES table. A preference of type System is
+// categories, kept in the records store's MI_PREFERENCES table (a value in its own type). A preference of type System is
 // shared by all users; any other belongs to the user who saved it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using Beldavia.Core.Preferences.DataClasses;
 using Beldavia.Platform.Data;
 
@@ -63,7 +65,7 @@ namespace Beldavia.Core.Preferences
             using (Mono.Data.Sqlite.SqliteCommand command = RecordStore.NewCommand(sql, category, manager.UserID, name))
             using (Mono.Data.Sqlite.SqliteDataReader reader = command.ExecuteReader())
                 while (reader.Read())
-                    _items.Add(new Preference(reader.GetString(0), reader.GetString(1), reader.IsDBNull(3) ? null : reader.GetString(3))
+                    _items.Add(new Preference(reader.GetString(0), reader.GetString(1), reader.IsDBNull(3) ? null : FromStored(reader.GetValue(3)))
                     {
                         Type = (PreferenceTypes)Enum.Parse(typeof(PreferenceTypes), reader.GetString(2))
                     });
@@ -95,9 +97,27 @@ namespace Beldavia.Core.Preferences
                 Remove(p);
                 RecordStore.Run("INSERT INTO MI_PREFERENCES (PREF_USER, PREF_CATEGORY, PREF_NAME, PREF_TYPE, PREF_VALUE) VALUES (?, ?, ?, ?, ?)",
                     p.Type == PreferenceTypes.System ? string.Empty : _manager.UserID, p.Category, p.Name, p.Type.ToString(),
-                    p.Value == null ? null : Convert.ToString(p.Value));
+                    ToStored(p.Value));
             }
             _deleted.Clear();
+        }
+
+        /// <summary>A value keeps its type: text is stored as text, any other value serialized (a blob).</summary>
+        private static object ToStored(object value)
+        {
+            if (value == null || value is string) return value;
+            using (MemoryStream stream = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(stream, value);
+                return stream.ToArray();
+            }
+        }
+
+        private static object FromStored(object stored)
+        {
+            byte[] bytes = stored as byte[];
+            if (bytes == null) return Convert.ToString(stored);
+            using (MemoryStream stream = new MemoryStream(bytes)) return new BinaryFormatter().Deserialize(stream);
         }
 
         private void Remove(Preference p)

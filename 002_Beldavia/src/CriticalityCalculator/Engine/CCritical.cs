@@ -125,7 +125,27 @@ namespace Beldavia.CriticalityCalculator.Engine
 			// The leak has the fluid's density (lb/ft3), which weighs the system's volume.
 			double? density = Num(inputs[(int)RBIInputNames.FluidDensity]);
 			outputs[(int)RBIOutputNames.LeakDensity] = density.HasValue ? (object)density.Value : DBNull.Value;
+			outputs[(int)RBIOutputNames.OperatingStressOperatingTemperature] = OperatingStress(user, inputs);
 			return outputs;
+		}
+
+		/// <summary>
+		/// The allowable stress of the material at the operating temperature, from the piping
+		/// stress table for piping and the vessel one otherwise (0 for a material the table lacks);
+		/// empty without a material or an operating temperature.
+		/// </summary>
+		private static object OperatingStress(ApplicationUser user, object[] inputs)
+		{
+			string material = Text(inputs[(int)RBIInputNames.MaterialSpecification]);
+			double? temperature = Num(inputs[(int)RBIInputNames.NominalOperatingTemperature]);
+			if (material == null || !temperature.HasValue)
+			{
+				return DBNull.Value;
+			}
+
+			string equipmentType = Text(inputs[(int)RBIInputNames.TypeOfEquipment]) ?? string.Empty;
+			SupportedReferenceTables table = equipmentType.IndexOf("Pip", StringComparison.OrdinalIgnoreCase) >= 0 ? SupportedReferenceTables.DesignStressPiping : SupportedReferenceTables.DesignStressVessels;
+			return ReferenceTable.CreateInstance(user, table).GetPhysicalStress(string.Empty, material, Text(inputs[(int)RBIInputNames.MaterialGrade]), string.Empty, temperature.Value);
 		}
 
 		/// <summary>

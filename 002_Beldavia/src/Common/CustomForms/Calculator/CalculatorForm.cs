@@ -145,13 +145,13 @@ namespace Beldavia.Common.CustomForms.Calculator
         #region Constants
 
         /// <summary>
-        /// Each count is the number of fields on the enum type minus one, because GetFields also
-        /// returns the enum's value__ instance field. These counts size the input and output arrays
-        /// in CalculateAnEvent.
+        /// Each count is the number of mapped slots of the enum type (its last mapped member plus
+        /// one; the names after it are aliases or have no slot). These counts size the input and
+        /// output arrays in CalculateAnEvent.
         /// </summary>
-        private static int _inputs_count = typeof(RBIInputNames).GetFields().Length - 1;
-        private static int _outputs_count = typeof(RBIOutputNames).GetFields().Length - 1;
-        private static int _commons_count = typeof(RBICommons).GetFields().Length - 1;
+        private static int _inputs_count = (int)RBIInputNames.CodeYear + 1;
+        private static int _outputs_count = (int)RBIOutputNames.BundleCombinedConsequenceCategory + 1;
+        private static int _commons_count = (int)RBICommons.ChildAnalysisID + 1;
         #endregion
 
         #region Non-Static Variables
@@ -2414,7 +2414,7 @@ namespace Beldavia.Common.CustomForms.Calculator
             // the stress.
             if (!(bool)record.Fields.FindItem(EnumToFieldID(RBIInputNames.IsOverrideStress)).Value)
             {
-                record.Fields.FindItem(EnumToFieldID(RBIInputNames.OpStress)).Value = record.Fields.FindItem(EnumToFieldID(RBIOutputNames.OperatingStressOperatingTemperature)).Value;
+                record.Fields.FindItem(EnumToFieldID(RBIInputNames.OpStress)).Value = outputs[(int)RBIOutputNames.OperatingStressOperatingTemperature];
             }
 
             // recalculate toxic volume if
