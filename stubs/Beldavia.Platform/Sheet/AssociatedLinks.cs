@@ -13,16 +13,6 @@ using Beldavia.Core.Security.ApplicationUser;
 using Beldavia.Registry.Framework;
 using Beldavia.Registry.UrlRegistration;
 
-namespace Beldavia.Registry.UrlRegistration
-{
-    /// <summary>A link of a family's records: a URL (with $...$ tokens for the record's values) and its text.</summary>
-    public partial class FamilyHyperlink
-    {
-        public string Url { get; set; }
-        public string DefaultText { get; set; }
-    }
-}
-
 namespace Beldavia.Registry.AssociatedLinks
 {
     /// <summary>A menu item of an associated page; its Tag is the page's FamilyHyperlink.</summary>
