@@ -244,6 +244,21 @@ namespace Beldavia.Tests.ApiRbiLink
 		}
 
 		[Fact]
+		public void AComponentKeyActsOnTheComponentsDrivingRiskAnalysis()
+		{
+			Entity analysis = Analysis("BOOT");
+			analysis.Fields["MI_CRITANAL_EQ_DRIVE_RISK_F"].Value = true;
+			analysis.Update();
+			analysis.LoadAllRelationships();
+			Entity component = analysis.PredecessorRelationships.Find(RelationshipProperty.Family, "MIR_HSARCRAN")[0].Predecessor;
+			int analyses = Find("BOOT").Rows.Count;
+
+			Assert.Empty(Launch("CreateNewFrom", component.Key));
+
+			Assert.Equal(analyses + 1, Find("BOOT").Rows.Count);
+		}
+
+		[Fact]
 		public void DeleteAsksAndDeletesTheAnalysis()
 		{
 			Launch("CreateNewFrom", Analysis("BOOT").Key);

@@ -12,6 +12,8 @@
 //                                           the state is kept in the field MI_SM_STATE_ID_C)
 //   record <FAMILY> | <FIELD>=<value>; ...     a record the store holds from the start (once per record ID)
 //   link <REL> | <FAMILY>:<ID> > <FAMILY>:<ID> a link between two such records
+//   view <NAME> | <FAMILY>; <FAMILY> ...      a name that queries read as the records (or links) of the
+//                                             families listed, with their columns in common (no family)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,6 +35,9 @@ namespace Beldavia.Platform.Data
         internal static readonly List<RecordLine> Records = new List<RecordLine>();
         internal static readonly List<string[]> Links = new List<string[]>();
 
+        /// <summary>The views: name, then the families whose records it shows.</summary>
+        internal static readonly List<string[]> Views = new List<string[]>();
+
         public static MetadataReader Read()
         {
             using (Stream stream = typeof(MetadataFile).Assembly.GetManifestResourceStream("Beldavia.Platform.Data.metadata.txt"))
@@ -46,6 +51,7 @@ namespace Beldavia.Platform.Data
             List<string[]> definitions = new List<string[]>();
             Records.Clear();
             Links.Clear();
+            Views.Clear();
             Family current = null;
             string line;
             int number = 0;
@@ -98,6 +104,12 @@ namespace Beldavia.Platform.Data
                 {
                     string[] ends = caption.Split('>');
                     Links.Add(new[] { text.Substring(5).Trim(), ends[0].Trim(), ends[1].Trim() });
+                }
+                else if (!indented && text.StartsWith("view ") && caption != null)
+                {
+                    List<string> view = new List<string> { text.Substring(5).Trim() };
+                    foreach (string family in caption.Split(';')) view.Add(family.Trim());
+                    Views.Add(view.ToArray());
                 }
                 else if (indented && current is EntityFamily && text.StartsWith("state "))
                 {

@@ -239,6 +239,7 @@ namespace Beldavia.Platform.Data
                 run("DROP VIEW IF EXISTS MI_SEC_USERS");
                 if (metadata.EntityFamilies.FindItem(SecurityUserFamily) != null)
                     run("CREATE VIEW MI_SEC_USERS AS SELECT * FROM " + Q(SecurityUserFamily));
+                CreateViews(connection);
                 transaction.Commit();
             }
             return metadata;
