@@ -14,8 +14,8 @@ namespace Beldavia.Host
     /// <summary>
     /// The start. Stands in for the host platform's program: signs in the user of the settings file,
     /// registers the launchers and menu items that the settings file lists, and opens the main window
-    /// on a beldavia:// URL (default beldavia://RBICLIENT); with "--task <work item type>" it does the
-    /// scheduler's part for that scheduled task instead.
+    /// on a beldavia:// URL (default beldavia://RBICLIENT); with "--task <work item type> [<record key>]" it
+    /// does the scheduler's part for that scheduled task (made for that record) instead.
     /// </summary>
     public static class Program
     {
@@ -24,8 +24,8 @@ namespace Beldavia.Host
         {
             BeldaviaApplicationContext.Current.User = new ApplicationUser(HostSettings.Get("User", "admin"));
             Application.EnableVisualStyles();
-            if (args.Length == 2 && args[0] == "--task")
-                return RunTask(Type.GetType(args[1], true, true));
+            if ((args.Length == 2 || args.Length == 3) && args[0] == "--task")
+                return RunTask(Type.GetType(args[1], true, true), args.Length == 3 ? long.Parse(args[2]) : 0);
             List<IFrameworkMenuItem> menuItems = Register();
 
             string url = args.Length > 0 ? args[0] : "beldavia://RBICLIENT";
@@ -39,18 +39,20 @@ namespace Beldavia.Host
 
         /// <summary>
         /// The scheduler's part for one work item: the item kept from its last run (data folder
-        /// Scheduler/<type>.task) is read back, else it is configured through its own form; then it
-        /// runs and is kept again. Returns 1 when its configuration is cancelled.
+        /// Scheduler/<type>[.<record key>].task) is read back, else it is configured through its own form;
+        /// then it runs and is kept again. Returns 1 when its configuration is cancelled; an item made
+        /// for a record (its ContextKey) runs even when its configuration confirms nothing.
         /// </summary>
-        public static int RunTask(Type type)
+        public static int RunTask(Type type, long contextKey)
         {
             WorkItem item = (WorkItem)Activator.CreateInstance(type);
-            string file = Path.Combine(WorkItem.Folder, type.FullName + ".task");
+            item.ContextKey = contextKey;
+            string file = Path.Combine(WorkItem.Folder, type.FullName + (contextKey == 0 ? "" : "." + contextKey) + ".task");
             if (!item.Restore(file))
             {
                 Schedule schedule;
                 DateTime nextExecution;
-                if (!item.ConfigureNew(null, out schedule, out nextExecution)) return 1;
+                if (!item.ConfigureNew(null, out schedule, out nextExecution) && contextKey == 0) return 1;
                 item.Schedule = schedule;
             }
             item.Execute();

@@ -716,12 +716,12 @@ namespace Beldavia.RCM.Client
 					if (entity.Family.ID == ANALYSIS_FAMILY_ID)
 					{
 						subject			= string.Format(Resources.EvalSubjectAll, analysis + " " +  Resources.ANALYSIS + " " + entityId);
-						body			= string.Format(Resources.EvalMessageAll, analysis + " " +  Resources.ANALYSIS + " " + entityId);
+						body			= string.Format(Resources.EvalMessageAll, analysis + " " +  Resources.ANALYSIS, entityId);
 					}
 					else if (entity.Family.ID == ASSET_FAMILY_ID)
 					{
 						subject			= string.Format(Resources.EvalSubjectAll, analysis + " " +  Resources.ASSET + " " + entityId);
-						body			= string.Format(Resources.EvalMessageAll, analysis + " " +  Resources.ASSET + " " + entityId);
+						body			= string.Format(Resources.EvalMessageAll, analysis + " " +  Resources.ASSET, entityId);
 					}
 					else
 					{

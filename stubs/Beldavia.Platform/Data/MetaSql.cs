@@ -10,7 +10,7 @@
 // join. A join's partner is the nearest earlier table of the same query that the relationship
 // family links to it, else the nearest earlier table. A plain SELECT also returns, after its own
 // columns, the key of every family table and link of the top query ("__E0", "__R0" ...), so that
-// the rowset can hand out the records of each row.
+// the rowset can hand out the records of each row: first the tables whose columns the SELECT names.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -225,7 +225,7 @@ namespace Beldavia.Platform.Data
             if (plain && from != null)
             {
                 StringBuilder keys = new StringBuilder();
-                foreach (TableRef table in tables)
+                foreach (TableRef table in SelectedFirst(t, tables, from))
                 {
                     if (table.Token.Depth != 0 || table.Family == null) continue;
                     if (table.IsRelationship)
@@ -246,6 +246,24 @@ namespace Beldavia.Platform.Data
             foreach (Token token in all) sql.Append(token.Output);
             result.Sql = sql.ToString();
             return result;
+        }
+
+        /// <summary>
+        /// The tables in the order their records come back: first those whose columns the top SELECT
+        /// names (a.*, a.FIELD, [FAMILY].FIELD), in that order, then the others in query order.
+        /// </summary>
+        private static List<TableRef> SelectedFirst(List<Token> t, List<TableRef> tables, Token from)
+        {
+            List<TableRef> ordered = new List<TableRef>();
+            for (int i = 1; i + 1 < t.Count && t[i] != from; i++)
+            {
+                if (t[i].Depth != 0 || t[i + 1].Text != "." || (t[i].Kind != Kind.Word && t[i].Kind != Kind.Bracket)) continue;
+                TableRef named = tables.Find(x => x.Token.Depth == 0 && !x.IsRelationship && string.Equals(x.Reference, t[i].Text, StringComparison.OrdinalIgnoreCase));
+                if (named != null && !ordered.Contains(named)) ordered.Add(named);
+            }
+            foreach (TableRef table in tables)
+                if (!ordered.Contains(table)) ordered.Add(table);
+            return ordered;
         }
 
         /// <summary>The nearest earlier table of the same query that the link fits, else the nearest earlier one.</summary>
