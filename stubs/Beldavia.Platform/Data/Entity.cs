@@ -21,7 +21,7 @@ namespace Beldavia.Core.DataManager
         internal EntitySession _session;
 
         /// <summary>Raised after a record has been written to the store.</summary>
-        public static event EventHandler RecordRefreshedAfterServerUpdate;
+        public static event RecordEventHandler RecordRefreshedAfterServerUpdate;
 
         protected DataRecord(ApplicationUser user, EntitySession session, Family family)
         {
@@ -72,7 +72,7 @@ namespace Beldavia.Core.DataManager
         internal void AcceptChanges()
         {
             foreach (DataField field in _fields) field.SetLoaded(field.Value);
-            if (RecordRefreshedAfterServerUpdate != null) RecordRefreshedAfterServerUpdate(this, EventArgs.Empty);
+            if (RecordRefreshedAfterServerUpdate != null) RecordRefreshedAfterServerUpdate(new RecordEventArgs(this));
         }
 
         /// <summary>Puts back the stored values of the fields.</summary>

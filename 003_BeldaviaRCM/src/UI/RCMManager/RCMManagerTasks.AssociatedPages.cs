@@ -4,6 +4,7 @@ using DevExpress.XtraNavBar;
 using Beldavia.Common.Controls.UI.BeldaviaStyle;
 using Beldavia.Core.DataManager;
 using Beldavia.Registry.AssociatedLinks;
+using Beldavia.Registry.UrlRegistration;
 
 namespace Beldavia.RCM.UI.RCMManager
 {
