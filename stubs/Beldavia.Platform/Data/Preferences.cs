@@ -60,12 +60,12 @@ namespace Beldavia.Core.Preferences
         internal PreferenceCollection(PreferenceManager manager, string category, string name)
         {
             _manager = manager;
-            string sql = "SELECT PREF_CATEGORY, PREF_NAME, PREF_TYPE, PREF_VALUE FROM MI_PREFERENCES WHERE PREF_CATEGORY = ?"
+            string sql = "SELECT PREF_CATEGORY, PREF_NAME, PREF_TYPE, PREF_VALUE, typeof(PREF_VALUE) FROM MI_PREFERENCES WHERE PREF_CATEGORY = ?"
                 + " AND (PREF_USER = ? OR PREF_TYPE = 'System')" + (name == null ? " AND ? IS NULL" : " AND PREF_NAME = ?");
             using (Mono.Data.Sqlite.SqliteCommand command = RecordStore.NewCommand(sql, category, manager.UserID, name))
             using (Mono.Data.Sqlite.SqliteDataReader reader = command.ExecuteReader())
                 while (reader.Read())
-                    _items.Add(new Preference(reader.GetString(0), reader.GetString(1), reader.IsDBNull(3) ? null : FromStored(reader.GetValue(3)))
+                    _items.Add(new Preference(reader.GetString(0), reader.GetString(1), reader.IsDBNull(3) ? null : FromStored(reader.GetString(4) == "blob" ? Bytes(reader, 3) : reader.GetValue(3)))
                     {
                         Type = (PreferenceTypes)Enum.Parse(typeof(PreferenceTypes), reader.GetString(2))
                     });
@@ -114,6 +114,14 @@ namespace Beldavia.Core.Preferences
                 new BinaryFormatter().Serialize(stream, value);
                 return stream.ToArray();
             }
+        }
+
+        /// <summary>A blob as bytes (the reader gives a TEXT column's blob as text).</summary>
+        private static byte[] Bytes(Mono.Data.Sqlite.SqliteDataReader reader, int column)
+        {
+            byte[] bytes = new byte[reader.GetBytes(column, 0, null, 0, 0)];
+            reader.GetBytes(column, 0, bytes, 0, bytes.Length);
+            return bytes;
         }
 
         private static object FromStored(object stored)
