@@ -375,7 +375,7 @@ namespace Beldavia.RBI.Client
         {
             RBIComponent comp = (RBIComponent)unitTreeView.FocusedNode.Tag;
             BeldaviaMsgBoxButton res = BeldaviaMsgBox.Show(string.Format(Properties.Resources.MSG_CONFIRM_DELETE, comp.Entity.ID), Properties.Resources.HEADER_CONFIRM_DEL, BeldaviaMsgBoxButtons.YesNo, BeldaviaMsgBoxIcon.Question);
-            if (res == BeldaviaMsgBoxButton.OK)
+            if (res == BeldaviaMsgBoxButton.Yes)
             {
                 comp.LoadEverything();
 
@@ -459,7 +459,7 @@ namespace Beldavia.RBI.Client
         {
             RBISystem sys = (RBISystem)unitTreeView.FocusedNode.Tag;
             BeldaviaMsgBoxButton res = BeldaviaMsgBox.Show(string.Format(Properties.Resources.MSG_CONFIRM_DELETE, sys.Entity.ID), Properties.Resources.HEADER_CONFIRM_DEL, BeldaviaMsgBoxButtons.YesNo, BeldaviaMsgBoxIcon.Question);
-            if (res == BeldaviaMsgBoxButton.OK)
+            if (res == BeldaviaMsgBoxButton.Yes)
             {
                 // A system with PDMs or components cannot be deleted. These collections were
                 // filled by LoadEverything in BuildTree.
@@ -1168,7 +1168,7 @@ namespace Beldavia.RBI.Client
                     PotentialDegradationMechanism pdm = GetSelectedPDM();
                     string msg = string.Format(Properties.Resources.MSG_CONFIRM_UNLINK, pdm.DegradationMechanism);
                     BeldaviaMsgBoxButton res = BeldaviaMsgBox.Show(msg, Properties.Resources.HEADER_CONFIRM_UNLINK, BeldaviaMsgBoxButtons.YesNo, BeldaviaMsgBoxIcon.Question);
-                    if (res == BeldaviaMsgBoxButton.OK)
+                    if (res == BeldaviaMsgBoxButton.Yes)
                     {
                         for (int index = 0; index < ((RBISystem)unitTreeView.FocusedNode.Tag).PotentialDegradationMechanisms.Count; index++)
                         {
@@ -1192,7 +1192,7 @@ namespace Beldavia.RBI.Client
                         PotentialDegradationMechanism pdm = GetSelectedPDM();
                         string msg = string.Format(Properties.Resources.MSG_CONFIRM_UNLINK, pdm.DegradationMechanism);
                         BeldaviaMsgBoxButton res = BeldaviaMsgBox.Show(msg, Properties.Resources.HEADER_CONFIRM_UNLINK, BeldaviaMsgBoxButtons.YesNo, BeldaviaMsgBoxIcon.Question);
-                        if (res == BeldaviaMsgBoxButton.OK)
+                        if (res == BeldaviaMsgBoxButton.Yes)
                         {
                             for (int index = 0; index < ((RBIComponent)unitTreeView.FocusedNode.Tag).PotentialDegradationMechanisms.Count; index++)
                             {
@@ -1246,7 +1246,7 @@ namespace Beldavia.RBI.Client
         /// <returns></returns>
         private bool ValidateData()
         {
-            // Returns true when there is nothing unsaved. OK saves, Cancel discards changes, and
+            // Returns true when there is nothing unsaved. Yes saves, Cancel discards changes, and
             // No keeps the user on the page.
             if (datasheetControl1.DataRecord != null && datasheetControl1.DataRecord.IsDirty)
             {
@@ -1254,7 +1254,7 @@ namespace Beldavia.RBI.Client
                 Entity ent = datasheetControl1.DataRecord as Entity;
                 switch (res)
                 {
-                    case BeldaviaMsgBoxButton.OK://save
+                    case BeldaviaMsgBoxButton.Yes://save
                         ent.Update();
                         return true;
                     case BeldaviaMsgBoxButton.Cancel://don't save
@@ -1665,7 +1665,7 @@ namespace Beldavia.RBI.Client
                     BeldaviaMsgBoxButton res = BeldaviaMsgBox.Show(this, Properties.Resources.NOT_SAVED, Properties.Resources.NOT_SAVED_HEADER, BeldaviaMsgBoxButtons.YesNoCancel, BeldaviaMsgBoxIcon.Warning);
                     switch (res)
                     {
-                        case BeldaviaMsgBoxButton.OK:
+                        case BeldaviaMsgBoxButton.Yes:
                             //save
                             Cursor.Current = Cursors.WaitCursor;
 
