@@ -117,12 +117,13 @@ namespace Beldavia.Core.DataManager.ObjectModel
 
         public int Count { get { return _items.Count; } }
         public T this[int index] { get { return _items[index]; } }
-        public bool Contains(T item) { return _items.Contains(item); }
+        /// <summary>True when the item's record (the same entity, or a stored one of the same key) is listed.</summary>
+        public bool Contains(T item) { return _items.Exists(w => w.Entity == item.Entity || (w.Entity.Key != 0 && w.Entity.Key == item.Entity.Key)); }
 
         /// <summary>Links the item to the owner (a new link, saved with the owner).</summary>
         public void Add(T item)
         {
-            if (_items.Contains(item)) return;
+            if (Contains(item)) return;
             long family = MetadataReader.CreateInstance(_owner.Entity.ApplicationUser).RelationshipFamilies.FindItem(_relationshipFamily).Key;
             if (_ownerIsPredecessor) Relationship.NewRelationship(_owner.Entity.ApplicationUser, family, _owner.Entity, item.Entity);
             else Relationship.NewRelationship(_owner.Entity.ApplicationUser, family, item.Entity, _owner.Entity);
