@@ -143,6 +143,7 @@ namespace Beldavia.Core.DataManager
             _data = data;
             _visible = names.Count - query.EntityKeys.Count - query.RelationshipKeys.Count;
             for (int i = 0; i < _visible; i++) _columns.Add(new RowsetColumn(i, names[i]));
+            ReadLogicalColumns(names, data);
             foreach (object[] values in data)
             {
                 object[] shown = new object[_visible];
