@@ -108,6 +108,7 @@ namespace Beldavia.Core.DataManager
         internal Entity(ApplicationUser user, EntitySession session, EntityFamily family) : base(user, session, family)
         {
             if (family.StateConfiguration != null) Fields["MI_SM_STATE_ID_C"].Value = family.StateConfiguration.States[0].ID;
+            foreach (DataField field in Fields) if (field.MetadataField.DefaultValue != null) field.Value = field.MetadataField.DefaultValue;
         }
 
         public new EntityFamily Family { get { return (EntityFamily)base.Family; } }

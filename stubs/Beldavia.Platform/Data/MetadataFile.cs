@@ -5,7 +5,7 @@
 //   family <ID> [: <BASE>] | <caption>        an entity family (with the fields and states of an earlier BASE)
 //   relationship <ID> | <caption>             a relationship family
 //     <FIELD> <type>[(length)] [id] [calc] [state] [uom=<unit>] [| caption]   a field of the family above
-//         (uom: the unit, with _ for a space, e.g. uom=DEG_C)
+//         (uom: the unit, with _ for a space, e.g. uom=DEG_C; default=<value>: the value a new record starts with)
 //         type: C character, T text, N number, I integer, L logical, D date
 //     <PREDECESSOR FAMILY> > <SUCCESSOR FAMILY>   a definition of the relationship family above
 //     state <ID> | <caption>                a state of the family above (the first is the initial one;
@@ -82,7 +82,8 @@ namespace Beldavia.Platform.Data
                         foreach (MetadataField field in baseFamily.Fields)
                         {
                             string flags = (field.IsIDField ? " id" : "") + (field.IsCalculated ? " calc" : "") + (field.IsStateManagementField ? " state" : "")
-                                + (field.UnitOfMeasure != null ? " uom=" + field.UnitOfMeasure.ID.Replace(' ', '_') : "");
+                                + (field.UnitOfMeasure != null ? " uom=" + field.UnitOfMeasure.ID.Replace(' ', '_') : "")
+                                + (field.DefaultValue != null ? " default=" + field.DefaultValue : "");
                             current.Fields.Add(ParseField(current, field.ID + " " + TypeCode(field.DataType) + "(" + field.Length + ")" + flags, field.Caption, number));
                         }
                         ((EntityFamily)current).StateConfiguration = baseFamily.StateConfiguration;
@@ -191,6 +192,8 @@ namespace Beldavia.Platform.Data
             };
             string uom = Array.Find(words, w => w.StartsWith("uom="));
             if (uom != null) field.UnitOfMeasure = new Beldavia.Core.Uom.Uom(uom.Substring(4).Replace('_', ' '));
+            string initial = Array.Find(words, w => w.StartsWith("default="));
+            if (initial != null) field.DefaultValue = initial.Substring(8);
             switch (type)
             {
                 case "C": field.DataType = DataType.String; break;

@@ -12,7 +12,7 @@ namespace Beldavia.Common.Controls.UI
 
         /// <summary>
         /// Keeps the welcome choice of this kind of wizard: when it is set and the user ticked the
-        /// box, the wizard opens on its second page.
+        /// box, the wizard opens with the box ticked, past its welcome page.
         /// </summary>
         public PreferenceManager PreferenceManager
         {
@@ -25,12 +25,19 @@ namespace Beldavia.Common.Controls.UI
             }
         }
 
+        /// <summary>The welcome page leads on with Next; a kept "don't show" ticks the box before the wizard's own Load sees it.</summary>
         protected override void OnLoad(EventArgs e)
         {
+            welcomePage.NextButtonEnabled = ActiproSoftware.Wizard.WizardButtonEnabledDefault.True;
+            bool skip = false;
+            if (_preferenceManager != null)
+            {
+                PreferenceCollection stored = _preferenceManager.GetPreferences(WelcomeCategory, GetType().FullName);
+                skip = stored.Count > 0 && "True".Equals(stored[0].Value);
+                if (skip) dontShowWelcomeCheckBox.Checked = true;
+            }
             base.OnLoad(e);
-            if (_preferenceManager == null || Wizard.Pages.Count < 2) return;
-            PreferenceCollection stored = _preferenceManager.GetPreferences(WelcomeCategory, GetType().FullName);
-            if (stored.Count > 0 && "True".Equals(stored[0].Value))
+            if (skip && Wizard.SelectedPage == welcomePage && Wizard.Pages.Count > 1)
                 Wizard.SelectedPage = Wizard.Pages[1];
         }
 

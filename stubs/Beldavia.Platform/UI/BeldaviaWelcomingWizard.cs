@@ -23,8 +23,8 @@ namespace Beldavia.Common.Controls.UI
             StartPosition = FormStartPosition.CenterParent;
             welcomeTitleLabel = new Label { Dock = DockStyle.Top, Height = 32, Font = new System.Drawing.Font(Font.FontFamily, 12F, System.Drawing.FontStyle.Bold) };
             welcomeDescriptionLabel = new Label { Dock = DockStyle.Fill };
-            welcomeNextLabel = new Label { Dock = DockStyle.Bottom, Height = 24 };
-            dontShowWelcomeCheckBox = new CheckBox { Dock = DockStyle.Bottom, Height = 24 };
+            welcomeNextLabel = new Label { Dock = DockStyle.Bottom, Height = 24, Text = "To continue, click Next." };
+            dontShowWelcomeCheckBox = new CheckBox { Dock = DockStyle.Bottom, Height = 24, Text = "Do not show this welcome page again" };
             welcomePage = new WizardPage();
             welcomePage.Controls.Add(welcomeDescriptionLabel);
             welcomePage.Controls.Add(welcomeNextLabel);
