@@ -24,6 +24,8 @@ namespace Beldavia.Host
         {
             BeldaviaApplicationContext.Current.User = new ApplicationUser(HostSettings.Get("User", "admin"));
             Application.EnableVisualStyles();
+            // A command of a page that fails shows its error, as the platform does, and the program goes on.
+            Application.ThreadException += delegate (object sender, System.Threading.ThreadExceptionEventArgs e) { MessageBox.Show(e.Exception.Message, "Beldavia", MessageBoxButtons.OK, MessageBoxIcon.Error); };
             if (args.Length == 2 && args[0] == "--task")
                 return RunTask(Type.GetType(args[1], true, true));
             List<IFrameworkMenuItem> menuItems = Register();

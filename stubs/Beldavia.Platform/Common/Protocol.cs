@@ -4,7 +4,7 @@ using System.Collections.Specialized;
 
 namespace Beldavia.Common.Protocol
 {
-    /// <summary>A beldavia://RESOURCE/PATH?Name=Value&amp;... URL.</summary>
+    /// <summary>A beldavia://RESOURCE/PATH?Name=Value&amp;... URL (a + in a value stays a +: launchers join options with it).</summary>
     public partial class BeldaviaUri
     {
         public const string Scheme = "beldavia://";
@@ -29,7 +29,7 @@ namespace Beldavia.Common.Protocol
                 if (pair.Length == 0) continue;
                 int eq = pair.IndexOf('=');
                 string name = Uri.UnescapeDataString(eq < 0 ? pair : pair.Substring(0, eq));
-                string value = eq < 0 ? string.Empty : Uri.UnescapeDataString(pair.Substring(eq + 1).Replace('+', ' '));
+                string value = eq < 0 ? string.Empty : Uri.UnescapeDataString(pair.Substring(eq + 1));
                 Parameters.Add(name, value);
             }
         }

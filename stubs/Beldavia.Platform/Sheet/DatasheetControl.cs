@@ -435,10 +435,10 @@ namespace Beldavia.Registry.Datasheet.UI
     /// <summary>The bulk data form's grid; here only its saving of a link.</summary>
     public partial class BulkDataFormGrid
     {
-        /// <summary>Links the two entities through the definition's relationship family (the one of the definition's predecessor family first) and writes the link.</summary>
+        /// <summary>Links the two entities through the definition's relationship family (the one of the definition's predecessor family first; in a link of a family to itself, the related one) and writes the link.</summary>
         public static void SaveRelationship(Entity entity, RelationshipDefinition definition, Entity related)
         {
-            bool entityFirst = definition.PredecessorFamily == entity.Family && definition.SuccessorFamily == related.Family;
+            bool entityFirst = definition.PredecessorFamily == entity.Family && definition.SuccessorFamily == related.Family && definition.PredecessorFamily != definition.SuccessorFamily;
             Relationship link = Relationship.NewRelationship(entity.ApplicationUser, definition.RelationshipFamily.Key,
                 entityFirst ? entity : related, entityFirst ? related : entity);
             link.Update();
