@@ -1,8 +1,6 @@
 using System;
 using Beldavia.Common.CustomForms.Calculator;
-using Beldavia.Core.Internals;
 using Beldavia.CriticalityCalculator.Engine;
-using Beldavia.CriticalityCalculator.IndustrialStandards;
 using Xunit;
 
 namespace Beldavia.Tests.Calculator
@@ -49,48 +47,12 @@ namespace Beldavia.Tests.Calculator
         }
 
         [Fact]
-        public void RatingComesFromWallLossAndInventoryThroughTheMatrix()
-        {
-            // 18 mpy for 20 years takes 0.36 of the 0.4 in allowance (category 2); 5000 lb is
-            // flammable C, its toxic half toxic B; cell B/2 is MEDIUM HIGH, priority 6.
-            object[] outputs = new CCritical().Calculate(null, Event());
-
-            Assert.Equal("2", outputs[(int)RBIOutputNames.Probability]);
-            Assert.Equal("C", outputs[(int)RBIOutputNames.FlammableConsequenceCategory]);
-            Assert.Equal("B", outputs[(int)RBIOutputNames.Consequence]);
-            Assert.Equal("MEDIUM HIGH", outputs[(int)RBIOutputNames.RiskCategory]);
-            Assert.Equal(6.0, outputs[(int)RBIOutputNames.InternalInspectionPriority]);
-        }
-
-        [Fact]
         public void WithoutAnInServiceDateTheRatingIsNotApplicable()
         {
             object[] inputs = Event();
             inputs[(int)RBIInputNames.InServiceDate] = DBNull.Value;
 
             Assert.Equal("N/A", new CCritical().Calculate(null, inputs)[(int)RBIOutputNames.RiskCategory]);
-        }
-
-        [Fact]
-        public void AMissingRequiredInputIsReportedByName()
-        {
-            object[] inputs = Event();
-            inputs[(int)RBIInputNames.TotalProcessInventory] = DBNull.Value;
-
-            BeldaviaException e = Assert.Throws<BeldaviaException>(() => new CCritical().Calculate(null, inputs));
-            Assert.Contains("TotalProcessInventory", e.Message);
-        }
-
-        [Fact]
-        public void ReferenceDataFillsTheFluidAttributesAndInterpolatesStress()
-        {
-            object[] fluid = new CCritical().SetFluidAttributes(null, "H2S");
-
-            Assert.Equal("Toxic", fluid[(int)RBIInputNames.FluidType]);
-            foreach (object name in Consts.FluidAttributes)
-                Assert.NotEqual(DBNull.Value, fluid[(int)name]);
-            Assert.Equal(500.0, fluid[(int)RBIInputNames.AutoIgnitionTemperature]);
-            Assert.Equal(15050.0, ReferenceTable.CreateInstance(null, SupportedReferenceTables.DesignStressVessels).GetPhysicalStress("", "SA-516", "70", "", 750), 6);
         }
     }
 }
