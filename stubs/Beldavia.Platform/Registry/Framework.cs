@@ -185,10 +185,12 @@ namespace Beldavia.Registry.Framework
 
         public void UpdateMenuItemState(FrameworkMenuItems item, bool enabled) { }
 
-        public override void Refresh()
+        /// <summary>F5 refreshes the current page (its OnPageRefresh); Refresh only repaints.</summary>
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (CurrentWindow != null) CurrentWindow.RaisePageRefresh(CurrentUrl);
-            base.Refresh();
+            if (keyData != Keys.F5 || CurrentWindow == null) return base.ProcessCmdKey(ref msg, keyData);
+            CurrentWindow.RaisePageRefresh(CurrentUrl);
+            return true;
         }
     }
 

@@ -70,11 +70,10 @@ namespace Beldavia.Common.BeldaviaMsgBox
             int textWidth = Math.Max(width, 250);
             Label label = new Label();
             label.Text = text ?? string.Empty;
-            label.MaximumSize = new Size(textWidth, 0);
-            label.AutoSize = true;
+            label.Size = TextRenderer.MeasureText(label.Text, label.Font, new Size(textWidth, 0), TextFormatFlags.WordBreak);
             label.Location = new Point(56, 12);
             Controls.Add(label);
-            int top = Math.Max(label.PreferredSize.Height, 32) + 24;
+            int top = Math.Max(label.Height, 32) + 24;
 
             FlowLayoutPanel row = new FlowLayoutPanel();
             row.FlowDirection = FlowDirection.RightToLeft;
