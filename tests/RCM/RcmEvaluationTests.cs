@@ -4,8 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Beldavia.Core.DataManager;
 using Beldavia.Core.Email;
-using Beldavia.Core.Preferences;
-using Beldavia.Core.Preferences.DataClasses;
 using Beldavia.Core.Security.ApplicationUser;
 using Beldavia.RCM.Client;
 using Beldavia.RCM.Evaluation;
@@ -24,9 +22,6 @@ namespace Beldavia.Tests.RCM
         public RcmEvaluationTests()
         {
             BeldaviaApplicationContext.Current.User = _user;
-            PreferenceCollection preferences = new PreferenceManager(_user).GetPreferences("RCM_PREFERENCES");
-            preferences.Insert(new Preference("RCM_PREFERENCES", "RCM_EVAL_QUERY_PATH", @"Public\Beldavia\Modules\RCM\Queries\Failures Since Date") { Type = PreferenceTypes.System });
-            preferences.Update();
         }
 
         private static void Set(Entity entity, params object[] values)

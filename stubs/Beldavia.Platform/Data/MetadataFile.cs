@@ -12,6 +12,7 @@
 //                                           the state is kept in the field MI_SM_STATE_ID_C)
 //   record <FAMILY> | <FIELD>=<value>; ...     a record the store holds from the start (once per record ID)
 //   link <REL> | <FAMILY>:<ID> > <FAMILY>:<ID> a link between two such records
+//   preference <CATEGORY> | <NAME>=<value>    a shared (System) preference the store holds from the start
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,6 +33,8 @@ namespace Beldavia.Platform.Data
         /// <summary>The records and links (relationship, predecessor "FAMILY:ID", successor "FAMILY:ID") to hold from the start.</summary>
         internal static readonly List<RecordLine> Records = new List<RecordLine>();
         internal static readonly List<string[]> Links = new List<string[]>();
+        /// <summary>The shared preferences to hold from the start (category, name, value).</summary>
+        internal static readonly List<string[]> Preferences = new List<string[]>();
 
         public static MetadataReader Read()
         {
@@ -46,6 +49,7 @@ namespace Beldavia.Platform.Data
             List<string[]> definitions = new List<string[]>();
             Records.Clear();
             Links.Clear();
+            Preferences.Clear();
             Family current = null;
             string line;
             int number = 0;
@@ -94,6 +98,8 @@ namespace Beldavia.Platform.Data
                     }
                     Records.Add(record);
                 }
+                else if (!indented && text.StartsWith("preference ") && caption != null && caption.Contains("="))
+                    Preferences.Add(new[] { text.Substring(11).Trim(), caption.Substring(0, caption.IndexOf('=')).Trim(), caption.Substring(caption.IndexOf('=') + 1).Trim() });
                 else if (!indented && text.StartsWith("link ") && caption != null && caption.Contains(">"))
                 {
                     string[] ends = caption.Split('>');

@@ -244,7 +244,7 @@ namespace Beldavia.Platform.Data
             return metadata;
         }
 
-        /// <summary>Adds the records and links that the data file lists and the store lacks.</summary>
+        /// <summary>Adds the records, links and shared preferences that the data file lists and the store lacks.</summary>
         private static void SeedRecords()
         {
             Func<string, Entity> find = reference =>
@@ -273,6 +273,9 @@ namespace Beldavia.Platform.Data
                 if (Scalar("SELECT 1 FROM " + Q(family.ID) + " WHERE PRED_ENTY_KEY = ? AND SUCC_ENTY_KEY = ?", predecessor.Key, successor.Key) == null)
                     Relationship.NewRelationship(null, family.Key, predecessor, successor).Update();
             }
+            foreach (string[] preference in MetadataFile.Preferences)
+                if (Scalar("SELECT 1 FROM MI_PREFERENCES WHERE PREF_CATEGORY = ? AND PREF_NAME = ?", preference[0], preference[1]) == null)
+                    Run("INSERT INTO MI_PREFERENCES (PREF_USER, PREF_CATEGORY, PREF_NAME, PREF_TYPE, PREF_VALUE) VALUES ('', ?, ?, 'System', ?)", preference[0], preference[1], preference[2]);
         }
     }
 }

@@ -3,3 +3,6 @@
 namespace Beldavia.Core.Logger { internal partial class NamespacePlaceholder { } }
 namespace Beldavia.Core.Resources { internal partial class NamespacePlaceholder { } }
 namespace Beldavia.Core.Settings { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Common.AppObj { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Common.ExceptionHandling { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Common.Navigation { internal partial class NamespacePlaceholder { } }

@@ -41,6 +41,7 @@ namespace Beldavia.Common.Controls.UI
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            e.Graphics.ResetClip();
             Rectangle below = new Rectangle(0, Font.Height + 2, Width, Height - Font.Height - 2);
             TextRenderer.DrawText(e.Graphics, _linkDescription, Font, below, SystemColors.ControlText, TextFormatFlags.WordBreak);
         }
