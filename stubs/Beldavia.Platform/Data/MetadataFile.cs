@@ -12,8 +12,12 @@
 //                                           the state is kept in the field MI_SM_STATE_ID_C)
 //   record <FAMILY> | <FIELD>=<value>; ...     a record the store holds from the start (once per record ID)
 //   link <REL> | <FAMILY>:<ID> > <FAMILY>:<ID> a link between two such records
+<<<<<<< HEAD
 //   view <NAME> | <FAMILY>; <FAMILY> ...      a name that queries read as the records (or links) of the
 //                                             families listed, with their columns in common (no family)
+=======
+//   preference <CATEGORY> | <NAME>=<value>    a shared (System) preference the store holds from the start
+>>>>>>> rcmp
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,6 +38,8 @@ namespace Beldavia.Platform.Data
         /// <summary>The records and links (relationship, predecessor "FAMILY:ID", successor "FAMILY:ID") to hold from the start.</summary>
         internal static readonly List<RecordLine> Records = new List<RecordLine>();
         internal static readonly List<string[]> Links = new List<string[]>();
+        /// <summary>The shared preferences to hold from the start (category, name, value).</summary>
+        internal static readonly List<string[]> Preferences = new List<string[]>();
 
         /// <summary>The views: name, then the families whose records it shows.</summary>
         internal static readonly List<string[]> Views = new List<string[]>();
@@ -51,7 +57,11 @@ namespace Beldavia.Platform.Data
             List<string[]> definitions = new List<string[]>();
             Records.Clear();
             Links.Clear();
+<<<<<<< HEAD
             Views.Clear();
+=======
+            Preferences.Clear();
+>>>>>>> rcmp
             Family current = null;
             string line;
             int number = 0;
@@ -100,6 +110,8 @@ namespace Beldavia.Platform.Data
                     }
                     Records.Add(record);
                 }
+                else if (!indented && text.StartsWith("preference ") && caption != null && caption.Contains("="))
+                    Preferences.Add(new[] { text.Substring(11).Trim(), caption.Substring(0, caption.IndexOf('=')).Trim(), caption.Substring(caption.IndexOf('=') + 1).Trim() });
                 else if (!indented && text.StartsWith("link ") && caption != null && caption.Contains(">"))
                 {
                     string[] ends = caption.Split('>');
