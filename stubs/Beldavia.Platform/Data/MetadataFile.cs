@@ -12,12 +12,9 @@
 //                                           the state is kept in the field MI_SM_STATE_ID_C)
 //   record <FAMILY> | <FIELD>=<value>; ...     a record the store holds from the start (once per record ID)
 //   link <REL> | <FAMILY>:<ID> > <FAMILY>:<ID> a link between two such records
-<<<<<<< HEAD
 //   view <NAME> | <FAMILY>; <FAMILY> ...      a name that queries read as the records (or links) of the
 //                                             families listed, with their columns in common (no family)
-=======
 //   preference <CATEGORY> | <NAME>=<value>    a shared (System) preference the store holds from the start
->>>>>>> rcmp
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -57,11 +54,8 @@ namespace Beldavia.Platform.Data
             List<string[]> definitions = new List<string[]>();
             Records.Clear();
             Links.Clear();
-<<<<<<< HEAD
             Views.Clear();
-=======
             Preferences.Clear();
->>>>>>> rcmp
             Family current = null;
             string line;
             int number = 0;
