@@ -1,10 +1,13 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using ApiRbiCustomForms;
 using Beldavia.Core.DataManager;
 using Beldavia.Core.Metadata;
+using Beldavia.Core.RenderingInfo.Reader;
 using Beldavia.Core.Security.ApplicationUser;
 using Beldavia.Registry.Catalog.Control;
+using Beldavia.Registry.Datasheet.UI;
 using Beldavia.Tests.Integration;
 using Xunit;
 
@@ -38,6 +41,27 @@ namespace Beldavia.Tests.ApiRbiLink
 				FormDriver<CatalogDialogForm>.Find<Button>(form, "buttonCatalog").PerformClick();
 			}
 			Assert.Equal(@"Public\Beldavia\Modules\Risk Based Inspection\Data Mapping\Component to Analysis", query.Fields["MI_MPPG_QRY_QUERY_C"].Value);
+		}
+
+		[Fact]
+		public void TheMasterDetailFormShowsTheDetailOnceANewMasterIsSaved()
+		{
+			ApplicationUser user = new ApplicationUser("admin");
+			Entity analysis = Entity.NewEntity(user, MetadataReader.CreateInstance(user).EntityFamilies.FindItem("MI_ARANAL00").Key);
+			Control form = (Control)Activator.CreateInstance(Type.GetType("Beldavia.ApiRbiLink.CustomForms.ApiRbiDynamicMasterDetail, Beldavia.ApiRbiLink", true));
+			using (Form host = new Form())
+			{
+				host.Controls.Add(form);
+				host.Show();
+				((IBeldaviaDatasheetControl)form).DisplayRecord(analysis, new RenderingInfoReader(user, analysis.Family).Datasheets["MI API RBI Analysis Master Detail"]);
+				GroupBox detail = form.Controls.OfType<GroupBox>().Single();
+				Assert.False(detail.Visible);
+
+				analysis.Fields["MI_AN_ANALY_ID_CHR"].Value = "Master";
+				analysis.Update();
+
+				Assert.True(detail.Visible);
+			}
 		}
 	}
 }

@@ -17,3 +17,4 @@ namespace Beldavia.Core.Plugins.Lifecycle { internal partial class NamespacePlac
 namespace Beldavia.Core.Configuration { internal partial class NamespacePlaceholder { } }
 namespace Beldavia.Registry.Framework.ExceptionVisualizer.UI { internal partial class NamespacePlaceholder { } }
 namespace Beldavia.Core.XML { internal partial class NamespacePlaceholder { } }
+namespace Beldavia.Common.Configuration { internal partial class NamespacePlaceholder { } }
