@@ -5,7 +5,7 @@
 //   family <ID> [: <BASE>] | <caption>        an entity family (with the fields and states of an earlier BASE)
 //   relationship <ID> | <caption>             a relationship family
 //     <FIELD> <type>[(length)] [id] [calc] [state] [uom=<unit>] [| caption]   a field of the family above
-//         (uom: the unit, with _ for a space, e.g. uom=DEG_C)
+//         (uom: the unit, with _ for a space, e.g. uom=DEG_C; default=<value>: the value a new record starts with)
 //         type: C character, T text, N number, I integer, L logical, D date
 //     <PREDECESSOR FAMILY> > <SUCCESSOR FAMILY>   a definition of the relationship family above
 //     state <ID> | <caption>                a state of the family above (the first is the initial one;
@@ -14,6 +14,7 @@
 //   link <REL> | <FAMILY>:<ID> > <FAMILY>:<ID> a link between two such records
 //   view <NAME> | <FAMILY>; <FAMILY> ...      a name that queries read as the records (or links) of the
 //                                             families listed, with their columns in common (no family)
+//   preference <CATEGORY> | <NAME>=<value>    a shared (System) preference the store holds from the start
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,6 +35,8 @@ namespace Beldavia.Platform.Data
         /// <summary>The records and links (relationship, predecessor "FAMILY:ID", successor "FAMILY:ID") to hold from the start.</summary>
         internal static readonly List<RecordLine> Records = new List<RecordLine>();
         internal static readonly List<string[]> Links = new List<string[]>();
+        /// <summary>The shared preferences to hold from the start (category, name, value).</summary>
+        internal static readonly List<string[]> Preferences = new List<string[]>();
 
         /// <summary>The views: name, then the families whose records it shows.</summary>
         internal static readonly List<string[]> Views = new List<string[]>();
@@ -52,6 +55,7 @@ namespace Beldavia.Platform.Data
             Records.Clear();
             Links.Clear();
             Views.Clear();
+            Preferences.Clear();
             Family current = null;
             string line;
             int number = 0;
@@ -82,7 +86,8 @@ namespace Beldavia.Platform.Data
                         foreach (MetadataField field in baseFamily.Fields)
                         {
                             string flags = (field.IsIDField ? " id" : "") + (field.IsCalculated ? " calc" : "") + (field.IsStateManagementField ? " state" : "")
-                                + (field.UnitOfMeasure != null ? " uom=" + field.UnitOfMeasure.ID.Replace(' ', '_') : "");
+                                + (field.UnitOfMeasure != null ? " uom=" + field.UnitOfMeasure.ID.Replace(' ', '_') : "")
+                                + (field.DefaultValue != null ? " default=" + field.DefaultValue : "");
                             current.Fields.Add(ParseField(current, field.ID + " " + TypeCode(field.DataType) + "(" + field.Length + ")" + flags, field.Caption, number));
                         }
                         ((EntityFamily)current).StateConfiguration = baseFamily.StateConfiguration;
@@ -100,6 +105,8 @@ namespace Beldavia.Platform.Data
                     }
                     Records.Add(record);
                 }
+                else if (!indented && text.StartsWith("preference ") && caption != null && caption.Contains("="))
+                    Preferences.Add(new[] { text.Substring(11).Trim(), caption.Substring(0, caption.IndexOf('=')).Trim(), caption.Substring(caption.IndexOf('=') + 1).Trim() });
                 else if (!indented && text.StartsWith("link ") && caption != null && caption.Contains(">"))
                 {
                     string[] ends = caption.Split('>');
@@ -191,6 +198,8 @@ namespace Beldavia.Platform.Data
             };
             string uom = Array.Find(words, w => w.StartsWith("uom="));
             if (uom != null) field.UnitOfMeasure = new Beldavia.Core.Uom.Uom(uom.Substring(4).Replace('_', ' '));
+            string initial = Array.Find(words, w => w.StartsWith("default="));
+            if (initial != null) field.DefaultValue = initial.Substring(8);
             switch (type)
             {
                 case "C": field.DataType = DataType.String; break;
