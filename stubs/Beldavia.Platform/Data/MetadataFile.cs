@@ -14,6 +14,7 @@
 //   link <REL> | <FAMILY>:<ID> > <FAMILY>:<ID> a link between two such records
 //   view <NAME> | <FAMILY>; <FAMILY> ...      a name that queries read as the records (or links) of the
 //                                             families listed, with their columns in common (no family)
+//   preference <CATEGORY> | <NAME>=<value>    a shared (System) preference the store holds from the start
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,6 +35,8 @@ namespace Beldavia.Platform.Data
         /// <summary>The records and links (relationship, predecessor "FAMILY:ID", successor "FAMILY:ID") to hold from the start.</summary>
         internal static readonly List<RecordLine> Records = new List<RecordLine>();
         internal static readonly List<string[]> Links = new List<string[]>();
+        /// <summary>The shared preferences to hold from the start (category, name, value).</summary>
+        internal static readonly List<string[]> Preferences = new List<string[]>();
 
         /// <summary>The views: name, then the families whose records it shows.</summary>
         internal static readonly List<string[]> Views = new List<string[]>();
@@ -52,6 +55,7 @@ namespace Beldavia.Platform.Data
             Records.Clear();
             Links.Clear();
             Views.Clear();
+            Preferences.Clear();
             Family current = null;
             string line;
             int number = 0;
@@ -101,6 +105,8 @@ namespace Beldavia.Platform.Data
                     }
                     Records.Add(record);
                 }
+                else if (!indented && text.StartsWith("preference ") && caption != null && caption.Contains("="))
+                    Preferences.Add(new[] { text.Substring(11).Trim(), caption.Substring(0, caption.IndexOf('=')).Trim(), caption.Substring(caption.IndexOf('=') + 1).Trim() });
                 else if (!indented && text.StartsWith("link ") && caption != null && caption.Contains(">"))
                 {
                     string[] ends = caption.Split('>');
