@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Beldavia.Core.DataManager;
 using Beldavia.Core.Internals;
 using Beldavia.Core.Preferences;
 using Beldavia.Core.Preferences.DataClasses;
@@ -158,6 +159,22 @@ namespace Beldavia.Tests.RCM
             FunctionalFailure loaded = target.FunctionalFailures.Single(f => f.Entity.Key != second.Entity.Key);
             Assert.EndsWith("(From Template)", loaded.Description);
             Assert.Equal("Seal worn", loaded.FailureModes[0].Description);
+        }
+
+        [Fact]
+        public void AnalysisTemplateOpensAsANewCopy()
+        {
+            FunctionalFailure first, second;
+            FailureMode mode;
+            RCMAnalysis analysis = NewAnalysis(out first, out second, out mode);
+            RCMTemplate template = new RCMTemplate(new EntitySession(_user), analysis, AnalysisType.RCM);
+            template.Save();
+
+            RCMAnalysis copy = (RCMAnalysis)Open("TemplateKey=" + template.Entity.Key).Analysis;
+
+            Assert.NotEqual(analysis.Entity.Key, copy.Entity.Key);
+            Assert.NotEqual(analysis.ID, copy.ID);
+            Assert.Equal("Seal worn", copy.Functions[0].FunctionalFailures[0].FailureModes[0].Description);
         }
 
         [Fact]

@@ -154,6 +154,7 @@ namespace Beldavia.Core.DataManager
             foreach (Relationship r in entity._successors.All) r.Detach();
             entity.IsDisposed = true;
             if (entity.Session != null) entity.Session.Stored(entity);
+            Entity.RaiseDeleted(entity);
         }
     }
 }

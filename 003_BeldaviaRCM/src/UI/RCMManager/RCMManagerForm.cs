@@ -1747,7 +1747,7 @@ namespace Beldavia.RCM.UI.RCMManager
 					}
 					else if (this._taskWindow.Type == AnalysisType.FMEA)
 					{
-						BeldaviaApplicationContext.Current.Navigate("Beldavia://RCM&Type=FMEA");
+						BeldaviaApplicationContext.Current.Navigate("Beldavia://RCM?Type=FMEA");
 					}
 				}
 			}

@@ -186,7 +186,7 @@ namespace Beldavia.RCM.UI.RCMManager
                 
                 // GetValues returns null when the parameter is absent, which is why each array is
                 // checked for null before use.
-                string[] param = beldaviaUri.Parameters.GetValues(ENTY_KEY_PARAM_NAME);
+                string[] param = beldaviaUri.Parameters.GetValues(ENTY_KEY_PARAM_NAME) ?? (beldaviaUri.Parameters[TMPLT_PARAM_NAME] != null ? new string[0] : null);
                 string[] datasheetId = beldaviaUri.Parameters.GetValues(DSHT_ID_PARAM_NAME);
                 string[] templateKey = beldaviaUri.Parameters.GetValues(TMPLT_PARAM_NAME);
                 long[] entityKeys = new long[0];
