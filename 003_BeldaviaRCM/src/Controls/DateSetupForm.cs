@@ -45,10 +45,17 @@ namespace Beldavia.RCM.Controls
 			set { this.dateEdit1.DateTime = value; }
 		}
 
-		/// <summary>The interval; setting a positive one ticks checkBoxInterval.</summary>
+		/// <summary>
+		/// The interval; setting a positive one ticks checkBoxInterval. Read from the text shown, since
+		/// Mono's NumericUpDown takes typed text into Value only once it validates.
+		/// </summary>
 		public int EvaluationInterval
 		{
-			get { return (int)this.numericInterval.Value; }
+			get
+			{
+				decimal typed;
+				return (int)(decimal.TryParse(this.numericInterval.Text, out typed) ? Math.Min(Math.Max(typed, 0), this.numericInterval.Maximum) : this.numericInterval.Value);
+			}
 			set
 			{
 				this.numericInterval.Value = Math.Max(0, value);
