@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Beldavia.Core.DataManager;
 using Beldavia.Core.Internals;
 using Beldavia.Core.Preferences;
-using Beldavia.Core.Preferences.DataClasses;
 using Beldavia.Core.Security.ApplicationUser;
 using Beldavia.RCM.Client;
 using Beldavia.RCM.UI.Controls;
@@ -28,7 +27,6 @@ namespace Beldavia.Tests.RCM
         public RcmManagerTests()
         {
             BeldaviaApplicationContext.Current.User = _user;
-            UrlLauncherRegistry.Register("RCM/Explorer", typeof(RCMManagerLauncher));
             _window.NavigationFailed += (sender, e) => _failure = e.Exception;
             _window.Show();
         }
@@ -38,9 +36,11 @@ namespace Beldavia.Tests.RCM
             _window.Close();
         }
 
+        /// <summary>Opens the link through its launcher (as the host does for a registered one); a refusal is kept in _failure.</summary>
         private RCMManagerForm Open(string query)
         {
-            _window.Navigate("beldavia://RCM/Explorer?" + query);
+            try { new RCMManagerLauncher().ProcessUrl(_window, "beldavia://RCM/Explorer?" + query); }
+            catch (Exception ex) { _failure = ex; }
             return (RCMManagerForm)_window.CurrentWindow;
         }
 
@@ -139,9 +139,6 @@ namespace Beldavia.Tests.RCM
         [Fact]
         public void BranchSavedAsTemplateLoadsUnderAnotherFunction()
         {
-            PreferenceCollection preferences = new PreferenceManager(_user).GetPreferences("RCM_PREFERENCES");
-            preferences.Insert(new Preference("RCM_PREFERENCES", "RCM_TEMPLATE_QUERY_PATH", @"Public\Beldavia\Modules\RCM\Queries\Template Query") { Type = PreferenceTypes.System });
-            preferences.Update();
             FunctionalFailure first, second;
             FailureMode mode;
             RCMAnalysis analysis = NewAnalysis(out first, out second, out mode);
