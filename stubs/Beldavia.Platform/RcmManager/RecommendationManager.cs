@@ -1,6 +1,7 @@
 // Stand-in for the host platform's recommendation manager (Beldavia.Registry.RecommendationManager.UI):
 // the page of beldavia://Registry/RecommendationManager?QUERY=<saved query>&AnalysisKey=<key>&HEADER_TITLE=<text>
-// listing the rows of the saved query for the analysis (its one parameter takes the key) under the title.
+// listing the rows of the saved query for the analysis (its one parameter takes the key) under the title;
+// RBI names an asset instead (ASSET_KEYS=<key>).
 using System.Collections;
 using System.Drawing;
 using System.Globalization;
@@ -27,7 +28,7 @@ namespace Beldavia.Registry.RecommendationManager.UI
         internal void Open(BeldaviaUri uri)
         {
             _query = uri.Parameters["QUERY"];
-            long.TryParse(uri.Parameters["AnalysisKey"], NumberStyles.Integer, CultureInfo.InvariantCulture, out _analysisKey);
+            long.TryParse(uri.Parameters["AnalysisKey"] ?? uri.Parameters["ASSET_KEYS"], NumberStyles.Integer, CultureInfo.InvariantCulture, out _analysisKey);
             _title.Text = uri.Parameters["HEADER_TITLE"];
         }
 
