@@ -119,7 +119,13 @@ namespace DevExpress.XtraNavBar
 
         public new void Add(NavBarItem item) { item.NavBar = _owner; base.Add(item); }
         public void AddRange(NavBarItem[] items) { foreach (NavBarItem item in items) Add(item); }
-        public new void Remove(NavBarItem item) { base.Remove(item); _owner.Rebuild(); }
+        /// <summary>Removes the item and its links from the groups.</summary>
+        public new void Remove(NavBarItem item)
+        {
+            base.Remove(item);
+            foreach (NavBarGroup group in _owner.Groups) group.ItemLinks.RemoveAll(link => link.Item == item);
+            _owner.Rebuild();
+        }
     }
 
     public partial class NavBarAppearances
