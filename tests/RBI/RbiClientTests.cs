@@ -1,15 +1,24 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Beldavia.Common.BeldaviaMsgBox;
 using Beldavia.Core.InstalledModuleManager.Client;
 using Beldavia.Core.Preferences;
+using Beldavia.Core.DataManager.ObjectModel;
 using Beldavia.Core.Security.ApplicationUser;
 using Beldavia.Platform;
 using Beldavia.RBI.Client;
 using Beldavia.Registry.Framework;
 using Beldavia.Tests.Integration;
+using Beldavia.Tests.RCM;
+using Beldavia.Core.DataManager;
+using Beldavia.Core.Metadata;
+using Asset = Beldavia.RBI.Common.Asset;
+using RBIComponent = Beldavia.RBI.Common.RBIComponent;
+using Beldavia.Registry.Finder.UI;
+using System.Reflection;
 using DevExpress.XtraEditors;
 using Xunit;
 
@@ -18,32 +27,60 @@ namespace Beldavia.Tests.RBI
     [Collection("Records")]
     public class RbiClientTests
     {
-        /// <summary>Answers the message boxes shown meanwhile with the given buttons in turn (closes any further ones) and keeps their texts.</summary>
-        private sealed class MessageBoxAnswers : IDisposable
+        private readonly ApplicationUser _user = new ApplicationUser("admin");
+
+        public RbiClientTests()
         {
-            private readonly Queue<string> _answers;
+            BeldaviaApplicationContext.Current.User = _user;
+        }
 
-            public MessageBoxAnswers(params string[] answers)
+        private Entity NewRecord(string family, params string[] fieldsAndValues)
+        {
+            Entity entity = Entity.NewEntity(_user, MetadataReader.CreateInstance(_user).EntityFamilies.FindItem(family).Key);
+            for (int i = 0; i < fieldsAndValues.Length; i += 2) entity.Fields[fieldsAndValues[i]].Value = fieldsAndValues[i + 1];
+            entity.Update();
+            return entity;
+        }
+
+        private void Link(string relationship, Entity predecessor, Entity successor)
+        {
+            Relationship.NewRelationship(_user, MetadataReader.CreateInstance(_user).RelationshipFamilies.FindItem(relationship).Key, predecessor, successor);
+            predecessor.Update();
+        }
+
+        /// <summary>Lets a list page's query thread show its rows; returns the row of a list page showing that text in that column.</summary>
+        private static int RowOf(Control page, string column, string text)
+        {
+            for (int i = 0; i < 250 && !(RcmUi.All<DataGridView>(page).Any(g => g.Columns.Count > 0) && RcmUi.Column(page, column).Contains(text)); i++)
             {
-                _answers = new Queue<string>(answers);
-                Application.Idle += OnIdle;
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
             }
+            return RcmUi.Column(page, column).IndexOf(text);
+        }
 
-            public List<string> Texts { get; } = new List<string>();
+        /// <summary>Types the value of a list's one query parameter and leaves its box (the parameters are then ready).</summary>
+        private static void Ask(Control list, string value)
+        {
+            TextBox box = RcmUi.All<TextBox>(RcmUi.Find<Control>(list, "parameterContainer")).Single();
+            box.Text = value;
+            typeof(Control).GetMethod("OnValidated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+        }
 
-            private void OnIdle(object sender, EventArgs e)
-            {
-                BeldaviaMsgBox box = Application.OpenForms.OfType<BeldaviaMsgBox>().FirstOrDefault();
-                if (box == null) return;
-                Texts.Add(box.Controls.OfType<Label>().Single().Text);
-                Button button = box.Controls.OfType<FlowLayoutPanel>().SelectMany(row => row.Controls.OfType<Button>())
-                    .FirstOrDefault(b => _answers.Count > 0 && b.Text == _answers.Peek());
-                if (button == null) { box.Close(); return; }
-                _answers.Dequeue();
-                button.PerformClick();
-            }
+        /// <summary>Picks the record of that key in the finder and accepts it.</summary>
+        private static void Pick(FinderDialog finder, long key)
+        {
+            DataGridView found = RcmUi.All<DataGridView>(finder).Single();
+            found.ClearSelection();
+            found.Rows.Cast<DataGridViewRow>().Single(r => (long)r.Tag == key).Selected = true;
+            RcmUi.All<Button>(finder).Single(b => b.Text == finder.AcceptButtonText).PerformClick();
+        }
 
-            public void Dispose() { Application.Idle -= OnIdle; }
+        private static Asset AssetOf(Entity asset)
+        {
+            Asset wrapped = EntityWrapper.WrapEntity<Asset>(Entity.ExistingEntity(new EntitySession(asset.ApplicationUser), asset.Key));
+            wrapped.LoadComponents();
+            return wrapped;
         }
 
         private static MainFrameworkWindow Open(ChildFrameworkWindow page, string url)
@@ -86,18 +123,113 @@ namespace Beldavia.Tests.RBI
             ApplicationUser user = new ApplicationUser("admin");
             BeldaviaApplicationContext.Current.User = user;
             GlobalPreferences page = new GlobalPreferences();
-            using (MainFrameworkWindow window = Open(page, "beldavia://RBICLIENT?Module=AdminPreferences"))
-            using (MessageBoxAnswers answers = new MessageBoxAnswers("Yes"))
+            using (RcmUi ui = new RcmUi())
             {
+                ui.Window.ActivateNewPage(page, "beldavia://RBICLIENT?Module=AdminPreferences");
                 FormDriver<Form>.Find<CheckBox>(page, "riskMitigationCheckBox").Checked = true;
-                window.ActivateNewPage(new StartPage(), "beldavia://RBICLIENT");
+                ui.Answer("Yes");
+                ui.Window.ActivateNewPage(new StartPage(), "beldavia://RBICLIENT");
 
-                Assert.Single(answers.Texts);
+                Assert.Single(ui.Messages);
                 Assert.True(new Beldavia.RBI.Common.GlobalPreferences(user).RiskMitigationEnabled);
             }
             PreferenceCollection stored = new PreferenceManager(user).GetPreferences("MI_RBI_GLOBALPREFERENCES");
             foreach (Preference preference in stored.ToList()) stored.Delete(preference);
             stored.Update();
+        }
+
+        [Fact]
+        public void LauncherOpensThePageOfEachModule()
+        {
+            using (RcmUi ui = new RcmUi())
+            {
+                foreach (KeyValuePair<string, Type> route in new Dictionary<string, Type>
+                {
+                    { "", typeof(StartPage) }, { "?Module=AdminPreferences", typeof(GlobalPreferences) }, { "?Module=system", typeof(SystemListScreen) },
+                    { "?Module=Component", typeof(ComponentListScreen) }, { "?Module=ManageRecommendation", typeof(ComponentListScreen) },
+                    { "?Module=Analysis", typeof(AnalysisListScreen) }, { "?Module=Unknown", typeof(StartPage) }
+                })
+                    Assert.IsType(route.Value, ui.Open(new Launcher(), "beldavia://RBICLIENT" + route.Key));
+                Assert.IsType<StartPage>(ui.Open(new Launcher(), "beldavia://RBICLIENT?Module=SystemScreen"));
+            }
+        }
+
+        [Fact]
+        public void SystemListRefusesToDeleteASystemWithComponentsAndDeletesAnEmptyOne()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Entity unit = NewRecord("MI Functional Location", "MI_FNCLOC00_FNC_LOC_C", "U-" + tag);
+            Entity full = NewRecord("MI_RBiSYS00", "MI_RBI_SYSTEM_RBI_SYS_ID_C", "S1-" + tag);
+            Entity empty = NewRecord("MI_RBiSYS00", "MI_RBI_SYSTEM_RBI_SYS_ID_C", "S2-" + tag);
+            Link("MIR_HSRBISYS", unit, full);
+            Link("MIR_HSRBISYS", unit, empty);
+            Link("MIR_HSRBICMP", full, NewRecord("MI_CCRBICOM", "MI_RBICOMPO_COMPO_C", "C-" + tag));
+
+            using (RcmUi ui = new RcmUi())
+            {
+                ChildFrameworkWindow page = ui.Open(new Launcher(), "beldavia://RBICLIENT?Module=System");
+                RcmUi.Select(page, RowOf(page, "RBI System", "S1-" + tag));
+                ui.Answer("Yes").Answer("OK");
+                RcmUi.Click(page, "NavBarItemDeleteSystem_LinkClicked");
+                Assert.Equal(2, ui.Messages.Count);
+
+                RcmUi.Select(page, RowOf(page, "RBI System", "S2-" + tag));
+                ui.Answer("Yes");
+                RcmUi.Click(page, "NavBarItemDeleteSystem_LinkClicked");
+                Assert.Equal(3, ui.Messages.Count);
+            }
+            Assert.Single(Entity.ExistingEntity(_user, "S1-" + tag));
+            Assert.Empty(Entity.ExistingEntity(_user, "S2-" + tag));
+        }
+
+        [Fact]
+        public void ComponentListMakesANewComponentOnItsAssetAndCopiesItToAnother()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Entity pump = NewRecord("MI Equipment", "MI_EQUIP000_EQUIP_ID_C", "P-" + tag);
+            Entity drum = NewRecord("MI Equipment", "MI_EQUIP000_EQUIP_ID_C", "D-" + tag);
+
+            using (RcmUi ui = new RcmUi())
+            {
+                ChildFrameworkWindow page = ui.Open(new Launcher(), "beldavia://RBICLIENT?Module=Component");
+                ui.On<CreateComponentForm>(form => form.BeginInvoke((MethodInvoker)RcmUi.Find<Button>(form, "findButton").PerformClick))
+                    .On<FinderDialog>(finder => Pick(finder, pump.Key))
+                    .On<CreateComponentForm>(form =>
+                    {
+                        ListBox families = RcmUi.All<ListBox>(form).Single();
+                        families.SelectedItem = families.Items.Cast<object>().Single(f => f.ToString() == "RBI Criticality Component");
+                        RcmUi.Find<ComboBox>(form, "ComboComponentType").SelectedItem = "Shell";
+                        RcmUi.Find<Button>(form, "OKButton").PerformClick();
+                    });
+                RcmUi.Click(page, "NavBarItemNewComponent_LinkClicked");
+                Assert.Equal("Shell", AssetOf(pump).Components.Cast<RBIComponent>().Single().ComponentType);
+
+                Ask(page, "P-" + tag);
+                RcmUi.Find<Button>(page, "runQueryButton").PerformClick();
+                RcmUi.Select(page, RowOf(page, "Asset", "P-" + tag));
+                ui.On<FinderDialog>(finder => Pick(finder, drum.Key));
+                RcmUi.Click(page, "componentTemplateItem_LinkClicked");
+            }
+            Assert.Equal("Shell", AssetOf(drum).Components.Cast<RBIComponent>().Single().ComponentType);
+        }
+
+        [Fact]
+        public void SelectComponentFormHandsBackTheComponentsChosenByAsset()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            NewRecord("MI_CCRBICOM", "MI_RBICOMPO_COMPO_C", "C-" + tag, "MI_RBICOMPO_EQUIP_C", "P-" + tag);
+
+            using (SelectComponentForm form = new SelectComponentForm(_user))
+            using (RcmUi ui = new RcmUi())
+            {
+                ui.On<SelectComponentForm>(f => Ask(f, "P-" + tag)).On<SelectComponentForm>(f =>
+                {
+                    RcmUi.Select(f, RowOf(f, "Component", "C-" + tag));
+                    RcmUi.Find<Button>(f, "linkButton").PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+                Assert.Equal("C-" + tag, form.SelectedEntities.Single().ID);
+            }
         }
 
         [Fact]
