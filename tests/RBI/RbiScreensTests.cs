@@ -212,6 +212,7 @@ namespace Beldavia.Tests.RBI
             {
                 BeldaviaApplicationContext.Current.FrameworkWindows.Remove(Window);
                 Window.Close();
+                Screen.Dispose();
             }
         }
 
@@ -224,6 +225,7 @@ namespace Beldavia.Tests.RBI
             private readonly Queue<string> _answers;
             private readonly List<KeyValuePair<Type, Func<Form, bool>>> _steps = new List<KeyValuePair<Type, Func<Form, bool>>>();
             public readonly List<string> Messages = new List<string>();
+            private readonly List<Form> _worked = new List<Form>();
 
             public User(params string[] answers)
             {
@@ -245,7 +247,9 @@ namespace Beldavia.Tests.RBI
 
             private void OnIdle(object sender, EventArgs e)
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                // Only the form on top (the last modal one shown) takes input.
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                if (form != null)
                 {
                     if (form is BeldaviaMsgBox)
                     {
@@ -261,13 +265,18 @@ namespace Beldavia.Tests.RBI
                         return;
                     }
                     int index = _steps.FindIndex(s => s.Key.IsInstanceOfType(form));
-                    if (index < 0) continue;
+                    if (index < 0) return;
+                    if (!_worked.Contains(form)) _worked.Add(form);
                     if (_steps[index].Value(form)) _steps.RemoveAt(index);
-                    return;
                 }
             }
 
-            public void Dispose() { Application.Idle -= OnIdle; }
+            /// <summary>The dialogs worked are disposed too: left to the finalizer, Mono's drop-downs in them fail.</summary>
+            public void Dispose()
+            {
+                Application.Idle -= OnIdle;
+                foreach (Form form in _worked) form.Dispose();
+            }
         }
 
         private static T Find<T>(Control parent, string name) where T : Control
@@ -364,6 +373,58 @@ namespace Beldavia.Tests.RBI
                 using (new User("Yes")) page.Do("deleteRBIComp_LinkClicked");
                 Assert.Equal(1, Count(_systemB.Entity, "MIR_HSRBICMP"));
                 Assert.ThrowsAny<Exception>(() => Entity.ExistingEntity(_user, bare.Key));
+            }
+        }
+
+        /// <summary>Works CreateComponentForm: the asset found (unless given), the criticality family and type Shell.</summary>
+        private static User CreatesComponent(User user, string asset)
+        {
+            if (asset != null)
+                user.On<CreateComponentForm>(f => f.BeginInvoke((MethodInvoker)Find<Button>(f, "findButton").PerformClick)).On<FinderDialog>(f => Pick(f, asset));
+            return user.On<CreateComponentForm>(f =>
+            {
+                ListBox families = Beldavia.Tests.RCM.RcmUi.All<ListBox>(f).Single();
+                families.SelectedItem = families.Items.Cast<object>().Single(family => family.ToString() == "RBI Criticality Component");
+                Find<ComboBox>(f, "ComboComponentType").SelectedItem = "Shell";
+                Find<Button>(f, "OKButton").PerformClick();
+            });
+        }
+
+        /// <summary>Works SelectComponentForm: lists the components of the asset and chooses the one of that ID.</summary>
+        private static User SelectsComponent(User user, string asset, string id)
+        {
+            return user.On<SelectComponentForm>(f =>
+            {
+                TextBox box = Beldavia.Tests.RCM.RcmUi.All<TextBox>(Find<Control>(f, "parameterContainer")).Single();
+                box.Text = asset;
+                typeof(Control).GetMethod("OnValidated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+            }).Until<SelectComponentForm>(f =>
+            {
+                DataGridViewRow row = Beldavia.Tests.RCM.RcmUi.All<DataGridView>(f).SelectMany(g => g.Rows.Cast<DataGridViewRow>()).FirstOrDefault(r => r.Cells.Cast<DataGridViewCell>().Any(c => Equals(c.Value, id)));
+                if (row == null) return false;
+                row.Selected = true;
+                Find<Button>(f, "linkButton").PerformClick();
+                return true;
+            });
+        }
+
+        [Fact]
+        public void ComponentsAreCreatedInASystemAndLinkedToIt()
+        {
+            MakePlant();
+            Entity loose = New("MI_CCRBICOM", "MI_RBICOMPO_COMPO_C", "C9-" + _tag, "MI_RBICOMPO_EQUIP_C", _equipment.ID);
+            Link("MIR_HSRBICMP", _equipment, loose);
+            loose.Update();
+            using (Page<UnitPerspective> page = UnitScreen())
+            {
+                page.Focus(_systemB.Entity.ID);
+                using (CreatesComponent(new User(), _equipment.ID)) page.Do("createRBIComponentLink_LinkClicked");
+                page.Focus(_systemB.Entity.ID);
+                using (SelectsComponent(new User(), _equipment.ID, loose.ID)) page.Do("linkExistingComponentLink_LinkClicked");
+
+                Assert.Equal(3, Count(_systemB.Entity, "MIR_HSRBICMP"));
+                Assert.Equal(4, Count(_equipment, "MIR_HSRBICMP"));
+                Assert.Equal(3, page.Tree.Nodes[0].Nodes[1].Nodes.Count);
             }
         }
 
@@ -466,6 +527,27 @@ namespace Beldavia.Tests.RBI
 
                 Assert.Equal(2, page.Tree.FocusedNode.Nodes.Count);
                 Assert.Equal(2, Count(_component1.Entity, "MIR_RBICRAN"));
+            }
+        }
+
+        [Fact]
+        public void ComponentsAreCreatedOnTheAssetAndExistingOnesAdded()
+        {
+            MakePlant();
+            Entity other = New("MI Equipment", "MI_EQUIP000_EQUIP_ID_C", "E2-" + _tag);
+            other.Update();
+            Entity loose = New("MI_CCRBICOM", "MI_RBICOMPO_COMPO_C", "C9-" + _tag, "MI_RBICOMPO_EQUIP_C", other.ID);
+            Link("MIR_HSRBICMP", other, loose);
+            loose.Update();
+            using (Page<AssetPerspective> page = ComponentScreen("All"))
+            {
+                page.Focus(_equipment.ID);
+                using (CreatesComponent(new User(), null)) page.Do("createComponentItem_LinkClicked");
+                Assert.Equal(3, Count(_equipment, "MIR_HSRBICMP"));
+
+                using (SelectsComponent(new User(), other.ID, loose.ID)) page.Do("addRBICompItem_LinkClicked");
+                Assert.Equal(new[] { _equipment.ID, other.ID }, page.Ids(page.Tree.Nodes));
+                Assert.Equal(1, Count(other, "MIR_HSRBICMP"));
             }
         }
 
@@ -667,17 +749,13 @@ namespace Beldavia.Tests.RBI
             {
                 page.FocusAnalysis(_component1);
                 int step = 0;
-                CreateRecommendationWizard wizard = null;
                 using (new User().Until<CreateRecommendationWizard>(f =>
                 {
-                    wizard = f;
                     if (step == 0) f.pDegMechCombo.SelectedIndex = 0;
                     All(f).OfType<Button>().First(b => b.Text == (step < 2 ? "Next >" : "Finish")).PerformClick();
                     return ++step == 3;
                 }))
                     page.Do("createRecommendationItem_LinkClicked");
-                // Left to the finalizer, its datasheet's drop-down would fail (Mono).
-                wizard.Dispose();
 
                 Analysis analysis = AnalysisOf(_component1);
                 analysis.LoadRecommendations();
