@@ -343,7 +343,11 @@ namespace Beldavia.Tests.RBI
 
                 page.Tree.FocusedNode = page.Tree.Nodes[0].Nodes[1];
                 long empty = ((EntityWrapper)page.Tree.FocusedNode.Tag).Entity.Key;
-                using (new User("Yes")) page.Do("deleteSystemLink_LinkClicked");
+                using (User user = new User("Yes"))
+                {
+                    page.Do("deleteSystemLink_LinkClicked");
+                    Assert.Single(user.Messages);
+                }
                 Assert.Equal(1, Count(_unit, "MIR_HSRBISYS"));
                 Assert.ThrowsAny<Exception>(() => Entity.ExistingEntity(_user, empty));
             }
@@ -381,12 +385,15 @@ namespace Beldavia.Tests.RBI
         {
             if (asset != null)
                 user.On<CreateComponentForm>(f => f.BeginInvoke((MethodInvoker)Find<Button>(f, "findButton").PerformClick)).On<FinderDialog>(f => Pick(f, asset));
-            return user.On<CreateComponentForm>(f =>
+            return user.Until<CreateComponentForm>(f =>
             {
                 ListBox families = Beldavia.Tests.RCM.RcmUi.All<ListBox>(f).Single();
-                families.SelectedItem = families.Items.Cast<object>().Single(family => family.ToString() == "RBI Criticality Component");
+                object component = families.Items.Cast<object>().SingleOrDefault(family => family.ToString() == "RBI Criticality Component");
+                if (component == null) return false;
+                families.SelectedItem = component;
                 Find<ComboBox>(f, "ComboComponentType").SelectedItem = "Shell";
                 Find<Button>(f, "OKButton").PerformClick();
+                return true;
             });
         }
 

@@ -51,6 +51,7 @@ namespace Beldavia.Core.DataManager
         {
             get
             {
+                if (IsDisposed) return false;
                 if (IsNew || IsMarkedForDelete) return true;
                 foreach (DataField field in _fields)
                     if (field.IsDirty) return true;
