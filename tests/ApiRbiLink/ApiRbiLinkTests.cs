@@ -6,12 +6,12 @@ using System.Reflection;
 using System.Windows.Forms;
 using Beldavia.ApiRbiLink.ApiRbiLinkBO;
 using Beldavia.ApiRbiLink.ApiRbiLinkUI;
-using Beldavia.Common.BeldaviaMsgBox;
 using Beldavia.Core.DataManager;
 using Beldavia.Core.Internals;
 using Beldavia.Core.Security.ApplicationUser;
 using Beldavia.Registry.Framework;
 using Beldavia.Registry.RecordManager.UI;
+using Beldavia.Tests.Integration;
 using Xunit;
 
 namespace Beldavia.Tests.ApiRbiLink
@@ -83,15 +83,7 @@ namespace Beldavia.Tests.ApiRbiLink
 		private static List<string> Launch(string action, long key, string answer = null)
 		{
 			List<string> messages = new List<string>();
-			EventHandler idle = delegate
-			{
-				BeldaviaMsgBox box = Application.OpenForms.OfType<BeldaviaMsgBox>().FirstOrDefault();
-				if (box == null) return;
-				messages.Add(box.Controls.OfType<Label>().Single().Text);
-				Button button = box.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
-				if (button != null) button.PerformClick();
-				else box.Close();
-			};
+			EventHandler idle = delegate { FormDriver.AnswerBox(messages, answer); };
 			MainFrameworkWindow window = new MainFrameworkWindow();
 			window.Show();
 			Application.Idle += idle;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Windows.Forms;
-using Beldavia.Common.BeldaviaMsgBox;
 using Beldavia.Common.CustomForms.Calculator;
 using Beldavia.Core.DataManager;
 using Beldavia.Core.Metadata;
@@ -40,15 +39,7 @@ namespace Beldavia.Tests.Calculator
 		private static List<string> Launch(string query, string answer = null, Action<MainFrameworkWindow> check = null)
 		{
 			List<string> messages = new List<string>();
-			EventHandler idle = delegate
-			{
-				BeldaviaMsgBox box = Application.OpenForms.OfType<BeldaviaMsgBox>().FirstOrDefault();
-				if (box == null) return;
-				messages.Add(box.Controls.OfType<Label>().Single().Text);
-				Button button = box.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
-				if (button != null) button.PerformClick();
-				else box.Close();
-			};
+			EventHandler idle = delegate { FormDriver.AnswerBox(messages, answer); };
 			MainFrameworkWindow window = new MainFrameworkWindow();
 			window.Show();
 			Application.Idle += idle;

@@ -25,13 +25,7 @@ namespace Beldavia.Tests.Integration
 
         private void OnIdle(object sender, EventArgs e)
         {
-            BeldaviaMsgBox box = Application.OpenForms.OfType<BeldaviaMsgBox>().FirstOrDefault();
-            if (box != null)
-            {
-                Messages.Add(box.Controls.OfType<Label>().Single().Text);
-                box.Close();
-                return;
-            }
+            if (FormDriver.AnswerBox(Messages, null)) return;
             T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
             if (form == null || _busy || _steps.Count == 0) return;
             _busy = true;
@@ -47,6 +41,24 @@ namespace Beldavia.Tests.Integration
         public void Dispose()
         {
             Application.Idle -= OnIdle;
+        }
+    }
+
+    public static class FormDriver
+    {
+        /// <summary>
+        /// Keeps the text of the open message box and presses its button of that caption, or closes it when it has
+        /// none; false when no message box is open.
+        /// </summary>
+        public static bool AnswerBox(List<string> messages, string answer)
+        {
+            BeldaviaMsgBox box = Application.OpenForms.OfType<BeldaviaMsgBox>().FirstOrDefault();
+            if (box == null) return false;
+            messages.Add(box.Controls.OfType<Label>().Single().Text);
+            Button button = box.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
+            if (button != null) button.PerformClick();
+            else box.Close();
+            return true;
         }
     }
 }
