@@ -19,6 +19,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Beldavia.Core.DataManager;
+using Beldavia.CriticalityCalculator.Engine;
 using Beldavia.Core.Internals;
 using Beldavia.RBI.Common;
 
@@ -28,28 +29,10 @@ namespace Library.Client.RBICalculator
 	{
 		internal const string Consequences = "EDCBA";
 
-		// Rows: consequence E..A; columns: likelihood category 1..5 (1 the most likely).
-		private static readonly string[,] RiskCategories =
-		{
-			{ "MEDIUM HIGH", "MEDIUM", "LOW", "LOW", "LOW" },
-			{ "MEDIUM HIGH", "MEDIUM", "MEDIUM", "LOW", "LOW" },
-			{ "HIGH", "MEDIUM HIGH", "MEDIUM", "MEDIUM", "LOW" },
-			{ "HIGH", "MEDIUM HIGH", "MEDIUM HIGH", "MEDIUM", "MEDIUM" },
-			{ "HIGH", "HIGH", "HIGH", "MEDIUM HIGH", "MEDIUM HIGH" }
-		};
+		// The criticality matrix is the calculator engine's.
+		internal static string RiskCategory(string consequence, int likelihood) { return CCritical.RiskCategory(Consequences.IndexOf(consequence), likelihood); }
 
-		private static readonly int[,] Priorities =
-		{
-			{ 11, 16, 20, 23, 25 },
-			{ 7, 13, 17, 21, 24 },
-			{ 4, 8, 14, 18, 22 },
-			{ 2, 6, 9, 15, 19 },
-			{ 1, 3, 5, 10, 12 }
-		};
-
-		internal static string RiskCategory(string consequence, int likelihood) { return RiskCategories[Consequences.IndexOf(consequence), likelihood - 1]; }
-
-		internal static int Priority(string consequence, int likelihood) { return Priorities[Consequences.IndexOf(consequence), likelihood - 1]; }
+		internal static int Priority(string consequence, int likelihood) { return CCritical.Priority(Consequences.IndexOf(consequence), likelihood); }
 
 		/// <summary>E to A by released mass; smallest is the upper bound of E.</summary>
 		internal static string ByMass(double mass, double smallest)

@@ -112,7 +112,7 @@ namespace Beldavia.CriticalityCalculator.Engine
 
 			int consequence = Consequence(inputs, outputs);
 			outputs[(int)RBIOutputNames.Consequence] = CONSEQUENCES[consequence].ToString();
-			outputs[(int)RBIOutputNames.RiskCategory] = probability == 0 ? NOT_APPLICABLE : RiskCategories[consequence, probability - 1];
+			outputs[(int)RBIOutputNames.RiskCategory] = probability == 0 ? NOT_APPLICABLE : RiskCategory(consequence, probability);
 			outputs[(int)RBIOutputNames.InternalInspectionPriority] = Priority(consequence, outputs[(int)RBIOutputNames.InternalProbabilityCategory]);
 			outputs[(int)RBIOutputNames.ExternalInspectionPriority] = Priority(consequence, outputs[(int)RBIOutputNames.ExternalProbabilityCategory]);
 			outputs[(int)RBIOutputNames.EnvironmentalInspectionPriority] = Priority(consequence, outputs[(int)RBIOutputNames.EnvironmentalProbabilityCategory]);
@@ -343,7 +343,19 @@ namespace Beldavia.CriticalityCalculator.Engine
 		/// </summary>
 		private static object Priority(int consequence, object probability)
 		{
-			return (string)probability == NOT_APPLICABLE ? DBNull.Value : (object)(double)Priorities[consequence, int.Parse((string)probability) - 1];
+			return (string)probability == NOT_APPLICABLE ? DBNull.Value : (object)(double)Priority(consequence, int.Parse((string)probability));
+		}
+
+		/// <summary>The matrix cell's risk category: consequence 0 to 4 (E to A), probability category 1 to 5.</summary>
+		public static string RiskCategory(int consequence, int probability)
+		{
+			return RiskCategories[consequence, probability - 1];
+		}
+
+		/// <summary>The matrix cell's inspection priority: consequence 0 to 4 (E to A), probability category 1 to 5.</summary>
+		public static int Priority(int consequence, int probability)
+		{
+			return Priorities[consequence, probability - 1];
 		}
 
 		private static object[] NewArray(Type names)
