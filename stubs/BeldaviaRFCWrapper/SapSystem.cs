@@ -1,8 +1,11 @@
 // Stand-in for the SAP system behind the RFC library and the SAP web service: its users (host
-// settings lines "sap.user.<ID>.password = ...") and its maintenance orders, kept in memory, with the
-// function modules RFC_PING, Z_WORKORDER_CREATE and Z_WORKORDER_READ.
+// settings lines "sap.user.<ID>.password = ...") and its maintenance orders, kept in the data folder's
+// sap-orders.xml (so they and their numbering last between runs and are shared by the RFC and the
+// web-service stand-ins), with the function modules RFC_PING, Z_WORKORDER_CREATE and Z_WORKORDER_READ.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Xml.Serialization;
 using Beldavia.Integration.SAP.Connector.Client;
 using Beldavia.Integration.SAP.Connector.DataClasses;
 using Beldavia.Platform;
@@ -49,8 +52,24 @@ namespace BeldaviaRFCWrapper
 
 	public static partial class SapSystem
 	{
-		private static List<WorkOrder> _orders = new List<WorkOrder>();
+		private static readonly XmlSerializer _serializer = new XmlSerializer(typeof(List<WorkOrder>));
 		private static readonly object _lock = new object();
+
+		private static string OrdersFile
+		{
+			get { return Path.Combine(HostSettings.DataFolder, "sap-orders.xml"); }
+		}
+
+		private static List<WorkOrder> LoadOrders()
+		{
+			if (!File.Exists(OrdersFile)) return new List<WorkOrder>();
+			using (FileStream stream = File.OpenRead(OrdersFile)) return (List<WorkOrder>)_serializer.Deserialize(stream);
+		}
+
+		private static void SaveOrders(List<WorkOrder> orders)
+		{
+			using (FileStream stream = File.Create(OrdersFile)) _serializer.Serialize(stream, orders);
+		}
 
 		public static bool IsUser(string user, string password)
 		{
@@ -61,12 +80,18 @@ namespace BeldaviaRFCWrapper
 		/// <summary>Creates an order numbered after the last one; an order needs a short text and an operation.</summary>
 		public static ReturnMessage CreateOrder(WorkOrderHeader header, WorkOrderOperation[] operations, out WorkOrder order)
 		{
-			lock (_lock) return CreateOrder(_orders, header, operations, out order);
+			lock (_lock)
+			{
+				List<WorkOrder> orders = LoadOrders();
+				ReturnMessage message = CreateOrder(orders, header, operations, out order);
+				if (order != null) SaveOrders(orders);
+				return message;
+			}
 		}
 
 		public static WorkOrder FindOrder(string number)
 		{
-			lock (_lock) return _orders.Find(o => o.ORDER_NUMBER == number);
+			lock (_lock) return LoadOrders().Find(o => o.ORDER_NUMBER == number);
 		}
 
 		private static ReturnMessage CreateOrder(List<WorkOrder> orders, WorkOrderHeader header, WorkOrderOperation[] operations, out WorkOrder order)
@@ -155,11 +180,11 @@ namespace BeldaviaRFCWrapper
 		{
 			lock (_lock)
 			{
-				List<WorkOrder> orders = new List<WorkOrder>(_orders);
+				List<WorkOrder> orders = LoadOrders();
 				ParameterCollection[] outputs = new ParameterCollection[functions.Count];
 				for (int i = 0; i < functions.Count; i++)
 					outputs[i] = Run(functions[i], orders);
-				_orders = orders;
+				SaveOrders(orders);
 				return outputs;
 			}
 		}

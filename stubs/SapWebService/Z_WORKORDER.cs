@@ -1,6 +1,6 @@
 // Stand-in for a SAP system's SOAP web service: the function modules of the SAP system stand-in
 // (stubs/BeldaviaRFCWrapper/SapSystem.cs) as operations, described by the WSDL that the
-// web-service connector reads.
+// web-service connector reads. Its callers log on as users of that SAP system (BasicAuthentication.cs).
 using System.Web.Services;
 using BeldaviaRFCWrapper;
 
@@ -32,7 +32,12 @@ namespace SapWebService
 		{
 			WorkOrder order = SapSystem.FindOrder(ORDER_NUMBER);
 			if (order == null)
-				return new WorkOrderReadResult { RETURN = new ReturnMessage { TYPE = "E", MESSAGE = "Order " + ORDER_NUMBER + " does not exist" } };
+				return new WorkOrderReadResult
+				{
+					HEADER = new WorkOrderHeader(),
+					OPERATIONS = new WorkOrderOperation[0],
+					RETURN = new ReturnMessage { TYPE = "E", MESSAGE = "Order " + ORDER_NUMBER + " does not exist" }
+				};
 			return new WorkOrderReadResult
 			{
 				HEADER = order.HEADER,

@@ -15,7 +15,7 @@ namespace Beldavia.Tests.Integration
     public abstract class SapConnectorTests
     {
         private readonly ConnectorType _type;
-        private readonly string _connection;
+        protected readonly string _connection;
 
         protected SapConnectorTests(ConnectorType type, string connection)
         {
@@ -100,6 +100,17 @@ namespace Beldavia.Tests.Integration
         }
 
         [Fact]
+        public void ReadingAnUnknownOrderGivesAnError()
+        {
+            Function read = Discover("Z_WORKORDER_READ");
+            read.InputParameters[0].Value = "1";
+            ParameterCollection order = Execute(read)[0].OutputParameters;
+
+            Assert.Equal("E", Find(order, "TYPE").Value);
+            Assert.Empty(((Table)Find(order, "OPERATIONS")).Rows);
+        }
+
+        [Fact]
         public void ExecuteFunctionsInTransactionGivesEachFunctionItsOutputs()
         {
             Function[] done = Connector.ExecuteFunctionsInTransaction("session", _type, _connection, "RFCUSER", "secret",
@@ -134,6 +145,26 @@ namespace Beldavia.Tests.Integration
     public class SapConnectorWebServiceTests : SapConnectorTests, IClassFixture<SapWebServiceServer>
     {
         public SapConnectorWebServiceTests(SapWebServiceServer server) : base(ConnectorType.WebService, server.BaseUrl + "Z_WORKORDER.asmx?wsdl") { }
+
+        [Fact]
+        public void AWrongPasswordIsRefused()
+        {
+            BeldaviaException e = Assert.Throws<BeldaviaException>(() => Connector.TestConnection("session", ConnectorType.WebService, _connection, "RFCUSER", "wrong"));
+            Assert.Contains("(401) Unauthorized", e.Message);
+        }
+
+        /// <summary>The SAP system keeps its orders in the data folder: its web service (another process) reads an order made over RFC and numbers on.</summary>
+        [Fact]
+        public void AnOrderMadeOverRfcIsKeptForTheWebService()
+        {
+            Function[] overRfc = new ConnectorBL().ExecuteFunctions("session", ConnectorType.RFC, "ASHOST=sapsystem|SYSNR=00|CLIENT=800", "RFCUSER", "secret", new[] { Order("Drain tank", 2) });
+            long number = long.Parse((string)Find(overRfc[0].OutputParameters, "ORDER_NUMBER").Value);
+            Function read = Discover("Z_WORKORDER_READ");
+            read.InputParameters[0].Value = number.ToString();
+
+            Assert.Equal("Drain tank", Find(Execute(read)[0].OutputParameters, "SHORT_TEXT").Value);
+            Assert.Equal((number + 1).ToString(), Find(Execute(Order("Refill tank", 1))[0].OutputParameters, "ORDER_NUMBER").Value);
+        }
 
         [Fact]
         public void AWrongFunctionNameIsRefused()

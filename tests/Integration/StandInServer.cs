@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using Beldavia.Platform;
 
 namespace Beldavia.Tests.Integration
 {
@@ -19,11 +20,16 @@ namespace Beldavia.Tests.Integration
             int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
             string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs", stub));
-            _process = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --address 127.0.0.1 --port {1} --root \"{2}\"", Path.Combine(root, "bin/AspNetHost.exe"), port, root))
+            // The stand-in reads the tests' settings (its users) with the tests' data folder (what it keeps).
+            string settings = Path.Combine(HostSettings.DataFolder, stub + ".settings");
+            File.WriteAllText(settings, File.ReadAllText(HostSettings.FilePath) + Environment.NewLine + "DataFolder = " + HostSettings.DataFolder + Environment.NewLine);
+            ProcessStartInfo start = new ProcessStartInfo("mono", string.Format("\"{0}\" --address 127.0.0.1 --port {1} --root \"{2}\"", Path.Combine(root, "bin/AspNetHost.exe"), port, root))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true
-            });
+            };
+            start.EnvironmentVariables["BELDAVIA_SETTINGS"] = settings;
+            _process = Process.Start(start);
             BaseUrl = "http://127.0.0.1:" + port + "/";
             for (int i = 0; ; i++)
             {
@@ -31,6 +37,10 @@ namespace Beldavia.Tests.Integration
                 {
                     using (WebClient client = new WebClient()) client.DownloadString(BaseUrl + probePage);
                     break;
+                }
+                catch (WebException e) when (e.Status == WebExceptionStatus.ProtocolError)
+                {
+                    break; // it answers (a stand-in that asks callers to log on refuses the probe)
                 }
                 catch (WebException e) when (e.Response == null && i < 100)
                 {

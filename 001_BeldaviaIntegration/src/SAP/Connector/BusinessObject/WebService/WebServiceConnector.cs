@@ -134,6 +134,8 @@ namespace Beldavia.Integration.SAP.Connector.BusinessObject.WebService
 
 				_serviceType = proxyAssembly.GetType(serviceName.Replace("_-", "_"));
 				_serviceAssembly = proxyAssembly;
+				// Disconnect cleared the credentials; the functions created now call the service with them.
+				_networkCredentials = new NetworkCredential(userId, password);
 			}
 		}
 
