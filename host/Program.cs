@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -42,7 +43,8 @@ namespace Beldavia.Host
         /// <summary>
         /// The scheduler's part for one work item: the item kept from its last run (data folder
         /// Scheduler/<type>[.<record key>].task) is read back, else it is configured through its own form;
-        /// then it runs and is kept again. Returns 1 when its configuration is cancelled; an item made
+        /// then it runs and is kept again. Returns 1 when its configuration is cancelled, 2 when its run fails
+        /// (written to the scheduler's log; the item is not kept); an item made
         /// for a record (its ContextKey) runs even when its configuration confirms nothing.
         /// </summary>
         public static int RunTask(Type type, long contextKey)
@@ -57,7 +59,16 @@ namespace Beldavia.Host
                 if (!item.ConfigureNew(null, out schedule, out nextExecution) && contextKey == 0) return 1;
                 item.Schedule = schedule;
             }
-            item.Execute();
+            try
+            {
+                item.Execute();
+            }
+            catch (Exception e)
+            {
+                item.Log("The run failed: " + e.Message, EventLogEntryType.Error);
+                Console.Error.WriteLine(e.Message);
+                return 2;
+            }
             item.Save(file);
             return 0;
         }

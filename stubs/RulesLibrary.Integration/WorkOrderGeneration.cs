@@ -50,9 +50,17 @@ namespace Library.Client.SAPInterfaces
 			return allCreated;
 		}
 
+		/// <summary>The parameter of that name, also inside structures (the web-service connector answers with one structure).</summary>
 		private static Parameter Find(ParameterCollection parameters, string name)
 		{
-			return parameters.Find(p => p.Name == name);
+			foreach (Parameter parameter in parameters)
+			{
+				if (parameter.Name == name) return parameter;
+				Structure structure = parameter as Structure;
+				Parameter inner = structure == null ? null : Find(structure.Properties, name);
+				if (inner != null) return inner;
+			}
+			return null;
 		}
 
 		private static string Text(Entity record, string field)

@@ -27,17 +27,18 @@ namespace Beldavia.Tests.Integration
         }
 
         /// <summary>
-        /// An RFC SAP system of the SAP stand-in (user RFCUSER), its password encrypted as the connector keeps it
-        /// (with the connector's key, a placeholder in its code); assigned to the user when one is given.
+        /// An RFC SAP system of the SAP stand-in (user RFCUSER), or its web service when a WSDL address is given, its
+        /// password encrypted as the connector keeps it (with the connector's key, a placeholder in its code); assigned
+        /// to the user when one is given.
         /// </summary>
-        public static Entity SapSystem(string name, bool isDefault, string asiPrefix, string assignedUser)
+        public static Entity SapSystem(string name, bool isDefault, string asiPrefix, string assignedUser, string wsdl = null)
         {
             EntitySession session = new EntitySession(Admin);
             Entity system = New(session, "MI_SAPSYSTM");
             system.Fields["MI_SAPSYSTM_NAME_C"].Value = name;
             system.Fields["MI_SAPSYSTM_DEFAULT_SYSTEM_F"].Value = isDefault;
-            system.Fields["MI_SAPSYSTM_CONN_TYPE_C"].Value = "RFC";
-            system.Fields["MI_SAPSYSTM_CONN_STRING_C"].Value = "ASHOST=sapsystem|SYSNR=00|CLIENT=800";
+            system.Fields["MI_SAPSYSTM_CONN_TYPE_C"].Value = wsdl == null ? "RFC" : "WebService";
+            system.Fields["MI_SAPSYSTM_CONN_STRING_C"].Value = wsdl ?? "ASHOST=sapsystem|SYSNR=00|CLIENT=800";
             system.Fields["MI_SAPSYSTM_USER_ID_C"].Value = "RFCUSER";
             system.Fields["MI_SAPSYSTM_ENCR_PASS_C"].Value = new SymmetricEncryption(new TripleDESCryptoServiceProvider()).EncryptString("secret", "<encryption-key>");
             system.Fields["MI_SAPSYSTM_ASI_FM_PREFIX_C"].Value = asiPrefix;
