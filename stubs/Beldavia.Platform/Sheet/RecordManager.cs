@@ -1,7 +1,8 @@
 // Stand-in for the host platform's record manager (Beldavia.Registry.RecordManager.UI): the page of
 // beldavia://Registry/RecordManager?EntityKey=<key>[,<key>...][&FamilyKey=<family key>][&DatasheetID=<id>]
 // showing the records in an explorer tree (with the records linked to them) and the selected
-// record in a datasheet beside it. EntityKey=0 shows a new record of the family FamilyKey.
+// record in a datasheet beside it, with the associated pages of that record in the task pane.
+// EntityKey=0 shows a new record of the family FamilyKey.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -10,6 +11,7 @@ using System.Windows.Forms;
 using Beldavia.Common.Protocol;
 using Beldavia.Core.DataManager;
 using Beldavia.Core.RenderingInfo.Reader;
+using Beldavia.Registry.AssociatedLinks;
 using Beldavia.Registry.Datasheet.UI;
 using Beldavia.Registry.Explorer.UI;
 using Beldavia.Registry.Framework;
@@ -22,6 +24,7 @@ namespace Beldavia.Registry.RecordManager.UI
         private readonly ExplorerControl _explorer = new ExplorerControl { Dock = DockStyle.Left, Width = 280 };
         private readonly DatasheetControl _datasheet = new DatasheetControl { Dock = DockStyle.Fill };
         private readonly Label _caption = new Label { Dock = DockStyle.Top, Height = 28, Font = new Font(SystemFonts.DefaultFont.FontFamily, 12F), TextAlign = ContentAlignment.MiddleLeft };
+        private readonly RecordManagerTasks _tasks = new RecordManagerTasks();
         private readonly List<long> _keys = new List<long>();
         private long _familyKey;
         private string _datasheetId;
@@ -72,6 +75,8 @@ namespace Beldavia.Registry.RecordManager.UI
             ShowRecord(first, _datasheetId == null ? null : sheets[_datasheetId]);
         }
 
+        protected override TaskWindow GetTaskWindow() { return _tasks; }
+
         protected override void OnPageLeave(PageLeaveEventArgs e)
         {
             e.Cancel = !Utility.OnEntityLeave(_datasheet.DataRecord as Entity);
@@ -87,6 +92,28 @@ namespace Beldavia.Registry.RecordManager.UI
             if (entity == null) return;
             if (entity != _datasheet.DataRecord || datasheet != null) _datasheet.Initialize(datasheet, entity);
             _caption.Text = entity.Caption + (entity.IsNew ? " (New " + entity.Family.Caption + ")" : " (" + entity.Family.Caption + ")");
+            _tasks.ShowLinks(entity);
+        }
+    }
+
+    /// <summary>The task pane of the record manager page: one link per associated page of the record shown (none for a new one).</summary>
+    internal partial class RecordManagerTasks : TaskWindow
+    {
+        public RecordManagerTasks() { ModuleNameLabel.Text = "Associated Pages"; }
+
+        internal void ShowLinks(Entity entity)
+        {
+            while (panel1.Controls.Count > 0) panel1.Controls[0].Dispose();
+            if (entity.IsNew) return;
+            AssociatedLinksManager links = new AssociatedLinksManager(entity.ApplicationUser);
+            foreach (AssociatedLink link in links.GetAssociatedLinks(entity))
+            {
+                LinkLabel label = new LinkLabel { Text = link.Hyperlink.DefaultText, Dock = DockStyle.Top, Height = 22 };
+                label.LinkClicked += delegate (object sender, LinkLabelLinkClickedEventArgs e) { links.InvokeItem(sender); };
+                links.AddItem(label, link);
+                panel1.Controls.Add(label);
+                label.BringToFront();
+            }
         }
     }
 
