@@ -9,6 +9,7 @@ using Beldavia.ApiRbiLink.ApiRbiLinkUI;
 using Beldavia.Core.DataManager;
 using Beldavia.Core.Internals;
 using Beldavia.Core.Security.ApplicationUser;
+using Beldavia.Registry.Explorer.UI;
 using Beldavia.Registry.Framework;
 using Beldavia.Registry.RecordManager.UI;
 using Beldavia.Tests.Integration;
@@ -260,6 +261,39 @@ namespace Beldavia.Tests.ApiRbiLink
 
 			Assert.StartsWith("Are you sure you want to delete the analysis", Assert.Single(messages));
 			Assert.Throws<BeldaviaException>(() => Entity.ExistingEntity(User, copy.Key));
+		}
+
+		[Fact]
+		public void AnActionRunsFromItsAssociatedPageOnTheAnalysisPage()
+		{
+			UrlLauncherRegistry.Register("ApiRbi", typeof(Launcher));
+			Entity analysis = Analysis("SHELL");
+			int analyses = Find("SHELL").Rows.Count;
+			List<string> messages = new List<string>();
+			EventHandler idle = delegate { FormDriver.AnswerBox(messages, null); };
+			MainFrameworkWindow window = new MainFrameworkWindow();
+			window.NavigationFailed += delegate (object sender, System.Threading.ThreadExceptionEventArgs e) { throw e.Exception; };
+			window.Show();
+			Application.Idle += idle;
+			try
+			{
+				new RecordManagerLauncher().ProcessUrl(window, "beldavia://Registry/RecordManager?EntityKey=" + analysis.Key);
+				Func<Control, IEnumerable<Control>> all = null;
+				all = parent => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(all(c)));
+				LinkLabel link = all(window).OfType<LinkLabel>().Single(l => l.Text == "Create New From");
+				typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+
+				// The copy is made and the page's explorer now shows it.
+				Assert.Equal(analyses + 1, Find("SHELL").Rows.Count);
+				TreeView tree = all(((RecordManagerForm)window.CurrentWindow).ExplorerControl).OfType<TreeView>().Single();
+				Assert.Equal(Analysis("SHELL", true).Key, ((EntityNode)tree.Nodes[0]).Entity.Key);
+				Assert.Empty(messages);
+			}
+			finally
+			{
+				Application.Idle -= idle;
+				window.Close();
+			}
 		}
 
 		[Fact]
