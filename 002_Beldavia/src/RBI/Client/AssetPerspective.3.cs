@@ -86,20 +86,20 @@ namespace Beldavia.RBI.Client
 					//Add Separators between components
 					if (indexComponent != 0 || assetIndex != 0)
 					{
-						_resultForm.TextBoxCalculationResults.Text += "==================================";
-						_resultForm.TextBoxCalculationResults.Text += Environment.NewLine;
+						AppendResult("==================================");
+						AppendResult(Environment.NewLine);
 					}
 
-					_resultForm.TextBoxCalculationResults.Text += Resources.EQUIPMENT + " " + asset.Entity.ID;
-					_resultForm.TextBoxCalculationResults.Text += Environment.NewLine;
+					AppendResult(Resources.EQUIPMENT + " " + asset.Entity.ID);
+					AppendResult(Environment.NewLine);
 					//Add Component ID to Results Window
 
-					_resultForm.TextBoxCalculationResults.Text += Resources.COMPONENT + " " + asset.Components[indexComponent].Entity.ID;
-					_resultForm.TextBoxCalculationResults.Text += Environment.NewLine;
+					AppendResult(Resources.COMPONENT + " " + asset.Components[indexComponent].Entity.ID);
+					AppendResult(Environment.NewLine);
 
 					//Add Separator between analysis
-					_resultForm.TextBoxCalculationResults.Text += "-------------------------------";
-					_resultForm.TextBoxCalculationResults.Text += Environment.NewLine;
+					AppendResult("-------------------------------");
+					AppendResult(Environment.NewLine);
 
 					for (int corrosionAnalysisIndex = 0; corrosionAnalysisIndex < asset.Components[indexComponent].Analyses.Count; corrosionAnalysisIndex++)//3rd iteration
 					{
@@ -109,12 +109,12 @@ namespace Beldavia.RBI.Client
 						{
 							_resultForm.LblCurrentCalculation.Text = string.Format(Resources.CURRENT_CALCULATION, asset.Components[indexComponent].Analyses[corrosionAnalysisIndex].Entity.ID.Trim(), asset.Components[indexComponent].Entity.ID.Trim());
 							// Add Analysis Record ID to The Results Window
-							_resultForm.TextBoxCalculationResults.Text += Resources.ANALYSIS + " " + asset.Components[indexComponent].Analyses[corrosionAnalysisIndex].Entity.ID;
+							AppendResult(Resources.ANALYSIS + " " + asset.Components[indexComponent].Analyses[corrosionAnalysisIndex].Entity.ID);
 
-							_resultForm.TextBoxCalculationResults.Text += Environment.NewLine;
+							AppendResult(Environment.NewLine);
 							// CalculateAnalysis rewrites the flag on every call, so after this
 							// line it reflects only the analysis just calculated.
-							_resultForm.TextBoxCalculationResults.Text += CalculateAnalysis(asset.Components[indexComponent].Analyses[corrosionAnalysisIndex], ref failedCalculation);
+							AppendResult(CalculateAnalysis(asset.Components[indexComponent].Analyses[corrosionAnalysisIndex], ref failedCalculation));
 							// angleAll stays true only while no call has left the flag set.
 							if (failedCalculation)
 							{
@@ -124,7 +124,7 @@ namespace Beldavia.RBI.Client
 							// One step per calculated analysis, matching one count from the first
 							// pass.
 							_resultForm.PBarCalculate.Value += 1;
-							_resultForm.TextBoxCalculationResults.Text += Environment.NewLine;
+							AppendResult(Environment.NewLine);
 							atleastOneAnalysisCalculated = true;
 						}
 						// Same child rule as the counting pass, with an added null check on each
@@ -139,16 +139,16 @@ namespace Beldavia.RBI.Client
 								{
 									_resultForm.LblCurrentCalculation.Text = string.Format(Resources.CURRENT_CALCULATION, childAnalysis.Entity.ID.Trim(), asset.Components[indexComponent].Entity.ID.Trim());
 									// Add Analysis Record ID to The Results Window
-									_resultForm.TextBoxCalculationResults.Text += Resources.CHILD_ANALYSIS + " " + childAnalysis.Entity.ID;
-									_resultForm.TextBoxCalculationResults.Text += Environment.NewLine;
-									_resultForm.TextBoxCalculationResults.Text += CalculateAnalysis(childAnalysis, ref failedCalculation);
+									AppendResult(Resources.CHILD_ANALYSIS + " " + childAnalysis.Entity.ID);
+									AppendResult(Environment.NewLine);
+									AppendResult(CalculateAnalysis(childAnalysis, ref failedCalculation));
 									if (failedCalculation)
 									{
 										angleAll = false;
 									}
 
 									_resultForm.PBarCalculate.Value += 1;
-									_resultForm.TextBoxCalculationResults.Text += Environment.NewLine;
+									AppendResult(Environment.NewLine);
 									atleastOneAnalysisCalculated = true;
 
 								}
@@ -160,13 +160,13 @@ namespace Beldavia.RBI.Client
 					// NO_ANALYSIS_CALCULATED.
 					if (asset.Components[indexComponent].Analyses.Count == 0)
 					{
-						_resultForm.TextBoxCalculationResults.Text += string.Format(Resources.NO_ANALYSIS_FOUND, asset.Components[indexComponent].Entity.ID.Trim());
-						_resultForm.TextBoxCalculationResults.Text += Environment.NewLine;
+						AppendResult(string.Format(Resources.NO_ANALYSIS_FOUND, asset.Components[indexComponent].Entity.ID.Trim()));
+						AppendResult(Environment.NewLine);
 					}
 					else if (!atleastOneAnalysisCalculated)
 					{
-						_resultForm.TextBoxCalculationResults.Text += Resources.NO_ANALYSIS_CALCULATED;
-						_resultForm.TextBoxCalculationResults.Text += Environment.NewLine;
+						AppendResult(Resources.NO_ANALYSIS_CALCULATED);
+						AppendResult(Environment.NewLine);
 					}
 				}
 			}
@@ -189,6 +189,15 @@ namespace Beldavia.RBI.Client
 			{
 				RefreshUI();
 			}));
+		}
+
+		/// <summary>
+		/// Adds the text to the result form's results box on the form's own thread: the calculation
+		/// runs on a worker thread, and a text box changed from there fails to paint (Mono's red X).
+		/// </summary>
+		private void AppendResult(string text)
+		{
+			_resultForm.Invoke(new MethodInvoker(() => { _resultForm.TextBoxCalculationResults.Text += text; }));
 		}
 
 		/// <summary>
