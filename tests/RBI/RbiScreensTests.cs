@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Beldavia.Common.BeldaviaMsgBox;
 using Beldavia.Core.DataManager;
@@ -39,7 +40,7 @@ namespace Beldavia.Tests.RBI
         }
 
         /// <summary>A drop-down that fails to find its owner would otherwise end the message loop and close the page.</summary>
-        private static void KeepGoing(object sender, System.Threading.ThreadExceptionEventArgs e) { }
+        private static void KeepGoing(object sender, ThreadExceptionEventArgs e) { }
 
         private readonly ApplicationContext _context;
 
@@ -629,22 +630,51 @@ namespace Beldavia.Tests.RBI
             }
         }
 
+        /// <summary>Calculates all analyses of the page; returns the result form once done (for each change of its results box, whether another thread made it, goes to offThread).</summary>
+        private static ResultForm CalculateAll(Page<AssetPerspective> page, List<bool> offThread)
+        {
+            page.Do("BulkCalculateAnalysesItem_LinkClicked");
+            ResultForm form = Application.OpenForms.OfType<ResultForm>().Single();
+            Thread own = Thread.CurrentThread;
+            if (offThread != null) form.TextBoxCalculationResults.TextChanged += (s, e) => { lock (offThread) offThread.Add(Thread.CurrentThread != own); };
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (!form.BtnCancel.Enabled && DateTime.Now < end) Application.DoEvents();
+            // The worker then has the page refreshed on this thread.
+            for (end = DateTime.Now.AddSeconds(2); DateTime.Now < end; ) Application.DoEvents();
+            return form;
+        }
+
         [Fact]
         public void BulkCalculationCalculatesEveryCreatedAnalysis()
         {
             MakePlant();
             using (Page<AssetPerspective> page = ComponentScreen("All"))
             {
-                page.Do("BulkCalculateAnalysesItem_LinkClicked");
-                ResultForm form = Application.OpenForms.OfType<ResultForm>().Single();
-                DateTime end = DateTime.Now.AddSeconds(60);
-                while (!form.BtnCancel.Enabled && DateTime.Now < end) Application.DoEvents();
-                // The worker then has the page refreshed on this thread.
-                for (end = DateTime.Now.AddSeconds(2); DateTime.Now < end; ) Application.DoEvents();
+                ResultForm form = CalculateAll(page, null);
 
                 Assert.Equal(2, form.PBarCalculate.Value);
                 Assert.Contains(AnalysisOf(_component2).Entity.ID, form.TextBoxCalculationResults.Text);
                 Assert.Equal("MEDIUM HIGH", AnalysisOf(_component1).CriticalityRating);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void BulkCalculationCalculatesAnalysesMadeOnThePage()
+        {
+            MakePlant();
+            using (Page<AssetPerspective> page = ComponentScreen("All"))
+            {
+                page.Focus(_component1.Entity.ID);
+                page.Do("createAnalysisItem_LinkClicked");
+                string made = ((EntityWrapper)page.Tree.FocusedNode.Nodes[1].Tag).Entity.ID;
+
+                List<bool> offThread = new List<bool>();
+                ResultForm form = CalculateAll(page, offThread);
+
+                Assert.Equal(3, form.PBarCalculate.Value);
+                Assert.Contains(made, form.TextBoxCalculationResults.Text);
+                Assert.DoesNotContain(true, offThread);
                 form.Close();
             }
         }
@@ -699,6 +729,7 @@ namespace Beldavia.Tests.RBI
                 mechanisms.FocusedRowHandle = 1;
                 using (new User("Yes")) page.Do("btnRemoveDM_ItemClick");
                 Assert.Equal(1, AnalysisOf(_component1).DegradationMechanisms.Count);
+                Assert.Equal(1, mechanisms.DataRowCount);
             }
         }
 

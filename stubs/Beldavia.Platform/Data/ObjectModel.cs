@@ -78,7 +78,8 @@ namespace Beldavia.Core.DataManager.ObjectModel
     /// <summary>
     /// The entities linked to the owner through a relationship family (as successors when
     /// ownerIsPredecessor, else as predecessors), as wrappers of type T. It lists the links the
-    /// owner has loaded; Add links a new one.
+    /// owner has loaded, as they stand when read: a link made through another wrapper of the owner
+    /// shows, a deleted record's link does not. Add links a new one.
     /// </summary>
     public partial class RelatedEntityCollection<T> : IEnumerable<T> where T : EntityWrapper
     {
@@ -115,10 +116,13 @@ namespace Beldavia.Core.DataManager.ObjectModel
             return links.Find(RelationshipProperty.RelationshipFamilyID, _relationshipFamily);
         }
 
-        public int Count { get { return _items.Count; } }
-        public T this[int index] { get { return _items[index]; } }
+        /// <summary>The listed wrappers, after the owner's links as they now stand.</summary>
+        private List<T> Items { get { Populate(); return _items; } }
+
+        public int Count { get { return Items.Count; } }
+        public T this[int index] { get { return Items[index]; } }
         /// <summary>True when the item's record (the same entity, or a stored one of the same key) is listed.</summary>
-        public bool Contains(T item) { return _items.Exists(w => w.Entity == item.Entity || (w.Entity.Key != 0 && w.Entity.Key == item.Entity.Key)); }
+        public bool Contains(T item) { return Items.Exists(w => w.Entity == item.Entity || (w.Entity.Key != 0 && w.Entity.Key == item.Entity.Key)); }
 
         /// <summary>Links the item to the owner (a new link, saved with the owner).</summary>
         public void Add(T item)
@@ -142,9 +146,9 @@ namespace Beldavia.Core.DataManager.ObjectModel
             _items.Remove(item);
         }
 
-        public void RemoveAt(int index) { Remove(_items[index]); }
+        public void RemoveAt(int index) { Remove(Items[index]); }
 
-        public IEnumerator<T> GetEnumerator() { return new List<T>(_items).GetEnumerator(); }
+        public IEnumerator<T> GetEnumerator() { return new List<T>(Items).GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 }
