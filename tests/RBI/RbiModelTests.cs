@@ -62,6 +62,24 @@ namespace Beldavia.Tests.RBI
         }
 
         [Fact]
+        public void DataMappingUpdateRewritesTheAnalysisAndItsEvaluationFromTheComponent()
+        {
+            BeldaviaApplicationContext.Current.User = _user;
+            RBIComponent component = NewComponent(new EntitySession(_user), 6.0);
+            string link = "beldavia://RBIDataMapping?SourceEntityKeys=" + component.Entity.Key + "&DataMappingGroupID=RBI Criticality Analysis&Options=SuppressRecordManager&Action=";
+            new Beldavia.RBI.DataMapping.Launcher().ProcessUrl(null, link + "CreateEntityBasedOnDataMapping");
+            component.Entity.Fields["MI_RBICOMPO_INVEN_N"].Value = 40000.0;
+            component.Entity.Update();
+
+            new Beldavia.RBI.DataMapping.Launcher().ProcessUrl(null, link + "Update");
+
+            component.LoadAllAnalysis();
+            Analysis analysis = Reload(component.AllAnalyses[0]);
+            Assert.Equal(40000.0, analysis.Inventory);
+            Assert.Equal(40000.0, analysis.ConsequenceEvaluations[0].Inventory);
+        }
+
+        [Fact]
         public void DataMappingLinkWithoutSourceKeysFailsAndCreatesNothing()
         {
             BeldaviaApplicationContext.Current.User = _user;
