@@ -46,15 +46,17 @@ namespace Beldavia.Tests.Integration
 
     public static class FormDriver
     {
+        private static readonly HashSet<BeldaviaMsgBox> Answered = new HashSet<BeldaviaMsgBox>();
+
         /// <summary>
         /// Keeps the text of the open message box and presses its button of that caption, or closes it when it has
-        /// none; false when no message box is open.
+        /// none (again while it stays open: its text is kept once); false when no message box is open.
         /// </summary>
         public static bool AnswerBox(List<string> messages, string answer)
         {
             BeldaviaMsgBox box = Application.OpenForms.OfType<BeldaviaMsgBox>().FirstOrDefault();
             if (box == null) return false;
-            messages.Add(box.Controls.OfType<Label>().Single().Text);
+            if (Answered.Add(box)) messages.Add(box.Controls.OfType<Label>().Single().Text);
             Button button = box.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
             if (button != null) button.PerformClick();
             else box.Close();
