@@ -233,6 +233,26 @@ namespace Beldavia.Tests.RBI
         }
 
         [Fact]
+        public void StartPageFinderLinkFindsTheMechanismsAndOpensTheOneChosenInTheRecordManager()
+        {
+            Entity mechanism = NewRecord("MI_PTDEMECH", "MI_PTDEMECH_DEG_MECH_C", "M-" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            UrlLauncherRegistry.Register("Registry/Finder", typeof(FinderLauncher));
+            UrlLauncherRegistry.Register("Registry/RecordManager", typeof(Beldavia.Registry.RecordManager.UI.RecordManagerLauncher));
+            using (RcmUi ui = new RcmUi())
+            {
+                LinkLabel link = RcmUi.Find<LinkLabel>(ui.Open(new Launcher(), "beldavia://RBICLIENT"), "startItemRBIPDM");
+                typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                Application.DoEvents();
+                Pick(RcmUi.All<FinderDialog>(ui.Window.CurrentWindow).Single(), mechanism.Key);
+                Application.DoEvents();
+
+                Assert.Empty(ui.Navigated);
+                Assert.Equal("beldavia://Registry/RecordManager?EntityKey=" + mechanism.Key, ui.Window.CurrentUrl);
+            }
+        }
+
+        [Fact]
         public void FutureAnalysisFormRefusesADateBeforeToday()
         {
             using (WhatIfFutureAnalysisForm form = new WhatIfFutureAnalysisForm(true))

@@ -2,16 +2,19 @@
 // searches the records of the families it is given (by record ID, and by the search conditions set
 // on its advanced control, any of which may match) and hands back the records the user accepts.
 // A relationship filter leaves out the records already linked to a record through a relationship
-// family.
+// family. The finder page (beldavia://Registry/Finder) is the same search on a page.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
 using Beldavia.Common.Controls.UI.BeldaviaStyle;
+using Beldavia.Common.Protocol;
 using Beldavia.Core.Metadata;
 using Beldavia.Core.Security.ApplicationUser;
 using Beldavia.Platform.Data;
+using Beldavia.Registry.Framework;
 using Mono.Data.Sqlite;
 
 namespace Beldavia.Registry.Finder
@@ -181,6 +184,8 @@ namespace Beldavia.Registry.Finder.UI
         public AdvancedFinderControl AdvancedFinderControl { get { return _advanced; } }
         /// <summary>The records accepted (empty until the user accepts).</summary>
         public SelectedRecord[] SelectedRecords { get; private set; }
+        /// <summary>Raised when the user accepts (the finder page opens the record then).</summary>
+        internal event EventHandler Accepted;
 
         /// <summary>Leaves out the records already linked to the record through the relationship family.</summary>
         public void SetRelationshipFilter(long entityKey, long entityFamilyKey, long relatedFamilyKey, long relationshipFamilyKey)
@@ -256,6 +261,7 @@ namespace Beldavia.Registry.Finder.UI
                 if (row.Selected) records.Add(new SelectedRecord((long)row.Tag));
             SelectedRecords = records.ToArray();
             DialogResult = DialogResult.OK;
+            if (Accepted != null) Accepted(this, EventArgs.Empty);
         }
 
         private sealed class FamilyChoice
@@ -264,6 +270,54 @@ namespace Beldavia.Registry.Finder.UI
             public string Caption { get; private set; }
             public List<Family> Families { get; private set; }
             public override string ToString() { return Caption; }
+        }
+    }
+
+    /// <summary>
+    /// The finder page, beldavia://Registry/Finder?mode=Advance&amp;families=&lt;key&gt;[,&lt;key&gt;...]: the finder's
+    /// search over the records of the families (one of them or all), and the record opened from it goes to
+    /// the record manager.
+    /// </summary>
+    public partial class FinderPage : ChildFrameworkWindow
+    {
+        private readonly FinderDialog _finder = new FinderDialog(BeldaviaApplicationContext.Current.User);
+
+        public FinderPage()
+        {
+            _finder.TopLevel = false;
+            _finder.FormBorderStyle = FormBorderStyle.None;
+            _finder.Dock = DockStyle.Fill;
+            _finder.AllowMultiSelect = false;
+            _finder.AllowRelatedFamilySelection = true;
+            _finder.AcceptButtonText = "Open";
+            ((Control)_finder.CancelButton).Visible = false;
+            _finder.Accepted += delegate
+            {
+                if (_finder.SelectedRecords.Length > 0)
+                    MainFrameworkWindow.Navigate(string.Format(CultureInfo.InvariantCulture, "beldavia://Registry/RecordManager?EntityKey={0}", _finder.SelectedRecords[0].EntityKey));
+            };
+            Controls.Add(_finder);
+        }
+
+        internal void Open(BeldaviaUri uri)
+        {
+            _finder.SearchFamilies = Array.ConvertAll(uri.Parameters.GetValues("families") ?? new string[0], key => long.Parse(key.Trim(), CultureInfo.InvariantCulture));
+        }
+
+        protected override void OnPageEnter(string url)
+        {
+            _finder.Show();
+        }
+    }
+
+    /// <summary>The launcher of beldavia://Registry/Finder (registered in the host's settings).</summary>
+    public partial class FinderLauncher : IBeldaviaUrlLaunchable
+    {
+        public void ProcessUrl(MainFrameworkWindow frameworkWindow, string url)
+        {
+            FinderPage page = new FinderPage();
+            page.Open(new BeldaviaUri(url));
+            frameworkWindow.ActivateNewPage(page, url);
         }
     }
 }
