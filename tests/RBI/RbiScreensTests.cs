@@ -397,14 +397,15 @@ namespace Beldavia.Tests.RBI
             });
         }
 
-        /// <summary>Works SelectComponentForm: lists the components of the asset and chooses the one of that ID.</summary>
-        private static User SelectsComponent(User user, string asset, string id)
+        /// <summary>Works SelectComponentForm: lists the components of the asset (clicking Run Query as the box is left, if asked) and chooses the one of that ID.</summary>
+        private static User SelectsComponent(User user, string asset, string id, bool runQuery = false)
         {
             return user.On<SelectComponentForm>(f =>
             {
                 TextBox box = Beldavia.Tests.RCM.RcmUi.All<TextBox>(Find<Control>(f, "parameterContainer")).Single();
                 box.Text = asset;
                 typeof(Control).GetMethod("OnValidated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+                if (runQuery) Find<Button>(f, "runQueryButton").PerformClick();
             }).Until<SelectComponentForm>(f =>
             {
                 DataGridViewRow row = Beldavia.Tests.RCM.RcmUi.All<DataGridView>(f).SelectMany(g => g.Rows.Cast<DataGridViewRow>()).FirstOrDefault(r => r.Cells.Cast<DataGridViewCell>().Any(c => Equals(c.Value, id)));
@@ -432,6 +433,22 @@ namespace Beldavia.Tests.RBI
                 Assert.Equal(3, Count(_systemB.Entity, "MIR_HSRBICMP"));
                 Assert.Equal(4, Count(_equipment, "MIR_HSRBICMP"));
                 Assert.Equal(3, page.Tree.Nodes[0].Nodes[1].Nodes.Count);
+            }
+        }
+
+        [Fact]
+        public void AnExistingComponentIsLinkedWithRunQueryClickedRightAfterItsAssetIsTyped()
+        {
+            MakePlant();
+            Entity loose = New("MI_CCRBICOM", "MI_RBICOMPO_COMPO_C", "C9-" + _tag, "MI_RBICOMPO_EQUIP_C", _equipment.ID);
+            Link("MIR_HSRBICMP", _equipment, loose);
+            loose.Update();
+            using (Page<UnitPerspective> page = UnitScreen())
+            {
+                page.Focus(_systemB.Entity.ID);
+                using (SelectsComponent(new User(), _equipment.ID, loose.ID, true)) page.Do("linkExistingComponentLink_LinkClicked");
+
+                Assert.Equal(2, Count(_systemB.Entity, "MIR_HSRBICMP"));
             }
         }
 

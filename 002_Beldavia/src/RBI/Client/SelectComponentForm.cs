@@ -213,7 +213,15 @@ namespace Beldavia.RBI.Client
             }
             // We have to use Invoke here because the code 
             // runs on a different thread than the UI.
-            this.Invoke(new EventHandler(this.ShowResults));
+            try
+            {
+                this.Invoke(new EventHandler(this.ShowResults));
+            }
+            catch (ThreadInterruptedException)
+            {
+                // UpdateResults interrupts a worker still waiting here (Run Query clicked right
+                // after the parameters were ready) to start the next one: this one just ends.
+            }
         }
 
         /// <summary>
