@@ -232,6 +232,16 @@ namespace Beldavia.Tests.RBI
             }
         }
 
+        /// <summary>Clicks the cell of a list page's row in that column, as a click on a link cell does.</summary>
+        private static void ClickCell(Control page, string column, int row)
+        {
+            DataGridView grid = RcmUi.All<DataGridView>(page).Single(g => g.Columns.Count > 0);
+            RcmUi.Select(page, row);
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == column).Index, row) });
+            Application.DoEvents();
+        }
+
         [Fact]
         public void StartPageFinderLinkFindsTheMechanismsAndOpensTheOneChosenInTheRecordManager()
         {
@@ -249,6 +259,39 @@ namespace Beldavia.Tests.RBI
 
                 Assert.Empty(ui.Navigated);
                 Assert.Equal("beldavia://Registry/RecordManager?EntityKey=" + mechanism.Key, ui.Window.CurrentUrl);
+            }
+        }
+
+        [Fact]
+        public void ListRowsLinkToTheirScreensAtFirstDisplay()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Entity unit = NewRecord("MI Functional Location", "MI_FNCLOC00_FNC_LOC_C", "U-" + tag);
+            Entity system = NewRecord("MI_RBiSYS00", "MI_RBI_SYSTEM_RBI_SYS_ID_C", "S-" + tag);
+            Link("MIR_HSRBISYS", unit, system);
+            Entity pump = NewRecord("MI Equipment", "MI_EQUIP000_EQUIP_ID_C", "P-" + tag);
+            Entity component = NewRecord("MI_CCRBICOM", "MI_RBICOMPO_COMPO_C", "C-" + tag, "MI_RBICOMPO_EQUIP_C", "P-" + tag);
+            Link("MIR_HSRBICMP", pump, component);
+            NewRecord("MI_RBIRECOM", "MI_REC_ASSET_ID_CHR", "P-" + tag);
+            UrlLauncherRegistry.Register("RBICLIENT", typeof(Launcher));
+            UrlLauncherRegistry.Register("Registry/RecommendationManager", typeof(Beldavia.Registry.RecommendationManager.UI.RecommendationManagerLauncher));
+
+            using (RcmUi ui = new RcmUi())
+            {
+                ChildFrameworkWindow page = ui.Open(new Launcher(), "beldavia://RBICLIENT?Module=System");
+                ClickCell(page, "RBI System", RowOf(page, "RBI System", "S-" + tag));
+                Assert.Equal("beldavia://RBICLIENT?Module=SystemScreen&EntityKeys=" + system.Key, ui.Window.CurrentUrl);
+
+                page = ui.Open(new Launcher(), "beldavia://RBICLIENT?Module=Component");
+                Ask(page, "P-" + tag);
+                RcmUi.Find<Button>(page, "runQueryButton").PerformClick();
+                ClickCell(page, "Component", RowOf(page, "Component", "C-" + tag));
+                Assert.Equal("beldavia://RBICLIENT?Module=ComponentScreen&EntityKeys=" + component.Key, ui.Window.CurrentUrl);
+
+                page = ui.Open(new Launcher(), "beldavia://RBICLIENT?Module=ManageRecommendation");
+                ClickCell(page, "Asset", RowOf(page, "Asset", "P-" + tag));
+                Assert.StartsWith("beldavia://Registry/RecommendationManager?QUERY=Public\\Beldavia\\Modules\\Risk Based Inspection\\Queries\\Recommendations by Asset&ASSET_KEYS=" + pump.Key + "&", ui.Window.CurrentUrl);
+                Assert.Empty(ui.Navigated);
             }
         }
 

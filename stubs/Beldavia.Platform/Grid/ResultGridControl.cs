@@ -66,6 +66,7 @@ namespace Beldavia.Registry.ResultGrid
         private bool _showNavigationControls = true;
         private bool _isLightFocusBackColor;
         private bool _binding;
+        private IGridHyperlinkColumn[] _hyperlinks;
 
         public ResultGridControl()
         {
@@ -119,7 +120,20 @@ namespace Beldavia.Registry.ResultGrid
         public string LayoutPreferenceName { get; set; }
         public string LayoutPreferenceCategory { get; set; }
         public int[] ColumnIndicies { get; set; }
-        public IGridHyperlinkColumn[] Hyperlinks { get; set; }
+        /// <summary>The link columns; set after a query has run, they apply to the rows shown.</summary>
+        public IGridHyperlinkColumn[] Hyperlinks
+        {
+            get { return _hyperlinks; }
+            set
+            {
+                _hyperlinks = value;
+                if (_table == null) return;
+                _view.BeginInit();
+                ShowLinks();
+                _view.EndInit();
+                ShowPage(_page, false);
+            }
+        }
         public string PrintHeader { get; set; }
         public string PrintFooter { get; set; }
         public bool AllowMasterDetail { get; set; }
@@ -289,7 +303,6 @@ namespace Beldavia.Registry.ResultGrid
             _binding = true;
             _rowset = rowset;
             _table = rowset.GetDataSet().Tables[0];
-            _linkEditors.Clear();
             _view.BeginInit();
             _view.Columns.Clear();
             for (int i = 0; i < _table.Columns.Count; i++)
@@ -299,19 +312,12 @@ namespace Beldavia.Registry.ResultGrid
                 column.Name = _table.Columns[i].ColumnName;
                 column.Caption = Caption(rowset.Columns[i].UniqueID);
                 column.VisibleIndex = ColumnIndicies == null || ColumnIndicies.Length == 0 ? i : i < ColumnIndicies.Length ? ColumnIndicies[i] : -1;
-                IGridHyperlinkColumn links = LinkColumn(i);
-                if (links != null)
-                {
-                    RepositoryItemHyperLinkEdit edit = new RepositoryItemHyperLinkEdit();
-                    edit.OpenLink += Link_OpenLink;
-                    _linkEditors[edit] = links;
-                    column.ColumnEdit = edit;
-                }
                 _view.Columns.Add(column);
             }
             GridColumn row = new GridColumn();
             row.FieldName = RowColumn;
             _view.Columns.Add(row);
+            ShowLinks();
             RestoreLayout();
             _view.EndInit();
             ShowPage(0);
@@ -324,6 +330,24 @@ namespace Beldavia.Registry.ResultGrid
             return args.Handled ? args.LocalizedString : sourceString;
         }
 
+        /// <summary>Gives the columns that the link columns name a link editor (and the others none).</summary>
+        private void ShowLinks()
+        {
+            _linkEditors.Clear();
+            for (int i = 0; i < _table.Columns.Count; i++)
+            {
+                IGridHyperlinkColumn links = LinkColumn(i);
+                RepositoryItemHyperLinkEdit edit = null;
+                if (links != null)
+                {
+                    edit = new RepositoryItemHyperLinkEdit();
+                    edit.OpenLink += Link_OpenLink;
+                    _linkEditors[edit] = links;
+                }
+                _view.Columns["c" + i].ColumnEdit = edit;
+            }
+        }
+
         private IGridHyperlinkColumn LinkColumn(int column)
         {
             if (Hyperlinks == null) return null;
@@ -332,8 +356,8 @@ namespace Beldavia.Registry.ResultGrid
             return null;
         }
 
-        /// <summary>Binds one page of the rows (each with its rowset row in the hidden column) and focuses its first row.</summary>
-        private void ShowPage(int page)
+        /// <summary>Binds one page of the rows (each with its rowset row in the hidden column) and focuses its first row (raising FocusedRowChanged unless bound again for its links).</summary>
+        private void ShowPage(int page, bool raiseFocus = true)
         {
             int size = PageSize > 0 ? PageSize : int.MaxValue;
             int count = _table == null ? 0 : _table.Rows.Count;
@@ -364,7 +388,7 @@ namespace Beldavia.Registry.ResultGrid
             if (shown.Rows.Count > 0) _view.FocusedRowHandle = 0;
             _binding = false;
             UpdateNavigation();
-            if (shown.Rows.Count > 0) OnFocusedRowChanged();
+            if (shown.Rows.Count > 0 && raiseFocus) OnFocusedRowChanged();
         }
 
         private void UpdateNavigation()
