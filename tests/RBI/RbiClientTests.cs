@@ -204,6 +204,8 @@ namespace Beldavia.Tests.RBI
                 RcmUi.Click(page, "NavBarItemNewComponent_LinkClicked");
                 Assert.Equal("Shell", AssetOf(pump).Components.Cast<RBIComponent>().Single().ComponentType);
 
+                // New went on to the component screen (where RBICLIENT is registered): back to the list.
+                page = ui.Open(new Launcher(), "beldavia://RBICLIENT?Module=Component");
                 Ask(page, "P-" + tag);
                 RcmUi.Find<Button>(page, "runQueryButton").PerformClick();
                 RcmUi.Select(page, RowOf(page, "Asset", "P-" + tag));
@@ -292,6 +294,24 @@ namespace Beldavia.Tests.RBI
                 ClickCell(page, "Asset", RowOf(page, "Asset", "P-" + tag));
                 Assert.StartsWith("beldavia://Registry/RecommendationManager?QUERY=Public\\Beldavia\\Modules\\Risk Based Inspection\\Queries\\Recommendations by Asset&ASSET_KEYS=" + pump.Key + "&", ui.Window.CurrentUrl);
                 Assert.Empty(ui.Navigated);
+            }
+        }
+
+        [Fact]
+        public void APageLeftForAnotherIsDisposedWithItsDatasheet()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Entity system = NewRecord("MI_RBiSYS00", "MI_RBI_SYSTEM_RBI_SYS_ID_C", "S-" + tag);
+            Link("MIR_HSRBISYS", NewRecord("MI Functional Location", "MI_FNCLOC00_FNC_LOC_C", "U-" + tag), system);
+
+            using (RcmUi ui = new RcmUi())
+            {
+                ChildFrameworkWindow unitView = ui.Open(new Launcher(), "beldavia://RBICLIENT?Module=SystemScreen&EntityKeys=" + system.Key);
+                Beldavia.Registry.Datasheet.UI.DatasheetControl datasheet = RcmUi.All<Beldavia.Registry.Datasheet.UI.DatasheetControl>(unitView).Single();
+                ui.Open(new Launcher(), "beldavia://RBICLIENT");
+
+                Assert.True(unitView.IsDisposed);
+                Assert.True(datasheet.IsDisposed);
             }
         }
 

@@ -154,6 +154,7 @@ namespace Beldavia.Registry.Framework
             }
         }
 
+        /// <summary>Shows the page in place of the current one, which is disposed (the frame keeps only URLs).</summary>
         public void ActivateNewPage(ChildFrameworkWindow page, string url)
         {
             if (CurrentWindow != null)
@@ -162,6 +163,7 @@ namespace Beldavia.Registry.Framework
                 CurrentWindow.RaisePageLeave(leave);
                 if (leave.Cancel) return;
                 _pageHost.Controls.Remove(CurrentWindow);
+                if (CurrentWindow != page) CurrentWindow.Dispose();
             }
             _taskHost.Controls.Clear();
             page.MainFrameworkWindow = this;
