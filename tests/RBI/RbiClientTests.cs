@@ -204,6 +204,8 @@ namespace Beldavia.Tests.RBI
                 RcmUi.Click(page, "NavBarItemNewComponent_LinkClicked");
                 Assert.Equal("Shell", AssetOf(pump).Components.Cast<RBIComponent>().Single().ComponentType);
 
+                // New went on to the component screen (where RBICLIENT is registered): back to the list.
+                page = ui.Open(new Launcher(), "beldavia://RBICLIENT?Module=Component");
                 Ask(page, "P-" + tag);
                 RcmUi.Find<Button>(page, "runQueryButton").PerformClick();
                 RcmUi.Select(page, RowOf(page, "Asset", "P-" + tag));
@@ -229,6 +231,87 @@ namespace Beldavia.Tests.RBI
                 });
                 Assert.Equal(DialogResult.OK, form.ShowDialog());
                 Assert.Equal("C-" + tag, form.SelectedEntities.Single().ID);
+            }
+        }
+
+        /// <summary>Clicks the cell of a list page's row in that column, as a click on a link cell does.</summary>
+        private static void ClickCell(Control page, string column, int row)
+        {
+            DataGridView grid = RcmUi.All<DataGridView>(page).Single(g => g.Columns.Count > 0);
+            RcmUi.Select(page, row);
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == column).Index, row) });
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void StartPageFinderLinkFindsTheMechanismsAndOpensTheOneChosenInTheRecordManager()
+        {
+            Entity mechanism = NewRecord("MI_PTDEMECH", "MI_PTDEMECH_DEG_MECH_C", "M-" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            UrlLauncherRegistry.Register("Registry/Finder", typeof(FinderLauncher));
+            UrlLauncherRegistry.Register("Registry/RecordManager", typeof(Beldavia.Registry.RecordManager.UI.RecordManagerLauncher));
+            using (RcmUi ui = new RcmUi())
+            {
+                LinkLabel link = RcmUi.Find<LinkLabel>(ui.Open(new Launcher(), "beldavia://RBICLIENT"), "startItemRBIPDM");
+                typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                Application.DoEvents();
+                Pick(RcmUi.All<FinderDialog>(ui.Window.CurrentWindow).Single(), mechanism.Key);
+                Application.DoEvents();
+
+                Assert.Empty(ui.Navigated);
+                Assert.Equal("beldavia://Registry/RecordManager?EntityKey=" + mechanism.Key, ui.Window.CurrentUrl);
+            }
+        }
+
+        [Fact]
+        public void ListRowsLinkToTheirScreensAtFirstDisplay()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Entity unit = NewRecord("MI Functional Location", "MI_FNCLOC00_FNC_LOC_C", "U-" + tag);
+            Entity system = NewRecord("MI_RBiSYS00", "MI_RBI_SYSTEM_RBI_SYS_ID_C", "S-" + tag);
+            Link("MIR_HSRBISYS", unit, system);
+            Entity pump = NewRecord("MI Equipment", "MI_EQUIP000_EQUIP_ID_C", "P-" + tag);
+            Entity component = NewRecord("MI_CCRBICOM", "MI_RBICOMPO_COMPO_C", "C-" + tag, "MI_RBICOMPO_EQUIP_C", "P-" + tag);
+            Link("MIR_HSRBICMP", pump, component);
+            NewRecord("MI_RBIRECOM", "MI_REC_ASSET_ID_CHR", "P-" + tag);
+            UrlLauncherRegistry.Register("RBICLIENT", typeof(Launcher));
+            UrlLauncherRegistry.Register("Registry/RecommendationManager", typeof(Beldavia.Registry.RecommendationManager.UI.RecommendationManagerLauncher));
+
+            using (RcmUi ui = new RcmUi())
+            {
+                ChildFrameworkWindow page = ui.Open(new Launcher(), "beldavia://RBICLIENT?Module=System");
+                ClickCell(page, "RBI System", RowOf(page, "RBI System", "S-" + tag));
+                Assert.Equal("beldavia://RBICLIENT?Module=SystemScreen&EntityKeys=" + system.Key, ui.Window.CurrentUrl);
+
+                page = ui.Open(new Launcher(), "beldavia://RBICLIENT?Module=Component");
+                Ask(page, "P-" + tag);
+                RcmUi.Find<Button>(page, "runQueryButton").PerformClick();
+                ClickCell(page, "Component", RowOf(page, "Component", "C-" + tag));
+                Assert.Equal("beldavia://RBICLIENT?Module=ComponentScreen&EntityKeys=" + component.Key, ui.Window.CurrentUrl);
+
+                page = ui.Open(new Launcher(), "beldavia://RBICLIENT?Module=ManageRecommendation");
+                ClickCell(page, "Asset", RowOf(page, "Asset", "P-" + tag));
+                Assert.StartsWith("beldavia://Registry/RecommendationManager?QUERY=Public\\Beldavia\\Modules\\Risk Based Inspection\\Queries\\Recommendations by Asset&ASSET_KEYS=" + pump.Key + "&", ui.Window.CurrentUrl);
+                Assert.Empty(ui.Navigated);
+            }
+        }
+
+        [Fact]
+        public void APageLeftForAnotherIsDisposedWithItsDatasheet()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Entity system = NewRecord("MI_RBiSYS00", "MI_RBI_SYSTEM_RBI_SYS_ID_C", "S-" + tag);
+            Link("MIR_HSRBISYS", NewRecord("MI Functional Location", "MI_FNCLOC00_FNC_LOC_C", "U-" + tag), system);
+
+            using (RcmUi ui = new RcmUi())
+            {
+                ChildFrameworkWindow unitView = ui.Open(new Launcher(), "beldavia://RBICLIENT?Module=SystemScreen&EntityKeys=" + system.Key);
+                Beldavia.Registry.Datasheet.UI.DatasheetControl datasheet = RcmUi.All<Beldavia.Registry.Datasheet.UI.DatasheetControl>(unitView).Single();
+                ui.Open(new Launcher(), "beldavia://RBICLIENT");
+
+                Assert.True(unitView.IsDisposed);
+                Assert.True(datasheet.IsDisposed);
             }
         }
 
