@@ -287,6 +287,7 @@ namespace Beldavia.Tests.RBI
                 page = ui.Open(new Launcher(), "beldavia://RBICLIENT?Module=Component");
                 Ask(page, "P-" + tag);
                 RcmUi.Find<Button>(page, "runQueryButton").PerformClick();
+                RcmUi.Find<Button>(page, "runQueryButton").PerformClick(); // again before the rows show
                 ClickCell(page, "Component", RowOf(page, "Component", "C-" + tag));
                 Assert.Equal("beldavia://RBICLIENT?Module=ComponentScreen&EntityKeys=" + component.Key, ui.Window.CurrentUrl);
 

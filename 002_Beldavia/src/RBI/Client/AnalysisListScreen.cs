@@ -332,7 +332,15 @@ namespace Beldavia.RBI.Client
             {
                 System.Threading.Thread.Sleep(50);
             }
-            this.Invoke(new EventHandler(this.ShowResults));
+            try
+            {
+                this.Invoke(new EventHandler(this.ShowResults));
+            }
+            catch (ThreadInterruptedException)
+            {
+                // UpdateResults interrupts a worker still waiting here (Run Query clicked again
+                // before the results showed) to start the next one: this one just ends.
+            }
         }
 
         /// <summary>

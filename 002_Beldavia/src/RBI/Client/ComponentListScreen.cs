@@ -519,7 +519,15 @@ namespace Beldavia.RBI.Client
 
             // Invoke blocks this worker until ShowResults returns on the UI thread, so Join in
             // UpdateResults or OnPageLeave waits for the whole grid load to finish.
-            this.Invoke(new EventHandler(this.ShowResults), null, null);
+            try
+            {
+                this.Invoke(new EventHandler(this.ShowResults), null, null);
+            }
+            catch (ThreadInterruptedException)
+            {
+                // UpdateResults interrupts a worker still waiting here (Run Query clicked again
+                // before the results showed) to start the next one: this one just ends.
+            }
         }
 
         /// <summary>

@@ -404,7 +404,15 @@ namespace Beldavia.RBI.Client
 
             // ShowResults touches controls, so it runs on the UI thread; the thread itself only
             // waits.
-            this.Invoke(new EventHandler(this.ShowResults), new Object[] {null, null});
+            try
+            {
+                this.Invoke(new EventHandler(this.ShowResults), new Object[] {null, null});
+            }
+            catch (ThreadInterruptedException)
+            {
+                // UpdateResults interrupts a worker still waiting here (Run Query clicked again
+                // before the results showed) to start the next one: this one just ends.
+            }
         }
 
         private string GetCommandText()
