@@ -96,6 +96,15 @@ namespace Beldavia.Tests.RBI
             return EntityWrapper.WrapEntity<RBIComponent>(component);
         }
 
+        /// <summary>A component C9 of the asset, in no system.</summary>
+        private Entity LooseComponent(Entity asset)
+        {
+            Entity loose = New("MI_CCRBICOM", "MI_RBICOMPO_COMPO_C", "C9-" + _tag, "MI_RBICOMPO_EQUIP_C", asset.ID);
+            Link("MIR_HSRBICMP", asset, loose);
+            loose.Update();
+            return loose;
+        }
+
         /// <summary>Unit with systems A (holding component 1) and B (holding component 2); the asset holds both components, each with an analysis.</summary>
         private void MakePlant()
         {
@@ -421,9 +430,7 @@ namespace Beldavia.Tests.RBI
         public void ComponentsAreCreatedInASystemAndLinkedToIt()
         {
             MakePlant();
-            Entity loose = New("MI_CCRBICOM", "MI_RBICOMPO_COMPO_C", "C9-" + _tag, "MI_RBICOMPO_EQUIP_C", _equipment.ID);
-            Link("MIR_HSRBICMP", _equipment, loose);
-            loose.Update();
+            Entity loose = LooseComponent(_equipment);
             using (Page<UnitPerspective> page = UnitScreen())
             {
                 page.Focus(_systemB.Entity.ID);
@@ -441,9 +448,7 @@ namespace Beldavia.Tests.RBI
         public void AnExistingComponentIsLinkedWithRunQueryClickedRightAfterItsAssetIsTyped()
         {
             MakePlant();
-            Entity loose = New("MI_CCRBICOM", "MI_RBICOMPO_COMPO_C", "C9-" + _tag, "MI_RBICOMPO_EQUIP_C", _equipment.ID);
-            Link("MIR_HSRBICMP", _equipment, loose);
-            loose.Update();
+            Entity loose = LooseComponent(_equipment);
             using (Page<UnitPerspective> page = UnitScreen())
             {
                 page.Focus(_systemB.Entity.ID);
@@ -561,9 +566,7 @@ namespace Beldavia.Tests.RBI
             MakePlant();
             Entity other = New("MI Equipment", "MI_EQUIP000_EQUIP_ID_C", "E2-" + _tag);
             other.Update();
-            Entity loose = New("MI_CCRBICOM", "MI_RBICOMPO_COMPO_C", "C9-" + _tag, "MI_RBICOMPO_EQUIP_C", other.ID);
-            Link("MIR_HSRBICMP", other, loose);
-            loose.Update();
+            Entity loose = LooseComponent(other);
             using (Page<AssetPerspective> page = ComponentScreen("All"))
             {
                 page.Focus(_equipment.ID);
