@@ -53,25 +53,32 @@ namespace Beldavia.Tests.RCM
             return Entity.ExistingEntity(_user, effect.Key);
         }
 
+        private const string Evident = "Will the loss of function caused by this failure mode become evident to the operating crew on its own under normal circumstances?";
+
         [Fact]
         public void WizardWritesTheWalkedPathToTheFailureEffect()
         {
-            Entity effect = Walk("noButton", "yesButton", "Finish");
+            Entity effect = Walk("noButton", "noButton", "noButton", "noButton", "yesButton", "Finish");
 
             Assert.Equal("YES", effect.Fields["MI_RCMFEFFT_HIDDE_TX"].Value);
-            Assert.Equal("Response 0 NO\n\nResponse 1 YES\n\n", effect.Fields["MI_RCMFEFFT_LOGIC_TX"].Value);
-            Assert.Equal("Response 15", effect.Fields["MI_RCMFEFFT_PROPO_TASK_TX"].Value);
-            Assert.Equal("Consequence 1" + Environment.NewLine + "Description of consequence 1.", effect.Fields["MI_RCMFEFFT_CONSI_TX"].Value);
+            string logic = (string)effect.Fields["MI_RCMFEFFT_LOGIC_TX"].Value;
+            Assert.StartsWith(Evident + " NO\n\nIs an on-condition task (checking for signs that the failure is on its way) technically feasible, and does it keep the probability of the multiple failure at a tolerable level? NO\n\n", logic);
+            Assert.EndsWith("Is a failure-finding task (checking at intervals whether the hidden function still works) technically feasible, and does it keep the probability of the multiple failure at a tolerable level? YES\n\n", logic);
+            Assert.Equal("Failure-finding task: check at fixed intervals whether the hidden function still works, and repair it when it is found failed.", effect.Fields["MI_RCMFEFFT_PROPO_TASK_TX"].Value);
+            Assert.StartsWith("Hidden failure consequences" + Environment.NewLine + "A hidden failure does no harm by itself", (string)effect.Fields["MI_RCMFEFFT_CONSI_TX"].Value);
         }
 
         [Fact]
         public void BackUndoesTheLastAnswerAndYesAtTheRootIsNotHidden()
         {
-            Entity effect = Walk("noButton", "< Back", "yesButton", "Finish");
+            Entity effect = Walk("noButton", "< Back", "yesButton", "yesButton", "yesButton", "Finish");
 
             Assert.Equal("NO", effect.Fields["MI_RCMFEFFT_HIDDE_TX"].Value);
-            Assert.Equal("Response 0 YES\n\n", effect.Fields["MI_RCMFEFFT_LOGIC_TX"].Value);
-            Assert.Equal("Response 14", effect.Fields["MI_RCMFEFFT_PROPO_TASK_TX"].Value);
+            Assert.Equal(Evident + " YES\n\nCould the failure mode cause a loss of function or other damage that might injure or kill someone? YES\n\n"
+                + "Is an on-condition task (checking for signs that the failure is on its way) technically feasible, and does it reduce the probability of the failure to a tolerably low level? YES\n\n",
+                effect.Fields["MI_RCMFEFFT_LOGIC_TX"].Value);
+            Assert.StartsWith("On-condition task: check the item for signs of the coming failure", (string)effect.Fields["MI_RCMFEFFT_PROPO_TASK_TX"].Value);
+            Assert.StartsWith("Safety consequences" + Environment.NewLine, (string)effect.Fields["MI_RCMFEFFT_CONSI_TX"].Value);
         }
     }
 }
