@@ -4,6 +4,8 @@ using Beldavia.Core.DataManager;
 using Beldavia.Core.Security.ApplicationUser;
 using Beldavia.RCM.Client;
 using Beldavia.RCM.UI;
+using Beldavia.RCM.UI.RCMManager;
+using Beldavia.Registry.Framework;
 using Xunit;
 
 namespace Beldavia.Tests.RCM
@@ -20,12 +22,13 @@ namespace Beldavia.Tests.RCM
             public Wizard() { dontShowWelcomeCheckBox.Checked = true; }
         }
 
-        private Entity NewEffect()
+        private Entity NewEffect(out long analysisKey)
         {
             RCMAnalysis analysis = RCMAnalysis.CreateNew(_user);
             analysis.Entity.Fields["MI_AN_ANALY_TYPE_CHR"].Value = "RCM";
             FailureEffect effect = FailureEffect.CreateNew(FailureMode.CreateNew(FunctionalFailure.CreateNew(Function.CreateNew(analysis))));
             analysis.Save();
+            analysisKey = analysis.Entity.Key;
             return effect.Entity;
         }
 
@@ -43,7 +46,8 @@ namespace Beldavia.Tests.RCM
 
         private Entity Walk(params string[] buttons)
         {
-            Entity effect = NewEffect();
+            long analysis;
+            Entity effect = NewEffect(out analysis);
             using (Wizard wizard = new Wizard())
             {
                 wizard.CurrentEntity = effect;
@@ -79,6 +83,31 @@ namespace Beldavia.Tests.RCM
                 effect.Fields["MI_RCMFEFFT_LOGIC_TX"].Value);
             Assert.StartsWith("On-condition task: check the item for signs of the coming failure", (string)effect.Fields["MI_RCMFEFFT_PROPO_TASK_TX"].Value);
             Assert.StartsWith("Safety consequences" + Environment.NewLine, (string)effect.Fields["MI_RCMFEFFT_CONSI_TX"].Value);
+        }
+
+        /// <summary>The RCM Manager's Decision Logic task opens the wizard (welcome page first) on the failure effect selected in its tree.</summary>
+        [Fact]
+        public void DecisionLogicTaskOfTheManagerWritesTheWalkToTheSelectedFailureEffect()
+        {
+            BeldaviaApplicationContext.Current.User = _user;
+            long analysis;
+            Entity effect = NewEffect(out analysis);
+            using (RcmUi ui = new RcmUi())
+            {
+                RCMManagerForm form = (RCMManagerForm)ui.Open(new RCMManagerLauncher(), "beldavia://RCM/Explorer?EntityKey=" + analysis);
+                form.ExplorerControl.ExpandTree(null, effect.Key, false);
+                foreach (string button in new[] { "Next >", "yesButton", "noButton", "noButton", "yesButton", "noButton", "yesButton", "Finish" })
+                    ui.On<RCMDecisionWizard>(wizard => Find(wizard, button).PerformClick());
+                RcmUi.Click(form, "taskWindow_OnDecisionWizardClicked");
+            }
+
+            effect = Entity.ExistingEntity(_user, effect.Key);
+            Assert.EndsWith("(output, product quality, customer service or operating costs besides the cost of repair)? YES\n\n"
+                + "Is an on-condition task (checking for signs that the failure is on its way) technically feasible, and does it cost less over time than the operational consequences and repair of the failures it prevents? NO\n\n"
+                + "Is a scheduled restoration task (reworking the item at a fixed age) technically feasible, and does it cost less over time than the operational consequences and repair of the failures it prevents? YES\n\n",
+                (string)effect.Fields["MI_RCMFEFFT_LOGIC_TX"].Value);
+            Assert.StartsWith("Scheduled restoration task: rework or overhaul the item", (string)effect.Fields["MI_RCMFEFFT_PROPO_TASK_TX"].Value);
+            Assert.StartsWith("Operational consequences" + Environment.NewLine, (string)effect.Fields["MI_RCMFEFFT_CONSI_TX"].Value);
         }
     }
 }
