@@ -159,6 +159,24 @@ namespace Beldavia.Tests.RCM
         }
 
         [Fact]
+        public void LoadTemplateTakesAListedTemplateWithOkAtOnce()
+        {
+            FunctionalFailure first, second;
+            FailureMode mode;
+            RCMAnalysis analysis = NewAnalysis(out first, out second, out mode);
+            new RCMTemplate(new EntitySession(_user), first, AnalysisType.RCM).Save();
+            RCMManagerForm form = Open("Mode=Load&EntityKey=" + analysis.Entity.Key);
+
+            Select(form, analysis.Functions[1]);
+            bool okEnabled = false;
+            using (new FormDriver<TemplateSelectionForm>(f => { okEnabled = Button(f, "OK").Enabled; Button(f, okEnabled ? "OK" : "Cancel").PerformClick(); }))
+                Task("Load Template");
+
+            Assert.True(okEnabled);
+            Assert.Equal(2, ((RCMAnalysis)AnalysisBase.LoadExisting(_user, analysis.Entity.Key)).Functions[1].FunctionalFailures.Count);
+        }
+
+        [Fact]
         public void AnalysisTemplateOpensAsANewCopy()
         {
             FunctionalFailure first, second;

@@ -1,11 +1,12 @@
 // Stand-in for the host platform's result grid (Beldavia.Registry.ResultGrid.ResultGridControl):
 // runs a query (a saved query of the catalog by its path, or query text) with its parameter values
 // through the records layer and shows the rows in a DevExpress grid. A query whose parameters have
-// no values shows them in the top panel, where Run Query runs it. ColumnIndicies gives, for each
-// column of the select list, its place among the shown columns (negative, or past the end of the
-// array: not shown). Selected rows and records are read from the rowset; link columns navigate to
-// the URL their link builds from the selected rows. Print writes the rows to the data folder's Print
-// folder.
+// no values shows them in the top panel, where Run Query runs it. The rows show at once; the query
+// ends (QueryFinished) after what the UI thread is doing then, such as showing the grid's window.
+// ColumnIndicies gives, for each column of the select list, its place among the shown columns
+// (negative, or past the end of the array: not shown). Selected rows and records are read from the
+// rowset; link columns navigate to the URL their link builds from the selected rows. Print writes
+// the rows to the data folder's Print folder.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -189,7 +190,7 @@ namespace Beldavia.Registry.ResultGrid
 
         public event EventHandler QueryStarted;
         public event EventHandler QueryFinished;
-        /// <summary>Queries run to their end at once here, so none is ever stopped.</summary>
+        /// <summary>Queries run to their end here, so none is ever stopped.</summary>
         public event EventHandler QueryStopped;
         public event EventHandler NoRecordsReturned;
         public event QueryErrorEventHandler QueryError;
@@ -277,8 +278,29 @@ namespace Beldavia.Registry.ResultGrid
                 return;
             }
             ShowRows(rowset);
-            if (QueryFinished != null) QueryFinished(this, EventArgs.Empty);
-            if (rowset.Rows.Count == 0 && NoRecordsReturned != null) NoRecordsReturned(this, EventArgs.Empty);
+            Finish(rowset);
+        }
+
+        /// <summary>
+        /// Ends the query as the platform's, which runs apart from the window, does: after what the UI thread
+        /// is doing now (e.g. showing the form the grid is on), QueryFinished and NoRecordsReturned are posted
+        /// to the grid's thread once its handle exists.
+        /// </summary>
+        private void Finish(Rowset rowset)
+        {
+            if (!IsHandleCreated)
+            {
+                EventHandler created = null;
+                created = delegate { HandleCreated -= created; Finish(rowset); };
+                HandleCreated += created;
+                return;
+            }
+            BeginInvoke((MethodInvoker)delegate
+            {
+                if (IsDisposed) return;
+                if (QueryFinished != null) QueryFinished(this, EventArgs.Empty);
+                if (rowset.Rows.Count == 0 && NoRecordsReturned != null) NoRecordsReturned(this, EventArgs.Empty);
+            });
         }
 
         private void OnQueryError(Exception ex)
