@@ -234,16 +234,6 @@ namespace Beldavia.Tests.RBI
             }
         }
 
-        /// <summary>Clicks the cell of a list page's row in that column, as a click on a link cell does.</summary>
-        private static void ClickCell(Control page, string column, int row)
-        {
-            DataGridView grid = RcmUi.All<DataGridView>(page).Single(g => g.Columns.Count > 0);
-            RcmUi.Select(page, row);
-            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == column).Index, row) });
-            Application.DoEvents();
-        }
-
         [Fact]
         public void StartPageFinderLinkFindsTheMechanismsAndOpensTheOneChosenInTheRecordManager()
         {
@@ -281,18 +271,18 @@ namespace Beldavia.Tests.RBI
             using (RcmUi ui = new RcmUi())
             {
                 ChildFrameworkWindow page = ui.Open(new Launcher(), "beldavia://RBICLIENT?Module=System");
-                ClickCell(page, "RBI System", RowOf(page, "RBI System", "S-" + tag));
+                RcmUi.ClickCell(page, "RBI System", RowOf(page, "RBI System", "S-" + tag));
                 Assert.Equal("beldavia://RBICLIENT?Module=SystemScreen&EntityKeys=" + system.Key, ui.Window.CurrentUrl);
 
                 page = ui.Open(new Launcher(), "beldavia://RBICLIENT?Module=Component");
                 Ask(page, "P-" + tag);
                 RcmUi.Find<Button>(page, "runQueryButton").PerformClick();
                 RcmUi.Find<Button>(page, "runQueryButton").PerformClick(); // again before the rows show
-                ClickCell(page, "Component", RowOf(page, "Component", "C-" + tag));
+                RcmUi.ClickCell(page, "Component", RowOf(page, "Component", "C-" + tag));
                 Assert.Equal("beldavia://RBICLIENT?Module=ComponentScreen&EntityKeys=" + component.Key, ui.Window.CurrentUrl);
 
                 page = ui.Open(new Launcher(), "beldavia://RBICLIENT?Module=ManageRecommendation");
-                ClickCell(page, "Asset", RowOf(page, "Asset", "P-" + tag));
+                RcmUi.ClickCell(page, "Asset", RowOf(page, "Asset", "P-" + tag));
                 Assert.StartsWith("beldavia://Registry/RecommendationManager?QUERY=Public\\Beldavia\\Modules\\Risk Based Inspection\\Queries\\Recommendations by Asset&ASSET_KEYS=" + pump.Key + "&", ui.Window.CurrentUrl);
                 Assert.Empty(ui.Navigated);
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Beldavia.Core.DataManager;
@@ -11,6 +12,8 @@ using Beldavia.RCM.UI.Assistant;
 using Beldavia.Registry.Datasheet.UI;
 using Beldavia.Registry.Finder.UI;
 using Beldavia.Registry.Framework;
+using Beldavia.Registry.RecordManager.UI;
+using Beldavia.StrategyManager.UI;
 using Xunit;
 
 namespace Beldavia.Tests.RCM
@@ -156,18 +159,44 @@ namespace Beldavia.Tests.RCM
             Assert.Equal("Screw", Entity.ExistingEntity(_user, equipment.Entity.Key).Fields["MI_RCMEQPMT_TYPE_C"].Value);
         }
 
+        /// <summary>A task of the analysis (linked through MI Has Tasks, as Send Tasks links the tasks it makes).</summary>
+        private Entity NewTask(AnalysisBase analysis, string id)
+        {
+            Entity task = NewRecord("MI RCM Task", "MI_TASK_ID", id, "MI_TASK_DESC_TX", "Inspect seal monthly");
+            long hasTasks = MetadataReader.CreateInstance(_user).RelationshipFamilies.FindItem("MI Has Tasks").Key;
+            Relationship.NewRelationship(_user, hasTasks, Entity.ExistingEntity(_user, analysis.Entity.Key), task).Update();
+            return task;
+        }
+
         [Fact]
         public void ApproverListsTheAnalysesWithTasks()
         {
             AnalysisBase withTask = NewAnalysis(AnalysisType.RCM), without = NewAnalysis(AnalysisType.RCM);
-            Entity task = NewRecord("MI RCM Task", "MI_TASK_ID", "T-" + withTask.ID, "MI_TASK_DESC_TX", "Inspect seal monthly");
-            long hasTasks = MetadataReader.CreateInstance(_user).RelationshipFamilies.FindItem("MI Has Tasks").Key;
-            Relationship.NewRelationship(_user, hasTasks, Entity.ExistingEntity(_user, withTask.Entity.Key), task).Update();
+            NewTask(withTask, "T-" + withTask.ID);
             using (RcmUi ui = new RcmUi())
             {
                 ChildFrameworkWindow page = ui.Open(new ApproverLauncher(), "beldavia://RCM/Approver?Type=RCM");
                 Assert.Contains(withTask.ID, RcmUi.Column(page, "Analysis ID"));
                 Assert.DoesNotContain(without.ID, RcmUi.Column(page, "Analysis ID"));
+            }
+        }
+
+        [Fact]
+        public void ApproverLinkListsTheProposedTasksOfItsAnalysisEachOpeningItsRecord()
+        {
+            AnalysisBase first = NewAnalysis(AnalysisType.RCM), second = NewAnalysis(AnalysisType.RCM);
+            NewTask(first, "T-" + first.ID);
+            Entity one = NewTask(second, "T1-" + second.ID), two = NewTask(second, "T2-" + second.ID);
+            UrlLauncherRegistry.Register("StrategyManager/ProposedTasks", typeof(ProposedTasksLauncher));
+            UrlLauncherRegistry.Register("Registry/RecordManager", typeof(RecordManagerLauncher));
+            using (RcmUi ui = new RcmUi())
+            {
+                ChildFrameworkWindow page = ui.Open(new ApproverLauncher(), "beldavia://RCM/Approver?Type=RCM");
+                RcmUi.ClickCell(page, "Analysis ID", RcmUi.Column(page, "Analysis ID").IndexOf(second.ID));
+                List<string> tasks = RcmUi.Column(ui.Window.CurrentWindow, "Task ID");
+                Assert.Equal(new[] { one.ID, two.ID }, tasks.OrderBy(id => id));
+                RcmUi.ClickCell(ui.Window.CurrentWindow, "Task ID", tasks.IndexOf(two.ID));
+                Assert.Equal(two.Key, ((RecordManagerForm)ui.Window.CurrentWindow).ExplorerControl.FindRootEntity().Key);
             }
         }
     }

@@ -105,6 +105,16 @@ namespace Beldavia.Tests.RCM
             Application.DoEvents();
         }
 
+        /// <summary>Clicks the cell of a list page's row in that column, as a click on a link cell does.</summary>
+        public static void ClickCell(Control page, string column, int row)
+        {
+            DataGridView grid = All<DataGridView>(page).Single(g => g.Columns.Count > 0);
+            Select(page, row);
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == column).Index, row) });
+            Application.DoEvents();
+        }
+
         public void Dispose()
         {
             Application.Idle -= OnIdle;
