@@ -182,6 +182,28 @@ namespace Beldavia.Tests.RCM
         }
 
         [Fact]
+        public void ApproverManagesAndSendsTheTasksOfTheFocusedAnalysis()
+        {
+            AnalysisBase first = NewAnalysis(AnalysisType.RCM), second = NewAnalysis(AnalysisType.RCM);
+            second.Entity.Fields["MI_AN_ANALY_STATE_CHR"].Value = "Active";
+            second.Save();
+            NewTask(first, "T-" + first.ID);
+            Entity task = NewTask(second, "T-" + second.ID);
+            UrlLauncherRegistry.Register("StrategyManager/ProposedTasks", typeof(ProposedTasksLauncher));
+            using (RcmUi ui = new RcmUi())
+            {
+                ChildFrameworkWindow page = ui.Open(new ApproverLauncher(), "beldavia://RCM/Approver?Type=RCM");
+                RcmUi.Select(page, RcmUi.Column(page, "Analysis ID").IndexOf(second.ID));
+                ui.Answer("Yes");
+                ui.Task("Send Tasks");
+                ui.Task("Manage Tasks");
+                Assert.Contains("&p0=" + second.Entity.Key + "&", ui.Window.CurrentUrl);
+            }
+            Assert.Contains("key=\"" + task.Key + "\"", (string)Entity.ExistingEntity(_user, second.Entity.Key).Fields["MI_RCMANALY_ACTIO_MAPPI_T"].Value);
+            Assert.Equal(DBNull.Value, Entity.ExistingEntity(_user, first.Entity.Key).Fields["MI_RCMANALY_ACTIO_MAPPI_T"].Value);
+        }
+
+        [Fact]
         public void ApproverLinkListsTheProposedTasksOfItsAnalysisEachOpeningItsRecord()
         {
             AnalysisBase first = NewAnalysis(AnalysisType.RCM), second = NewAnalysis(AnalysisType.RCM);

@@ -115,6 +115,15 @@ namespace Beldavia.Tests.RCM
             Application.DoEvents();
         }
 
+        /// <summary>Clicks the link of the main window's task pane with this text.</summary>
+        public void Task(string text)
+        {
+            LinkLabel link = All<LinkLabel>(Window).Single(l => l.Text == text);
+            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+            Application.DoEvents();
+        }
+
         public void Dispose()
         {
             Application.Idle -= OnIdle;

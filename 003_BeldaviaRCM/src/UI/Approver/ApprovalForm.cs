@@ -521,6 +521,15 @@ namespace Beldavia.RCM.UI.Approver
 		/// <param name="e">Event Arguments</param>
 		private void resultGridControl_FocusedRowChanged(object sender, Beldavia.Registry.Grids.Common.FocusedRowEventArgs e)
 		{
+			// The task window acts on the focused analysis: Manage Tasks on its key, Send Tasks on its tasks.
+			if (e.RowIndex < 0) return;
+			_taskWindow.AnalysisKey = resultGridControl.Rowset.Rows[e.RowIndex][0].ToString();
+			Entity analysis = Entity.ExistingEntity(resultGridControl.User, long.Parse(_taskWindow.AnalysisKey));
+			analysis.LoadSuccessorRelationships();
+			System.Collections.ArrayList tasks = new System.Collections.ArrayList();
+			foreach (Relationship hasTask in analysis.SuccessorRelationships.Find(RelationshipProperty.RelationshipFamily, Strings.HAS_TASK_ID))
+				tasks.Add(new GroupingTask(resultGridControl.User, hasTask.Successor.Key));
+			_taskWindow.Tasks = tasks;
 		}
 
 		#endregion
