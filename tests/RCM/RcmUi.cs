@@ -105,6 +105,25 @@ namespace Beldavia.Tests.RCM
             Application.DoEvents();
         }
 
+        /// <summary>Clicks the cell of a list page's row in that column, as a click on a link cell does.</summary>
+        public static void ClickCell(Control page, string column, int row)
+        {
+            DataGridView grid = All<DataGridView>(page).Single(g => g.Columns.Count > 0);
+            Select(page, row);
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == column).Index, row) });
+            Application.DoEvents();
+        }
+
+        /// <summary>Clicks the link of the main window's task pane with this text.</summary>
+        public void Task(string text)
+        {
+            LinkLabel link = All<LinkLabel>(Window).Single(l => l.Text == text);
+            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+            Application.DoEvents();
+        }
+
         public void Dispose()
         {
             Application.Idle -= OnIdle;
