@@ -53,6 +53,17 @@ namespace Beldavia.Core.DataManager
                 }
             }
 
+            // The families' rules see each entity before it is written or deleted; a rule that throws stops the update.
+            foreach (DataRecord record in records.ToArray())
+            {
+                Entity entity = record as Entity;
+                FamilyRules rules = entity == null || !entity.IsDirty ? null : FamilyRules.Of(entity.Family, User ?? entity.ApplicationUser);
+                if (rules == null) continue;
+                if (entity.IsMarkedForDelete) { if (!entity.IsNew) rules.BeforeDelete(entity); continue; }
+                if (entity.IsNew) rules.BeforeInsert(entity);
+                rules.BeforeSave(entity);
+            }
+
             List<DataRecord> inserted = new List<DataRecord>();
             long userKey = RecordStore.UserKey(User != null ? User.UserID : null);
             DateTime now = DateTime.Now;

@@ -390,7 +390,9 @@ namespace Beldavia.Registry.Datasheet.UI
             if (!entity.IsNew)
             {
                 entity.MarkForDelete(EntityDeleteAction.Cascade);
-                entity.Update();
+                // A refused delete (a rule of the family threw) leaves the record as it was.
+                try { entity.Update(); }
+                catch { entity.IsMarkedForDelete = false; throw; }
             }
             Initialize(null, null);
         }

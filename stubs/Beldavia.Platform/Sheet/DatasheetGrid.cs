@@ -168,10 +168,10 @@ namespace Beldavia.Registry.Datasheet.UI
             RefreshRecord();
         }
 
-        /// <summary>Shows the fields' current values again.</summary>
+        /// <summary>Shows the fields' current values again, and asks which are disabled.</summary>
         public void RefreshRecord()
         {
-            foreach (FieldControl control in _fields) control.ShowValue();
+            foreach (FieldControl control in _fields) { control.ShowValue(); control.ShowEnabled(); }
         }
 
         /// <summary>Writes the edit of the field being edited into the record; false when it is not a valid value.</summary>

@@ -2,7 +2,9 @@
 // caption and an editor bound to one field of the current record. The editor follows the field's
 // type (check box for logical, date picker for dates, a drop-down where the field has a pick list,
 // text otherwise); an edit is written into the field when the editor is left, and the shown value
-// follows changes made to the field by code.
+// follows changes made to the field by code. Where the record's family has rules (FamilyRules), an
+// entry runs its value-changed rule, a text field's drop-down is filled by its pick-list rule when it
+// opens, and the field is disabled when its rule says so (asked when shown and after each entry).
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -61,6 +63,7 @@ namespace Beldavia.Registry.Datasheet.UI
         internal void Bind(DataField field)
         {
             _field = field;
+            if (FieldID == null) FieldID = field.ID;
             if (string.IsNullOrEmpty(DesignerLabel)) DesignerLabel = field.Caption;
             if (_editor != null)
             {
@@ -69,11 +72,11 @@ namespace Beldavia.Registry.Datasheet.UI
             }
             _editor = MakeEditor(field);
             _editor.Dock = DockStyle.Fill;
-            _editor.Enabled = !ReadOnly && !field.MetadataField.IsCalculated;
             Controls.Add(_editor);
             _editor.BringToFront();
             if (field.MetadataField.DataType == DataType.Text) Height = 60;
             ShowValue();
+            ShowEnabled();
             _follow.Start();
         }
 
@@ -101,10 +104,38 @@ namespace Beldavia.Registry.Datasheet.UI
                 combo.Validating += OnValidating;
                 return combo;
             }
+            if (Rules != null && field.MetadataField.DataType == DataType.String)
+            {
+                ComboBox combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDown };
+                combo.DropDown += delegate { FillPickList(combo); };
+                combo.SelectedIndexChanged += delegate { if (!_showing) Commit(); };
+                combo.Validating += OnValidating;
+                return combo;
+            }
             TextBox box = new TextBox { Multiline = field.MetadataField.DataType == DataType.Text };
             if (box.Multiline) box.ScrollBars = ScrollBars.Vertical;
             box.Validating += OnValidating;
             return box;
+        }
+
+        private FamilyRules Rules { get { return FamilyRules.Of(_field.Record.Family, _field.Record.ApplicationUser); } }
+
+        /// <summary>Fills the drop-down with the field's pick list as the family's rule gives it now.</summary>
+        private void FillPickList(ComboBox combo)
+        {
+            DynamicPickList list = (DynamicPickList)_field.PickList;
+            list.Clear();
+            try { Rules.ValidValues(_field.Record, _field, list); }
+            catch (Exception ex) { Utility.ShowException(ex); }
+            combo.Items.Clear();
+            foreach (PickListItem item in list) combo.Items.Add(Convert.ToString(item.Value));
+        }
+
+        /// <summary>Enables the editor unless the field is read-only, calculated or disabled by its family's rule.</summary>
+        internal void ShowEnabled()
+        {
+            if (_field == null || _editor == null) return;
+            _editor.Enabled = !ReadOnly && !_field.MetadataField.IsCalculated && (Rules == null || !Rules.IsDisabled(_field.Record, _field));
         }
 
         private void OnValidating(object sender, CancelEventArgs e)
@@ -160,7 +191,13 @@ namespace Beldavia.Registry.Datasheet.UI
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
-            if (!Equals(before, _field.Value) && ValueChanged != null) ValueChanged(this, EventArgs.Empty);
+            if (Equals(before, _field.Value)) return true;
+            if (Rules != null)
+            {
+                try { Rules.FieldChanged(_field.Record, _field); }
+                catch (Exception ex) { Utility.ShowException(ex); }
+            }
+            if (ValueChanged != null) ValueChanged(this, EventArgs.Empty);
             return true;
         }
 
