@@ -625,10 +625,9 @@ namespace Beldavia.Common.CustomForms.Calculator
             // any instance decides it.
             Datasheet dsht = renderingInfoReader.Datasheets[(string)_parameters[Resources.DatasheetID.ToString()]];
 
-            if (pvpFields == null || tbmFields == null || bdlFields == null || othFields == null)
-            {
-                SetupFieldHashtables(dsht);
-            }
+            // The sections are taken from the datasheet shown here, also when IsDisabled took them
+            // before from another datasheet of the record (one without these sections).
+            SetupFieldHashtables(dsht);
 
             if (!dsht.IsCustomForm)
             {
@@ -3076,7 +3075,7 @@ namespace Beldavia.Common.CustomForms.Calculator
             {
                 throw new ArgumentException();
             }
-            stressField.Value = refTable.GetPhysicalStress(mat, (string)materialCode, (string)matGrade, (string)designTempTank, (double)opTemp);
+            stressField.Value = refTable.GetPhysicalStress(mat, (string)materialCode, (string)matGrade, designTempTank.ToString(), (double)opTemp);
         }
 
         public static void SetMaterialGrade(ApplicationUser user, DataRecord record, DynamicPickList pickList)
