@@ -9,9 +9,11 @@ using Beldavia.ApiRbiLink.ApiRbiLinkUI;
 using Beldavia.Core.DataManager;
 using Beldavia.Core.Internals;
 using Beldavia.Core.Security.ApplicationUser;
+using Beldavia.Registry.Datasheet.UI;
 using Beldavia.Registry.Explorer.UI;
 using Beldavia.Registry.Framework;
 using Beldavia.Registry.RecordManager.UI;
+using Beldavia.Tests.Calculator;
 using Beldavia.Tests.Integration;
 using Xunit;
 
@@ -196,13 +198,21 @@ namespace Beldavia.Tests.ApiRbiLink
 		}
 
 		[Fact]
-		public void PickListsComeFromTheCalculatorsReferenceLists()
+		public void AFieldsPickListOnTheAnalysisDatasheetIsTheCalculatorsReferenceList()
 		{
 			Entity analysis = Analysis("SHELL");
-			DynamicPickList list = new DynamicPickList();
-			ApiRbiBL.AddValidValues(ref list, analysis, analysis.Fields["MI_CRITANAL_COMP_TP_C"]);
-			Assert.Equal(36, list.Count);
-			Assert.Equal("COLBTM", list[0].Value);
+			using (Form form = new Form())
+			{
+				DatasheetControl datasheet = new DatasheetControl { Dock = DockStyle.Fill };
+				form.Controls.Add(datasheet);
+				form.Show();
+				datasheet.Initialize(analysis);
+				ComboBox list = CalculatorTests.All(CalculatorTests.All(datasheet).OfType<FieldControl>().Single(f => f.FieldID == "MI_CRITANAL_COMP_TP_C")).OfType<ComboBox>().Single();
+				typeof(ComboBox).GetMethod("OnDropDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
+
+				Assert.Equal(36, list.Items.Count);
+				Assert.Equal("COLBTM", list.Items[0]);
+			}
 		}
 
 		[Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Beldavia.Common.CustomForms.Calculator;
 using Beldavia.Core.DataManager;
@@ -94,7 +95,7 @@ namespace Beldavia.Tests.Calculator
 			return Enumerable.Range(0, rows.Rows.Count).Select(i => rows.Rows[i][0] + "/" + rows.Rows[i][1]).ToList();
 		}
 
-		private static IEnumerable<Control> All(Control parent)
+		internal static IEnumerable<Control> All(Control parent)
 		{
 			foreach (Control child in parent.Controls)
 			{
@@ -265,18 +266,145 @@ namespace Beldavia.Tests.Calculator
 			Assert.Contains("The query Basic does not have enough columns for the family MI_CCRBICOM.", warnings);
 		}
 
+		/// <summary>
+		/// Shows the event through the calculator's datasheet on its data tab while the step runs, answering the
+		/// message boxes that open with the button of the caption answer holds then; returns their texts.
+		/// </summary>
+		private static List<string> OnSheet(Entity analysis, Action<DatasheetControl> step, Func<string> answer = null)
+		{
+			List<string> messages = new List<string>();
+			EventHandler idle = delegate { FormDriver.AnswerBox(messages, answer == null ? null : answer()); };
+			using (Form form = new Form())
+			{
+				DatasheetControl datasheet = new DatasheetControl { Dock = DockStyle.Fill };
+				form.Controls.Add(datasheet);
+				form.Show();
+				datasheet.Initialize(new RenderingInfoReader(User, analysis.Family).Datasheets["MI Criticality Calculator"], analysis);
+				All(datasheet).OfType<TabControl>().Single().SelectedIndex = 1;
+				Application.Idle += idle;
+				try { step(datasheet); }
+				finally { Application.Idle -= idle; }
+			}
+			return messages;
+		}
+
+		private static FieldControl Field(Control datasheet, string id)
+		{
+			return All(datasheet).OfType<FieldControl>().Last(f => f.FieldID == id);
+		}
+
+		/// <summary>Opens the field's drop-down (its pick list is filled then) and returns its choices.</summary>
+		private static List<string> OpenList(Control datasheet, string id)
+		{
+			ComboBox list = All(Field(datasheet, id)).OfType<ComboBox>().Single();
+			typeof(ComboBox).GetMethod("OnDropDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
+			return list.Items.Cast<string>().ToList();
+		}
+
+		private static void Choose(Control datasheet, string id, string value)
+		{
+			All(Field(datasheet, id)).OfType<ComboBox>().Single().SelectedItem = value;
+		}
+
+		private static bool Enabled(Control datasheet, string id)
+		{
+			return Field(datasheet, id).Controls.OfType<Control>().Single(c => !(c is Label)).Enabled;
+		}
+
 		[Fact]
-		public void ARepresentativeFluidSetsItsAttributesFromTheReferenceData()
+		public void ARepresentativeFluidChosenFromItsListSetsItsAttributes()
 		{
 			Entity analysis = NewEvent("CALC-FLUID");
-			DataField fluid = analysis.Fields["MI_CRITANAL_FLD_REP_TYPE_C"];
-			fluid.Value = "H2S";
 
-			CalculatorForm.OnFluidChanged(analysis, fluid);
+			OnSheet(analysis, sheet =>
+			{
+				Assert.Contains("H2S", OpenList(sheet, "MI_CRITANAL_FLD_REP_TYPE_C"));
+				Choose(sheet, "MI_CRITANAL_FLD_REP_TYPE_C", "H2S");
+			});
 
 			Assert.Equal("Toxic", analysis.Fields["MI_CRITANAL_FLD_TYPE_C"].Value);
 			Assert.Equal("GAS", analysis.Fields["MI_CRITANAL_FINAL_STATE_C"].Value);
 			Assert.Equal(34.0, analysis.Fields["MI_CRITANAL_FLD_MOL_WT_N"].Value);
+		}
+
+		[Fact]
+		public void TheMaterialGradeListOffersTheGradesOfTheMaterialAndTheGradeChosenSetsTheStress()
+		{
+			Entity analysis = NewEvent("CALC-GRADE");
+			analysis.Fields["MI_CRITANAL_CONST_CODE_C"].Value = "ASME Pressure Vessels";
+			analysis.Fields["MI_MRBIANAL_STRESS_TABLE_C"].Value = "ASME Pressure Vessels";
+
+			List<string> grades = null;
+			List<string> messages = OnSheet(analysis, sheet =>
+			{
+				grades = OpenList(sheet, "MI_CRITANAL_MTL_GRADE_C");
+				Choose(sheet, "MI_CRITANAL_MTL_GRADE_C", "60");
+			});
+
+			// SA-516 60 at 750 F: halfway between 15500 (700 F) and 10300 (800 F).
+			Assert.Equal(new[] { "60", "70" }, grades);
+			Assert.Empty(messages);
+			Assert.Equal(12900.0, (double)analysis.Fields["MI_CRITANAL_MTL_ALLOW_STRESS_N"].Value, 6);
+		}
+
+		[Fact]
+		public void TheFieldsOfAnotherEquipmentTypesSectionAreDisabled()
+		{
+			Entity analysis = NewEvent("CALC-TYPE");
+
+			OnSheet(analysis, sheet =>
+			{
+				Assert.True(Enabled(sheet, "MI_CRITANAL_SYS_INVENTRY_N"));
+				Assert.False(Enabled(sheet, "MI_CRITANAL_TK_FILL_HGT_N"));
+
+				Choose(sheet, "MI_CRITANAL_EQ_TYPE_C", OpenList(sheet, "MI_CRITANAL_EQ_TYPE_C").Single(t => t == "Tank Bottom"));
+
+				Assert.False(Enabled(sheet, "MI_CRITANAL_SYS_INVENTRY_N"));
+				Assert.False(Enabled(sheet, "MI_CRITANAL_TB_LST_PROD_VAL_N"));
+				Assert.True(Enabled(sheet, "MI_CRITANAL_TK_FILL_HGT_N"));
+			});
+		}
+
+		[Fact]
+		public void ASecondEventMadeTheDrivingRiskClearsTheFirstOnceConfirmed()
+		{
+			Entity first = NewEvent("CALC-DRIVE");
+			first.Fields["MI_CRITANAL_EQ_DRIVE_RISK_F"].Value = true;
+			first.Update();
+			first.LoadPredecessorRelationships();
+			Entity source = first.PredecessorRelationships[0].Predecessor;
+			Launch("Action=CreateNewRBIEvent&EntityKeys=" + source.Key);
+			source.LoadSuccessorRelationships();
+			Entity second = Entity.ExistingEntity(User, source.SuccessorRelationships.Cast<Relationship>().Single(r => r.Successor.Key != first.Key).Successor.Key);
+
+			string answer = "Cancel";
+			List<string> messages = OnSheet(second, sheet =>
+			{
+				CheckBox drivingRisk = All(Field(sheet, "MI_CRITANAL_EQ_DRIVE_RISK_F")).OfType<CheckBox>().Single();
+				drivingRisk.Checked = true;
+				Assert.False(drivingRisk.Checked);
+				answer = "OK";
+				drivingRisk.Checked = true;
+				sheet.OnSaveClicked();
+			}, () => answer);
+
+			Assert.Equal(new[] { "This event will be marked as the driving risk. Do you want to continue?",
+				"This event will be marked as the driving risk. Do you want to continue?",
+				"The analysis " + first.ID + " is already the driving risk of this equipment. Do you want to continue?" }, messages);
+			Assert.Equal(false, Reload(first).Fields["MI_CRITANAL_EQ_DRIVE_RISK_F"].Value);
+			Assert.Equal(true, Reload(second).Fields["MI_CRITANAL_EQ_DRIVE_RISK_F"].Value);
+		}
+
+		[Fact]
+		public void AnEventWithAWhatIfIsNotDeleted()
+		{
+			Entity parent = NewEvent("CALC-DELETE");
+			Launch("Action=CreateWhatIF&EntityKeys=" + parent.Key);
+
+			List<string> messages = OnSheet(parent, sheet => All(sheet).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripItem>()).Single(i => i.Text == "Delete").PerformClick(), () => "Yes");
+
+			Assert.Equal(new[] { "Delete " + parent.Caption + "?", "The record has children and cannot be deleted." }, messages);
+			Assert.Equal(new[] { "/", "W/001" }, Analyses("CALC-DELETE"));
 		}
 	}
 }

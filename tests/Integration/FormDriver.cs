@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Beldavia.Common.BeldaviaMsgBox;
 
@@ -46,18 +47,23 @@ namespace Beldavia.Tests.Integration
 
     public static class FormDriver
     {
-        private static readonly HashSet<BeldaviaMsgBox> Answered = new HashSet<BeldaviaMsgBox>();
+        private static readonly HashSet<Form> Answered = new HashSet<Form>();
 
         /// <summary>
         /// Keeps the text of the open message box and presses its button of that caption, or closes it when it has
-        /// none (again while it stays open: its text is kept once); false when no message box is open.
+        /// none (again while it stays open: its text is kept once); false when no message box is open. Besides the
+        /// platform's box, this is Mono's MessageBox (which the stand-in's datasheet asks and reports with).
         /// </summary>
         public static bool AnswerBox(List<string> messages, string answer)
         {
-            BeldaviaMsgBox box = Application.OpenForms.OfType<BeldaviaMsgBox>().FirstOrDefault();
+            Form box = Application.OpenForms.OfType<BeldaviaMsgBox>().FirstOrDefault()
+                ?? Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
             if (box == null) return false;
-            if (Answered.Add(box)) messages.Add(box.Controls.OfType<Label>().Single().Text);
-            Button button = box.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
+            bool platform = box is BeldaviaMsgBox;
+            if (Answered.Add(box)) messages.Add(platform ? box.Controls.OfType<Label>().Single().Text
+                : (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+            Control buttons = platform ? box.Controls.OfType<FlowLayoutPanel>().Single() : (Control)box;
+            Button button = buttons.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer);
             if (button != null) button.PerformClick();
             else box.Close();
             return true;
