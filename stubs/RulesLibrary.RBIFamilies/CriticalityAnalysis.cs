@@ -59,16 +59,17 @@ namespace Library.Client.RBIFamilies
 			switch (field.ID)
 			{
 				case "MI_CRITANAL_EQ_DRIVE_RISK_F": return CalculatorForm.DisableDrivingRisk(record);
-				// A toxic mixture is for a representative fluid that is not toxic itself (a toxic one clears these).
+				// A toxic mixture is for a representative fluid that is not toxic itself (a toxic one clears these),
+				// in the section of the equipment type.
 				case "MI_CRITANAL_FLD_TOXMIX_F":
 				case "MI_CRITANAL_FLD_TOXMIX_FLUID_C":
-				case "MI_CRITANAL_FLD_PCT_TOX_N": return CalculatorForm.IsToxic(record.ApplicationUser, record, record.Fields["MI_CRITANAL_FLD_REP_TYPE_C"]);
+				case "MI_CRITANAL_FLD_PCT_TOX_N": return CalculatorForm.IsDisabled(record, field) || CalculatorForm.IsToxic(record.ApplicationUser, record, record.Fields["MI_CRITANAL_FLD_REP_TYPE_C"]);
 				case "MI_CRITANAL_TB_TOX_MIX_SHL_F":
 				case "MI_CRITANAL_TB_TOX_FLD_SHL_C":
-				case "MI_CRITANAL_TB_PCT_TOX_SHL_N": return CalculatorForm.IsToxic(record.ApplicationUser, record, record.Fields["MI_CRITANAL_TB_REP_FLD_SHL_C"]);
+				case "MI_CRITANAL_TB_PCT_TOX_SHL_N": return CalculatorForm.IsDisabled(record, field) || CalculatorForm.IsToxic(record.ApplicationUser, record, record.Fields["MI_CRITANAL_TB_REP_FLD_SHL_C"]);
 				case "MI_CRITANAL_TB_TOX_MIX_CHL_F":
 				case "MI_CRITANAL_TB_TOX_FLD_CHL_C":
-				case "MI_CRITANAL_TB_PCT_TOX_CHL_N": return CalculatorForm.IsToxic(record.ApplicationUser, record, record.Fields["MI_CRITANAL_TB_REP_FLD_CHL_C"]);
+				case "MI_CRITANAL_TB_PCT_TOX_CHL_N": return CalculatorForm.IsDisabled(record, field) || CalculatorForm.IsToxic(record.ApplicationUser, record, record.Fields["MI_CRITANAL_TB_REP_FLD_CHL_C"]);
 				// The turnaround is the one a future projection was made for.
 				case "MI_CRITANAL_TURNAROUND_ID_C": return !CalculatorForm.IsFutureRisk(record);
 				default: return CalculatorForm.IsDisabled(record, field);

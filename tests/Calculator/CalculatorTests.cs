@@ -360,6 +360,7 @@ namespace Beldavia.Tests.Calculator
 				Choose(sheet, "MI_CRITANAL_EQ_TYPE_C", OpenList(sheet, "MI_CRITANAL_EQ_TYPE_C").Single(t => t == "Tank Bottom"));
 
 				Assert.False(Enabled(sheet, "MI_CRITANAL_SYS_INVENTRY_N"));
+				Assert.False(Enabled(sheet, "MI_CRITANAL_FLD_PCT_TOX_N"));
 				Assert.False(Enabled(sheet, "MI_CRITANAL_TB_LST_PROD_VAL_N"));
 				Assert.True(Enabled(sheet, "MI_CRITANAL_TK_FILL_HGT_N"));
 			});
