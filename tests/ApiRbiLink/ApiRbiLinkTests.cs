@@ -207,11 +207,10 @@ namespace Beldavia.Tests.ApiRbiLink
 				form.Controls.Add(datasheet);
 				form.Show();
 				datasheet.Initialize(analysis);
-				ComboBox list = CalculatorTests.All(CalculatorTests.All(datasheet).OfType<FieldControl>().Single(f => f.FieldID == "MI_CRITANAL_COMP_TP_C")).OfType<ComboBox>().Single();
-				typeof(ComboBox).GetMethod("OnDropDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
+				List<string> list = CalculatorTests.OpenList(datasheet, "MI_CRITANAL_COMP_TP_C");
 
-				Assert.Equal(36, list.Items.Count);
-				Assert.Equal("COLBTM", list.Items[0]);
+				Assert.Equal(36, list.Count);
+				Assert.Equal("COLBTM", list[0]);
 			}
 		}
 

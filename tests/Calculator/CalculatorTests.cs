@@ -95,7 +95,7 @@ namespace Beldavia.Tests.Calculator
 			return Enumerable.Range(0, rows.Rows.Count).Select(i => rows.Rows[i][0] + "/" + rows.Rows[i][1]).ToList();
 		}
 
-		internal static IEnumerable<Control> All(Control parent)
+		private static IEnumerable<Control> All(Control parent)
 		{
 			foreach (Control child in parent.Controls)
 			{
@@ -294,7 +294,7 @@ namespace Beldavia.Tests.Calculator
 		}
 
 		/// <summary>Opens the field's drop-down (its pick list is filled then) and returns its choices.</summary>
-		private static List<string> OpenList(Control datasheet, string id)
+		internal static List<string> OpenList(Control datasheet, string id)
 		{
 			ComboBox list = All(Field(datasheet, id)).OfType<ComboBox>().Single();
 			typeof(ComboBox).GetMethod("OnDropDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });

@@ -96,18 +96,12 @@ namespace Beldavia.Registry.Datasheet.UI
                     picker.ValueChanged += delegate { if (!_showing) Commit(); };
                     return picker;
             }
-            if (field.IsPicklistInitialized && field.PickList.Count > 0)
+            bool listed = field.IsPicklistInitialized && field.PickList.Count > 0;
+            if (listed || (Rules != null && field.MetadataField.DataType == DataType.String))
             {
                 ComboBox combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDown };
-                foreach (object item in field.PickList) combo.Items.Add(Convert.ToString(item));
-                combo.SelectedIndexChanged += delegate { if (!_showing) Commit(); };
-                combo.Validating += OnValidating;
-                return combo;
-            }
-            if (Rules != null && field.MetadataField.DataType == DataType.String)
-            {
-                ComboBox combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDown };
-                combo.DropDown += delegate { FillPickList(combo); };
+                if (listed) foreach (object item in field.PickList) combo.Items.Add(Convert.ToString(item));
+                else combo.DropDown += delegate { FillPickList(combo); };
                 combo.SelectedIndexChanged += delegate { if (!_showing) Commit(); };
                 combo.Validating += OnValidating;
                 return combo;
