@@ -274,7 +274,7 @@ namespace Beldavia.Tests.Calculator
 		{
 			List<string> messages = new List<string>();
 			EventHandler idle = delegate { FormDriver.AnswerBox(messages, answer == null ? null : answer()); };
-			using (Form form = new Form())
+			using (Form form = new Form { Width = 1000, Height = 800 })
 			{
 				DatasheetControl datasheet = new DatasheetControl { Dock = DockStyle.Fill };
 				form.Controls.Add(datasheet);
@@ -293,11 +293,14 @@ namespace Beldavia.Tests.Calculator
 			return All(datasheet).OfType<FieldControl>().Last(f => f.FieldID == id);
 		}
 
-		/// <summary>Opens the field's drop-down (its pick list is filled then) and returns its choices.</summary>
+		/// <summary>Clicks the field's drop-down arrow as the user does, sees the list open and returns its choices.</summary>
 		internal static List<string> OpenList(Control datasheet, string id)
 		{
 			ComboBox list = All(Field(datasheet, id)).OfType<ComboBox>().Single();
-			typeof(ComboBox).GetMethod("OnDropDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
+			Message click = Message.Create(list.Handle, 0x201, (IntPtr)1, (IntPtr)((list.Height / 2 << 16) | (list.Width - 4)));
+			typeof(ComboBox).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { click });
+			Assert.True(list.DroppedDown);
+			list.DroppedDown = false;
 			return list.Items.Cast<string>().ToList();
 		}
 

@@ -101,7 +101,7 @@ namespace Beldavia.Registry.Datasheet.UI
             {
                 ComboBox combo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDown };
                 if (listed) foreach (object item in field.PickList) combo.Items.Add(Convert.ToString(item));
-                else combo.DropDown += delegate { FillPickList(combo); };
+                else combo.Enter += delegate { FillPickList(combo); };
                 combo.SelectedIndexChanged += delegate { if (!_showing) Commit(); };
                 combo.Validating += OnValidating;
                 return combo;
@@ -114,7 +114,8 @@ namespace Beldavia.Registry.Datasheet.UI
 
         private FamilyRules Rules { get { return FamilyRules.Of(_field.Record.Family, _field.Record.ApplicationUser); } }
 
-        /// <summary>Fills the drop-down with the field's pick list as the family's rule gives it now.</summary>
+        /// <summary>Fills the drop-down with the field's pick list as the family's rule gives it now, when the user goes to the
+        /// field: Mono decides whether a list opens before it raises DropDown, so one filled then stays closed.</summary>
         private void FillPickList(ComboBox combo)
         {
             DynamicPickList list = (DynamicPickList)_field.PickList;
