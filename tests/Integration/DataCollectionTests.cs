@@ -94,6 +94,26 @@ namespace Beldavia.Tests.Integration
             Assert.All(windows.Schedules, w => Assert.InRange(w.EndDate - w.StartDate, TimeSpan.FromMinutes(55), TimeSpan.FromMinutes(61)));
         }
 
+        /// <summary>An interface deleted since the task was set up is skipped: the others still run, and only their windows move on.</summary>
+        [Fact]
+        public void AnInterfaceDeletedSinceTheSetUpIsSkipped()
+        {
+            string name = "EBS-" + Guid.NewGuid().ToString("N");
+            CMMSSystem system = IntegrationRecords.CmmsSystem(name, InterfaceTypes.EE, InterfaceTypes.WH);
+            DataCollectionTask task = new DataCollectionTask();
+            DateTime start = new DateTime(2024, 1, 1), end = new DateTime(2024, 3, 1);
+            List<string> messages;
+            Assert.True(Configure(task, name, form => { }, out messages, start, end, start, end));
+            Beldavia.Core.DataManager.Entity extraction = system.CMMSInterfaces.Cast<CMMSInterface>().Single(i => i.InterfaceType == InterfaceTypes.EE).Entity;
+            extraction.MarkForDelete();
+            extraction.Update();
+
+            task.Execute();
+
+            CMMSSchedule windows = (CMMSSchedule)Serialize(task).GetValue("CMMSSchedule", typeof(CMMSSchedule));
+            Assert.Equal(new[] { start, end }, windows.Schedules.Select(w => w.StartDate));
+        }
+
         [Fact]
         public void TheFormRefusesAWindowThatStartsAfterItEnds()
         {

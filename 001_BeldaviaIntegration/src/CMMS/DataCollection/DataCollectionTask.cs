@@ -84,7 +84,12 @@ namespace Beldavia.Integration.CMMS.DataCollection
                         for (int i = 0; i < cmmsSchedule.Schedules.Length; i++)
                         {
                             success = false;
-                            Entity cmmsInterface = Entity.ExistingEntity(this.User, cmmsSchedule.Schedules[i].ID)[0];
+                            EntityCollection interfaceEntities = Entity.ExistingEntity(this.User, cmmsSchedule.Schedules[i].ID);
+                            if ((interfaceEntities == null) || interfaceEntities.Count == 0)
+                            {
+                                continue;
+                            }
+                            Entity cmmsInterface = interfaceEntities[0];
                             session.Add(cmmsInterface);
                             CMMSInterface ci = EntityWrapper.WrapEntity<CMMSInterface>(cmmsInterface);
                             projectPath = ci.ProjectPath;
