@@ -23,9 +23,16 @@ namespace Beldavia.Integration.SAP.Connector.BusinessObject.RFC
 		public void TestConnection(string userId, string password)
 		{
 			Connect(userId, password);
-			IFunction rfcPing = CreateFunction("RFC_PING");
-			rfcPing.Discover();
-			rfcPing.Execute();
+			try
+			{
+				IFunction rfcPing = CreateFunction("RFC_PING");
+				rfcPing.Discover();
+				rfcPing.Execute();
+			}
+			finally
+			{
+				Disconnect();
+			}
 		}
 
 		public void Connect(string userId, string password)
