@@ -121,6 +121,10 @@ namespace Beldavia.Integration.SAP.Connector.BusinessObject.WebService
 						_serviceNames.Add(_connectionString, serviceName);
 
 					}
+					else
+					{
+						throw new BeldaviaException(string.Format("WSDL import returned warnings: {0}", serviceDescriptionImportWarnings));
+					}
 				}
 				catch (Exception e)
 				{
