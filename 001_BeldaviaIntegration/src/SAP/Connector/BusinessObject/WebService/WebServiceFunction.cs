@@ -154,11 +154,11 @@ namespace Beldavia.Integration.SAP.Connector.BusinessObject.WebService
                             case DataTypes.Float:
                                 if (InputParameters[i].Value.ToString() != string.Empty)
                                 {
-                                    MethodParams.SetValue(Int16.Parse(InputParameters[i].Value.ToString()), i);
+                                    MethodParams.SetValue(Single.Parse(InputParameters[i].Value.ToString()), i);
                                 }
                                 else
                                 {
-                                    MethodParams.SetValue(Int16.Parse("0"), i);
+                                    MethodParams.SetValue(Single.Parse("0"), i);
                                 }
                                 break;
                             case DataTypes.Numeric:
@@ -167,21 +167,21 @@ namespace Beldavia.Integration.SAP.Connector.BusinessObject.WebService
                             case DataTypes.Integer:
                                 if (InputParameters[i].Value.ToString() != string.Empty)
                                 {
-                                    MethodParams.SetValue(Byte.Parse(InputParameters[i].Value.ToString()), i);
+                                    MethodParams.SetValue(Boolean.Parse(InputParameters[i].Value.ToString()), i);
                                 }
                                 else
                                 {
-                                    MethodParams.SetValue(Byte.Parse("0"), i);
+                                    MethodParams.SetValue(false, i);
                                 }
                                 break;
                             case DataTypes.Currency:
                                 if (InputParameters[i].Value.ToString() != string.Empty)
                                 {
-                                    MethodParams.SetValue(Double.Parse(InputParameters[i].Value.ToString()), i);
+                                    MethodParams.SetValue(Convert.ChangeType(InputParameters[i].Value.ToString(), GetNonElementType(m_Params[i].ParameterType, 0)), i);
                                 }
                                 else
                                 {
-                                    MethodParams.SetValue(Double.Parse("0"), i);
+                                    MethodParams.SetValue(Convert.ChangeType("0", GetNonElementType(m_Params[i].ParameterType, 0)), i);
                                 }
                                 break;
                             case DataTypes.Structure:
@@ -196,7 +196,7 @@ namespace Beldavia.Integration.SAP.Connector.BusinessObject.WebService
                                 MethodParams.SetValue(BuildTable(argTable, m_Params[i].ParameterType), i);
                                 break;
                             default:
-                                MethodParams.SetValue(InputParameters[i].Value.ToString(), i);
+                                MethodParams.SetValue(Convert.ChangeType(InputParameters[i].Value.ToString(), GetNonElementType(m_Params[i].ParameterType, 0)), i);
                                 break;
                         }
                     }
@@ -215,9 +215,13 @@ namespace Beldavia.Integration.SAP.Connector.BusinessObject.WebService
                     //the web service; so copy the in_out parameters back to the resulting
                     //function object as well to have proper in_out parameter values in case
                     //a user wants to retrieve the output parameters
-                    for (int i = 0; i < _outputParameters.Count - 1; i++)
+                    int outIndex = 0;
+                    for (int i = 0; i < m_Params.Length; i++)
                     {
-                        CopyOutputValues(_outputParameters[i], MethodParams.GetValue(i));
+                        if (IsOutputParam(m_Params[i]))
+                        {
+                            CopyOutputValues(_outputParameters[outIndex++], MethodParams.GetValue(i));
+                        }
                     }
                 }
                 catch (Exception e)
@@ -247,6 +251,8 @@ namespace Beldavia.Integration.SAP.Connector.BusinessObject.WebService
                     {
                         maxTableRecords = arValues.Length;
                     }
+
+                    currTable.Rows.Clear();
 
                     for (int i = 0; i < maxTableRecords; i++)
                     {
@@ -548,7 +554,7 @@ namespace Beldavia.Integration.SAP.Connector.BusinessObject.WebService
 
 			string fieldName = currParameter.Name;
 
-			if (fieldName == string.Empty)
+			if (fieldName == null || fieldName == string.Empty)
 			{
 				fieldName = _name;
 			}
