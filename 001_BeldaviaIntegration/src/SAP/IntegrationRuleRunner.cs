@@ -91,7 +91,7 @@ namespace Beldavia.Integration.SAP {
         parms[0] = parameters;
         object results = methodInfo.Invoke(instance, parms);
         returnValue.ErrorMessage = string.Empty;
-        returnValue.Results = results.ToString();
+        returnValue.Results = results == null ? string.Empty : results.ToString();
 
       } catch (Exception ex) {
         returnValue.ErrorMessage = ex.ToString();
