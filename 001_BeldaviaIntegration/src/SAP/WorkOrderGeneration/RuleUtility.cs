@@ -22,20 +22,28 @@ namespace Beldavia.Integration.SAP.WorkOrderGeneration
         private static CatalogManager __catalogManager;
         private static ApplicationUser __user;
         private static LibraryCatalogManager __libraryManager;
+        private static readonly object __managerLock = new object();
 
         public static Object LoadRuleProject(ApplicationUser user, string projectPath, string className)
         {
             // The managers belong to one user, so a call for a different user replaces all three
             // before the path is resolved.
-            if (__catalogManager == null || __user != user)
+            CatalogManager catalogManager;
+            LibraryCatalogManager libraryManager;
+            lock (__managerLock)
             {
-                __user = user;
-                __catalogManager = new CatalogManager(user);
-                __libraryManager = new LibraryCatalogManager(__catalogManager);
+                if (__catalogManager == null || __user != user)
+                {
+                    __user = user;
+                    __catalogManager = new CatalogManager(user);
+                    __libraryManager = new LibraryCatalogManager(__catalogManager);
+                }
+                catalogManager = __catalogManager;
+                libraryManager = __libraryManager;
             }
 
-            string libProjectPath = RootProjectPath(projectPath, __libraryManager);
-            Assembly projectAssy = LoadAssembly(libProjectPath, __catalogManager);
+            string libProjectPath = RootProjectPath(projectPath, libraryManager);
+            Assembly projectAssy = LoadAssembly(libProjectPath, catalogManager);
             ConstructorInfo constructor = GetConstructor(projectAssy, className);
 
             Object[] constructorParams = new Object[0];
