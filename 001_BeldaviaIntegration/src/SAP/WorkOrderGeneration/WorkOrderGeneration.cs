@@ -84,13 +84,14 @@ namespace Beldavia.Integration.SAP.WorkOrderGeneration
             Object projectObject = 
                 RuleUtility.LoadRuleProject(this.User, projectPath, className);
 
+            DateTime runStart = DateTime.Now;
             // The cast throws if the loaded class does not implement IWorkOrderGenerator. On a
             // false result the cutoff stays put, so the next run covers the same span again.
             if (((IWorkOrderGenerator)projectObject).ExecuteWorkOrderGeneration(new EntitySession(this.User),
                 _lastSuccessfulExecution))
             {
-                // The local time is taken after the rule finishes, not when it started.
-                _lastSuccessfulExecution = DateTime.Now;
+                // The local time is taken when the rule started, not after it finishes.
+                _lastSuccessfulExecution = runStart;
             }
         }
     }
