@@ -427,7 +427,7 @@ namespace Beldavia.ApiRbiLink.ApiRbiLinkBO
                                                                                             // throws.
                                                                                             if (kvp.Value.ToString() == "" || kvp.Value.ToString() == "F" || kvp.Value.ToString() == "N" || kvp.Value.ToString() == "No" || kvp.Value.ToString() == "0")
                                                                                                 liFld.Value = false;
-                                                                                            else if (kvp.Value.ToString() == "Y" || kvp.Value.ToString() == "Yes" || kvp.Value.ToString() == "1")
+                                                                                            else if (kvp.Value.ToString() == "T" || kvp.Value.ToString() == "Y" || kvp.Value.ToString() == "Yes" || kvp.Value.ToString() == "1")
                                                                                                 liFld.Value = true;
                                                                                             else
                                                                                                 liFld.Value = Convert.ToBoolean(kvp.Value.ToString());
