@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Collections;
+using System.Globalization;
 using System.Web.Services;
 using System.Reflection;
 using System.Data.SqlClient;
@@ -631,6 +632,10 @@ namespace Beldavia.ApiRbiLink.ApiRbiLinkBO
                             return e2gProperties;
                         }
 
+                    }
+                    else
+                    {
+                        processed_pairs += 1;
                     }
                 }
 
@@ -1380,20 +1385,20 @@ namespace Beldavia.ApiRbiLink.ApiRbiLinkBO
 									string toUomId = APIRBITypeHashTables.E2GUom[validFields[dField.ID]].ToString();
 
 									double e2gValueDouble = uomReader.ConvertValue(Convert.ToDouble(dField.BaseValue),fromUomId,toUomId.ToUpperInvariant());
-									// ToString uses the current culture, so a site whose decimal
-									// separator is a comma sends for example "1,5".
-									e2gValueString = e2gValueDouble.ToString();
+									// Numbers are written with the invariant culture, so the
+									// decimal separator is always a point.
+									e2gValueString = e2gValueDouble.ToString(CultureInfo.InvariantCulture);
 								}
 								else
 								{
 									//store the BA in the e2g fields
-									e2gValueString = dField.BaseValue.ToString();
+									e2gValueString = Convert.ToString(dField.BaseValue, CultureInfo.InvariantCulture);
 								}
 							}
 							else
 							{
 								//store the BA in the e2g fields
-								e2gValueString = dField.BaseValue.ToString();
+								e2gValueString = Convert.ToString(dField.BaseValue, CultureInfo.InvariantCulture);
 							}
 						}
 						else
