@@ -305,7 +305,7 @@ namespace Beldavia.ApiRbiLink.ApiRbiLinkBO
         public const string LINING_INSTALLATION_DATE = "Lining_Installation_Date";
         public const string SUSCEPTIBILITY = "Susceptibility";
         public const string NO_HIGHTEST_EFFECTIVE_INSP = "NO_Hightest_Effective_Insp";
-        public const string MEASURED_THICKNESS = "Measured_Thickness ";
+        public const string MEASURED_THICKNESS = "Measured_Thickness";
         public const string CVN_TEMP = "CVN_Temp";
         public const string SIGMA_AMOUNT = "Sigma_Amount";
         public const string BRIT_SIGMA_AMOUNT = "BRIT_Sigma_Amount";
