@@ -61,10 +61,18 @@ namespace Beldavia.ApiRbiLink.ApiRbiLinkBO
         /// <returns>Preference value</returns>
         public Object LoadPreference(string category, string name, bool isSystem)
         {
-            Preference pref = GetPreference(category, name);
-            // A null here also covers a lookup that threw: GetPreference shows the error dialog
-            // and returns null, so a failed read falls through to creating and saving a new empty
-            // preference.
+            Preference pref;
+            try
+            {
+                pref = this._pm.GetPreferences(category, name)[category, name];
+            }
+            catch (System.Exception err)
+            {
+                new Beldavia.Common.Exception.UI.ErrorDialog { Exception = err }.ShowDialog();
+                return string.Empty;
+            }
+            // A lookup that threw shows the error dialog and returns an empty value above, so only
+            // a preference that is truly missing falls through to creating and saving a new one.
             if (pref != null)
             {
                 return pref.Value;
