@@ -126,6 +126,7 @@ namespace Beldavia.ApiRbiLink.ApiRbiLinkUI
                 for (int i = 0; i < ImportList.Count && !_stopped; i++)
                 {
                     MetadataReader metadataReader;
+                    Entity savedComp = null;
 
                     try
                     {
@@ -170,6 +171,7 @@ namespace Beldavia.ApiRbiLink.ApiRbiLinkUI
                                     comp.Fields.FindItem("MI_RBICOMPO_COMPO_C").Value = ((ArrayList)ImportList[i])[4].ToString();
                                     comp.Fields.FindItem("MI_RBICOMPO_COMPO_TYPE_C").Value = component_type;
                                     comp.Update();
+                                    savedComp = comp;
 
                                     // Next the Criticialty Analsis
                                     EntityFamily component = (EntityFamily)metadataReader.EntityFamilies.FindItem("MI_ARANAL00");
@@ -246,6 +248,17 @@ namespace Beldavia.ApiRbiLink.ApiRbiLinkUI
                     catch (Exception exc)
                     {
                         errorExist = true;
+                        if (savedComp != null)
+                        {// remove the partially imported component
+                            try
+                            {
+                                savedComp.MarkForDelete();
+                                savedComp.Update(UpdateMode.Full);
+                            }
+                            catch (Exception)
+                            {
+                            }
+                        }
                         textBox1.AppendText(Resources.Retrieve("FAILURE") + ((ArrayList)ImportList[i])[0].ToString() + " | " +
                             ((ArrayList)ImportList[i])[1].ToString() + " | " + ((ArrayList)ImportList[i])[2].ToString() + " | " +
                             ((ArrayList)ImportList[i])[3].ToString() + " | " + ((ArrayList)ImportList[i])[4].ToString() +
