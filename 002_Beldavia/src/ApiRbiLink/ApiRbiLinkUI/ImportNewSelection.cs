@@ -431,9 +431,10 @@ namespace Beldavia.ApiRbiLink.ApiRbiLinkUI
 
 					for(int i=0; i<_corpTuples.Count; i++)
 					{
-						// Units are matched on plant name alone, not on corporation. Two
-						// corporations with the same plant name would have their units merged.
-						if((plantList.SelectedItem.ToString() == ((ArrayList)_corpTuples[i])[1].ToString()) &&
+						// Units are matched on both corporation and plant name, so two
+						// corporations with the same plant name keep their units apart.
+						if((corporationList.SelectedItem.ToString() == ((ArrayList)_corpTuples[i])[0].ToString()) &&
+							(plantList.SelectedItem.ToString() == ((ArrayList)_corpTuples[i])[1].ToString()) &&
 							!(unitList.Items.Contains(((ArrayList)_corpTuples[i])[2])))
 							unitList.Items.Add(((ArrayList)_corpTuples[i])[2]);
 					}
