@@ -1653,7 +1653,14 @@ namespace Beldavia.Common.CustomForms.Calculator
 
             parentEvent.Update();
 
-            ((RecordManagerForm)((DatasheetControl)_parentWindow).ParentForm).ExplorerControl.ExpandTree((long[])null, parentEvent.Key, false);
+            if (typeof(DatasheetControl).IsAssignableFrom(_parentWindow.GetType()))
+            {
+                ((RecordManagerForm)((DatasheetControl)_parentWindow).ParentForm).ExplorerControl.ExpandTree((long[])null, parentEvent.Key, false);
+            }
+            else if (typeof(Beldavia.Common.CustomForms.MasterDetail.MasterDetailForm).IsAssignableFrom(_parentWindow.GetType()))
+            {
+                ((RecordManagerForm)((Beldavia.Common.CustomForms.MasterDetail.MasterDetailForm)_parentWindow).ParentForm).ExplorerControl.ExpandTree((long[])null, parentEvent.Key, false);
+            }
 			RefreshRecord();
         }
 
@@ -2284,8 +2291,12 @@ namespace Beldavia.Common.CustomForms.Calculator
                 ArrayList taskList = new ArrayList();
                 if (futureProjection)
                 {
-                    // parentEventKeys can be null here, and the loop below does not check for it.
+                    // parentEventKeys can be null here, in which case there is nothing to project.
                     long[] parentEventKeys = GetParentEventKeys(user, entityKeys);
+                    if (parentEventKeys == null)
+                    {
+                        return;
+                    }
 
                     for (int i = 0; i < parentEventKeys.Length; i++)
                     {
@@ -3185,9 +3196,9 @@ namespace Beldavia.Common.CustomForms.Calculator
                 record.Fields.FindItem(EnumToFieldID(Consts.AllEquipmentAttributes[i])).BaseValue = mat[(int)Consts.AllEquipmentAttributes[i]];
             }
 
-            // The text is matched with IndexOf(...) > 0, so "pip" at the very start of the type
-            // name is not counted as piping.
-            if (equipType.ToString().ToLowerInvariant().IndexOf("pip") > 0)
+            // The text is matched with IndexOf(...) > -1, so "pip" anywhere in the type name,
+            // including the very start, is counted as piping.
+            if (equipType.ToString().ToLowerInvariant().IndexOf("pip") > -1)
             {
                 for (int i = 0; i < Consts.PipingEquipmentAttributes.Length; i++)
                 {
