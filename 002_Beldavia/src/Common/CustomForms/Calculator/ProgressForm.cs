@@ -217,13 +217,12 @@ namespace Beldavia.Common.CustomForms.Calculator
 
 		private void DoCalc()
 		{
-			this.BringToFront();
-			lblStatus.Text = Strings.Retrieve(Resources.Status, Strings.Retrieve(Resources.Preparing));
+			UI(delegate { this.BringToFront(); lblStatus.Text = Strings.Retrieve(Resources.Status, Strings.Retrieve(Resources.Preparing)); });
 
 			Entity ent = null;
 			Entity[] entities = null; 
 			ResultItemCollection results = new ResultItemCollection();
-			progressBar1.Minimum = 0;
+			UI(delegate { progressBar1.Minimum = 0; });
 
 			// Future projection runs in two phases. First a child "F" analysis is created for each
 			// parent event. Then the parents' children are gathered, and they are calculated
@@ -235,10 +234,9 @@ namespace Beldavia.Common.CustomForms.Calculator
 
 
 				//-----1) creating new futures of the evens in first list
-				long[] parentEventKeys = CalculatorForm.GetParentEventKeys(_user, _entityKeys);
+				long[] parentEventKeys = CalculatorForm.GetParentEventKeys(_user, _entityKeys) ?? new long[0];
 
-				progressBar1.Maximum = parentEventKeys.Length;
-				progressBar1.Value = 0;
+				UI(delegate { progressBar1.Maximum = parentEventKeys.Length; progressBar1.Value = 0; });
 
 				for (int i = 0; i < parentEventKeys.Length; i++)
 				{
@@ -248,7 +246,7 @@ namespace Beldavia.Common.CustomForms.Calculator
 					// The status text changes at the second item, so the preparing text stays up
 					// for the first.
 					if (i == 1)
-						lblStatus.Text = Strings.Retrieve(Resources.Status, Strings.Retrieve(Resources.CreatingNewFuture));
+						UI(delegate { lblStatus.Text = Strings.Retrieve(Resources.Status, Strings.Retrieve(Resources.CreatingNewFuture)); });
 
 					try
 					{
@@ -257,7 +255,7 @@ namespace Beldavia.Common.CustomForms.Calculator
 					catch (Exception exp)
 					{                        
 						results.Add(new ResultItem(parentEventKeys[i], "???", exp.Message, Strings.Retrieve(Resources.FailedLbl)));
-						this.progressBar1.Value += 1;
+						UI(delegate { this.progressBar1.Value += 1; });
 						continue;
 					}
 
@@ -266,7 +264,7 @@ namespace Beldavia.Common.CustomForms.Calculator
 					if ((bool)ent.Fields.FindItem(CalculatorForm.EnumToFieldID(RBIInputNames.DEF_CUI_ACTIONS)).Value)
 					{
 						results.Add(new ResultItem(ent.Key, ent.ID, Strings.Retrieve(Resources.CantCalculateCompletedEvents, ent.ID), Strings.Retrieve(Resources.Skipped)));
-						this.progressBar1.Value += 1;
+						UI(delegate { this.progressBar1.Value += 1; });
 						continue;
 					}
 
@@ -279,7 +277,7 @@ namespace Beldavia.Common.CustomForms.Calculator
 					if (_arg == null)
 					{
 						this.CalcStatus = CalcStatus.Canceled;
-						btn.Text = Strings.Retrieve(Resources.Close);
+						UI(delegate { btn.Text = Strings.Retrieve(Resources.Close); });
 						return;
 					}
 
@@ -290,21 +288,20 @@ namespace Beldavia.Common.CustomForms.Calculator
 					catch (Exception e)
 					{
 						results.Add(new ResultItem(ent.Key, ent.ID, e.Message, Strings.Retrieve(Resources.CantCreateNew)));
-						this.progressBar1.Value += 1;
+						UI(delegate { this.progressBar1.Value += 1; });
 						continue;
 					}
 
-					this.progressBar1.Value += 1;
+					UI(delegate { this.progressBar1.Value += 1; });
 				}
 
 
 				//-----2)
 				// Gather the children events of the events above,
 				// skipping the completed ones
-				long[] childrenEventKeys = CalculatorForm.GetAllChildrenEventKeys(_user, parentEventKeys);
+				long[] childrenEventKeys = (parentEventKeys.Length == 0 ? null : CalculatorForm.GetAllChildrenEventKeys(_user, parentEventKeys)) ?? new long[0];
 				// The bar restarts for the gathering phase, sized to the children found.
-				progressBar1.Maximum = childrenEventKeys.Length;
-				progressBar1.Value = 0;
+				UI(delegate { progressBar1.Maximum = childrenEventKeys.Length; progressBar1.Value = 0; });
 
 				for (int j = 0; j < childrenEventKeys.Length; j++)
 				{
@@ -312,7 +309,7 @@ namespace Beldavia.Common.CustomForms.Calculator
 						break;
 					
 					if (j == 1)
-						lblStatus.Text = Strings.Retrieve(Resources.Status, Strings.Retrieve(Resources.GatheringChildren));
+						UI(delegate { lblStatus.Text = Strings.Retrieve(Resources.Status, Strings.Retrieve(Resources.GatheringChildren)); });
 
 					try
 					{
@@ -321,32 +318,35 @@ namespace Beldavia.Common.CustomForms.Calculator
 					catch (Exception exp)
 					{                        
 						results.Add(new ResultItem(childrenEventKeys[j], "???", exp.Message, Strings.Retrieve(Resources.FailedLbl)));
-						progressBar1.Value += 1;
+						UI(delegate { progressBar1.Value += 1; });
 						continue;
 					}
 
 					if ((bool)ent.Fields.FindItem(CalculatorForm.EnumToFieldID(RBIInputNames.DEF_CUI_ACTIONS)).Value)
 					{
-						progressBar1.Value += 1;
+						UI(delegate { progressBar1.Value += 1; });
 						continue;
 					}	
 
 					list.Add(ent);
 
-					progressBar1.Value += 1;
+					UI(delegate { progressBar1.Value += 1; });
 				}
 
 				entities = (Entity[])list.ToArray(typeof(Entity));
 
-				// With nothing to calculate, the method returns and leaves the status and button
-				// text unchanged.
+				// With nothing to calculate, the run ends here and the results gathered so far are shown.
 				if (entities.Length < 1)
+				{
+					if (CalcStatus == CalcStatus.Calculating)
+						CalcStatus = CalcStatus.Completed;
+					UI(delegate { SetDisplay(false, results.Count, results.Count, results); btn.Text = Strings.Retrieve(Resources.Close); });
 					return;
+				}
 			}
 
 			// Counts projected entities in projection mode, otherwise the keys passed in.
-			progressBar1.Maximum = _futureProjection ? entities.Length : _entityKeys.Length;
-			progressBar1.Value = 0;
+			UI(delegate { progressBar1.Maximum = _futureProjection ? entities.Length : _entityKeys.Length; progressBar1.Value = 0; });
 
 			//now starting the calculation part
 
@@ -357,7 +357,7 @@ namespace Beldavia.Common.CustomForms.Calculator
 					break;
 				
 				if (i == 1)
-					lblStatus.Text = Strings.Retrieve(Resources.Status, Strings.Retrieve(Resources.Calculating));
+					UI(delegate { lblStatus.Text = Strings.Retrieve(Resources.Status, Strings.Retrieve(Resources.Calculating)); });
 
 				if (_futureProjection)
 				{
@@ -377,18 +377,17 @@ namespace Beldavia.Common.CustomForms.Calculator
 				}
 
 				ProcessAnEvent(ent, ref results);
-				progressBar1.Value += 1;
+				UI(delegate { progressBar1.Value += 1; });
 			}
 
 			// Only a run that was not canceled is marked completed.
 			if (CalcStatus == CalcStatus.Calculating)
 			{
 				CalcStatus = CalcStatus.Completed;
-				lblStatus.Text = Strings.Retrieve(Resources.Status, Strings.Retrieve(Resources.CalculationCompleted));
+				UI(delegate { lblStatus.Text = Strings.Retrieve(Resources.Status, Strings.Retrieve(Resources.CalculationCompleted)); });
 			}
 
-			SetDisplay(false, results.Count, results.Count, results);
-			btn.Text = Strings.Retrieve(Resources.Close);
+			UI(delegate { SetDisplay(false, results.Count, results.Count, results); btn.Text = Strings.Retrieve(Resources.Close); });
 
 		}//end of do calc
 
@@ -428,6 +427,14 @@ namespace Beldavia.Common.CustomForms.Calculator
 		}
 
 		private const string NA = "N/A";
+
+		private void UI(MethodInvoker action)
+		{
+			if (InvokeRequired)
+				Invoke(action);
+			else
+				action();
+		}
 
 		/// <summary>
 		/// Loading the form starts the calculation without a click.
