@@ -662,7 +662,7 @@ using Beldavia.RBI.IndustrialStandards;
         private void assetViewTree_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e) {
             if (e.Button == System.Windows.Forms.MouseButtons.Right) {
                 // The node popup menu is offered only for analysis nodes at levels 2 and 3.
-                if (assetViewTree.FocusedNode.Level == 2 || assetViewTree.FocusedNode.Level == 3) {
+                if (assetViewTree.FocusedNode != null && (assetViewTree.FocusedNode.Level == 2 || assetViewTree.FocusedNode.Level == 3)) {
                     this.assetViewTree.PointToClient(System.Windows.Forms.Control.MousePosition);
                     popupMenuNodes.ShowPopup(System.Windows.Forms.Control.MousePosition);
                 }
