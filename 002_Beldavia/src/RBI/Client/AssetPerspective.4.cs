@@ -331,6 +331,11 @@ namespace Beldavia.RBI.Client
 		/// <returns></returns>
 		private void AssetPerspective_CalcMessageShown(string message)
 		{
+			if (InvokeRequired)
+			{
+				Invoke(new MethodInvoker(delegate { AssetPerspective_CalcMessageShown(message); }));
+				return;
+			}
 			_resultForm.TextBoxCalculationResults.Text += message;
 			_resultForm.TextBoxCalculationResults.Text += Environment.NewLine;
 		}
@@ -341,6 +346,11 @@ namespace Beldavia.RBI.Client
 		/// <returns></returns>
 		private void AssetPerspective_UpdateProgress(int progress)
 		{
+			if (InvokeRequired)
+			{
+				Invoke(new MethodInvoker(delegate { AssetPerspective_UpdateProgress(progress); }));
+				return;
+			}
 			_resultForm.PBarCalculate.Value = progress;
 		}
 
@@ -354,17 +364,26 @@ namespace Beldavia.RBI.Client
 			try
 			{
 				((Analysis)assetViewTree.FocusedNode.Tag).Calculate(true);
-				_resultForm.LblCurrentCalculation.Text = Properties.Resources.CALCULATION_COMPLETED;
+				Invoke(new MethodInvoker(delegate
+				{
+					_resultForm.LblCurrentCalculation.Text = Properties.Resources.CALCULATION_COMPLETED;
+				}));
 			}
 			catch (Exception ex)
 			{
-				_resultForm.TextBoxCalculationResults.Text += Properties.Resources.CALCULATION_FAILED + ":" + ex.Message;
-				_resultForm.LblCurrentCalculation.Text = Properties.Resources.CALCULATION_FAILED;
+				Invoke(new MethodInvoker(delegate
+				{
+					_resultForm.TextBoxCalculationResults.Text += Properties.Resources.CALCULATION_FAILED + ":" + ex.Message;
+					_resultForm.LblCurrentCalculation.Text = Properties.Resources.CALCULATION_FAILED;
+				}));
 			}
-			_resultForm.BtnCancel.Enabled = true;
-			_resultForm.PBarCalculate.Value += 1;
-			_resultForm.TextBoxCalculationResults.SelectionLength = 1;
-			_resultForm.TextBoxCalculationResults.SelectionLength = 0;
+			Invoke(new MethodInvoker(delegate
+			{
+				_resultForm.BtnCancel.Enabled = true;
+				_resultForm.PBarCalculate.Value += 1;
+				_resultForm.TextBoxCalculationResults.SelectionLength = 1;
+				_resultForm.TextBoxCalculationResults.SelectionLength = 0;
+			}));
 		}
 
 		/// <summary>
