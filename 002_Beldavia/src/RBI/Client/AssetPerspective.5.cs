@@ -196,6 +196,7 @@ namespace Beldavia.RBI.Client
                                     {
                                         analysisNode = this.assetViewTree.AppendNode(new object[] { asset.Components[i].Analyses[j].Entity.ID }, componentNode.Id, 0, 0, 0);
                                         analysisNode.Tag = asset.Components[i].Analyses[j];
+                                        consequenceAnalysisAdded = true;
                                     }
                                     if (analysisNode != null)
                                     {
@@ -421,6 +422,7 @@ namespace Beldavia.RBI.Client
             if (!this.ValidateData())
             {
                 e.Cancel = true;
+                return;
             }
             else
             {
