@@ -77,6 +77,10 @@ namespace Beldavia.RBI.Client
 
 			foreach (GridColumn col in this.gridView2.Columns)
 			{
+				if (!_dmeDatatable.Columns.Contains(col.FieldName))
+				{
+					continue;
+				}
 				col.Caption = _dmeDatatable.Columns[col.FieldName].Caption;
 				if (col.VisibleIndex == 0)
 				{
