@@ -385,7 +385,7 @@ namespace Beldavia.RBI.Client
                 asset.Components[iCompCounter].LoadEverything();
                 for (int iChildAnalysesCounter = 0; iChildAnalysesCounter < asset.Components[iCompCounter].Analyses.Count; iChildAnalysesCounter++)
                 {
-                    // This only records that a node was created above for this analysis, whatever
+                    // This only records that a node was created for this analysis, whatever
                     // its state.
                     bool isUnderDevelopment = false;
                     TreeListNode analysisNode = null;
@@ -434,6 +434,7 @@ namespace Beldavia.RBI.Client
                             {
                                 analysisNode = this.assetViewTree.AppendNode(new object[] { asset.Components[iCompCounter].Analyses[iChildAnalysesCounter].Entity.ID }, compNode.Id, 0, 0, 0);
                                 analysisNode.Tag = asset.Components[iCompCounter].Analyses[iChildAnalysesCounter];
+                                isUnderDevelopment = true;
                             }
 
 
@@ -618,6 +619,7 @@ namespace Beldavia.RBI.Client
 									// session by key on every pass. Each of its components is then
 									// copied onto the selected equipment.
 									Asset asset1 = EntityWrapper.WrapEntity<Asset>(Entity.ExistingEntity(this._session, ((DataRecord)((Asset)this.assetViewTree.FocusedNode.Tag).Entity).Key));
+									asset1.LoadComponents();
 									RBIComponent rBIComponent = null;
 									for (int j = 0; j < asset1.Components.Count; j++)
 									{
