@@ -58,10 +58,10 @@ namespace Beldavia.RBI.Client
             InitializeComponent();
             // The asset must be loaded first, because DisplayFamilyControl reads the asset's
             // family to limit the families on offer.
-            PopulateEquipment(AssetKey);
-            DisplayFamilyControl(true);
-            PopulateComponentTypes(_user);
             _initialFamily = initialFamily;
+            PopulateEquipment(AssetKey);
+            DisplayFamilyControl(_assetEntity != null);
+            PopulateComponentTypes(_user);
         }
 
         /// <summary>
