@@ -93,9 +93,9 @@ namespace Beldavia.RBI.Client
       _recommendation.RecommendationHeadline = "RBI-" + _rbiAnalysis.Component + "-" + (string)DegMechCombo.SelectedItem;
 
       //datasheet for recommendation with isdefault
-      getDatasheet(_rbiAnalysis.Entity.Session.User, _recommendation.Entity.Family.ID);
+      Datasheet datasheet = getDatasheet(_rbiAnalysis.Entity.Session.User, _recommendation.Entity.Family.ID);
 
-      _dataSheetControl.Initialize(_recommendation.Entity);
+      _dataSheetControl.Initialize(datasheet, _recommendation.Entity);
 
     }
 
