@@ -338,7 +338,7 @@ namespace Beldavia.RBI.Client
 
         public DevExpress.XtraNavBar.NavBarItem NavbarItemDelete
         {
-            get { return deleteRBIComp; }
+            get { return deleteSystemLink; }
         }
 
         public DevExpress.XtraNavBar.NavBarItem NavBarItemAssetView
