@@ -679,6 +679,7 @@ namespace Beldavia.RBI.Client
         private void ParsePageUrl(BeldaviaUri uri)
         {
             systemEntityKeys = parseEntityKeys(uri);
+            _units.Clear();
             // With no EntityKeys parameter, _units stays empty and OnPageEnter shows the
             // missing-unit message.
             if (systemEntityKeys == null)
@@ -1189,7 +1190,7 @@ namespace Beldavia.RBI.Client
                     int[] selectedRows = gridView1.GetSelectedRows();
                     foreach (int rowHandle in selectedRows)
                     {
-                        PotentialDegradationMechanism pdm = GetSelectedPDM();
+                        PotentialDegradationMechanism pdm = GetSelectedPDM(rowHandle);
                         string msg = string.Format(Properties.Resources.MSG_CONFIRM_UNLINK, pdm.DegradationMechanism);
                         BeldaviaMsgBoxButton res = BeldaviaMsgBox.Show(msg, Properties.Resources.HEADER_CONFIRM_UNLINK, BeldaviaMsgBoxButtons.YesNo, BeldaviaMsgBoxIcon.Question);
                         if (res == BeldaviaMsgBoxButton.Yes)
@@ -1659,7 +1660,7 @@ namespace Beldavia.RBI.Client
             {
                 // Runs before focus moves, so unsaved datasheet edits belong to the node being
                 // left. Setting CanFocus to false keeps the current node.
-                if (datasheetControl1 != null && datasheetControl1.DataRecord.IsDirty)
+                if (datasheetControl1 != null && datasheetControl1.DataRecord != null && datasheetControl1.DataRecord.IsDirty)
                 {
                     Entity ent = datasheetControl1.DataRecord as Entity;
                     BeldaviaMsgBoxButton res = BeldaviaMsgBox.Show(this, Properties.Resources.NOT_SAVED, Properties.Resources.NOT_SAVED_HEADER, BeldaviaMsgBoxButtons.YesNoCancel, BeldaviaMsgBoxIcon.Warning);
