@@ -72,7 +72,7 @@ namespace Beldavia.RBI.Common
             _actionType = _managementClient.GetType("Beldavia.ASM.Management.Client.Action");
 
             //get Type of FailureRisk
-            _failureRiskType = _managementClient.GetType("Beldavia.ASM.Management.Client.Action");
+            _failureRiskType = _managementClient.GetType("Beldavia.ASM.Management.Client.FailureRisk");
         }
         #endregion Constructor
 
