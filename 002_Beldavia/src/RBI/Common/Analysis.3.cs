@@ -227,11 +227,11 @@ namespace Beldavia.RBI.Common
             get { return base.GetNumericValueUseDefault("MI_MRBIANAL_MAX_VAL_PRB_OC_N"); }
             set { this.Entity.Fields["MI_MRBIANAL_MAX_VAL_PRB_OC_N"].Value = value; }
         }
-        [DataFieldProperty("MI_MRBIANAL_PROBFAIL_RUPTURE_N")]
+        [DataFieldProperty("MI_MRBIANAL_PROBFAIL_ENVCRAC_N")]
         public double MIMRBIANALPROBFAILENVCRACN
         {
-            get { return base.GetNumericValueUseDefault("MI_MRBIANAL_PROBFAIL_RUPTURE_N"); }
-            set { this.Entity.Fields["MI_MRBIANAL_PROBFAIL_RUPTURE_N"].Value = value; }
+            get { return base.GetNumericValueUseDefault("MI_MRBIANAL_PROBFAIL_ENVCRAC_N"); }
+            set { this.Entity.Fields["MI_MRBIANAL_PROBFAIL_ENVCRAC_N"].Value = value; }
         }
 
         [DataFieldProperty("MI_MRBIANAL_MODIF_INSTA_DATE_D")]
