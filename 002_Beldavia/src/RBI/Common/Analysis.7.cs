@@ -24,10 +24,12 @@ namespace Beldavia.RBI.Common
             MetadataReader reader = MetadataReader.CreateInstance(Entity.ApplicationUser);
             string whereClause = string.Empty;
             LoadDegradationMechanisms();
+            if (DegradationMechanisms.Count == 0)
+                return;
 
             // This builds a quoted, comma-separated IN list, with single quotes doubled so a quote
             // inside a mechanism name cannot end the literal. Example: mechanisms A and O'X give
-            // 'A','O''X'. With no mechanisms the list is empty and the query text reads "IN ()".
+            // 'A','O''X'. With no mechanisms nothing is generated.
             for (int counter = 0; counter < DegradationMechanisms.Count; counter++)
                 whereClause += (counter == 0 ? "" : ",") + "'" + (DegradationMechanisms[counter].DegradationMech ?? string.Empty).Replace("'", "''") + "'";
 
@@ -72,9 +74,9 @@ namespace Beldavia.RBI.Common
                     recommendation.RecommendationBasis = Convert.ToString(strategyLogisticSql.Rows[counter][3]);
                     // Column 7 is the remaining-life flag. When it is true the interval scales
                     // with the analysis's remaining life; otherwise the fixed interval in column 4
-                    // is used. A DBNull flag makes Convert.ToBoolean return false, so the fixed
+                    // is used. A DBNull flag is treated as false, so the fixed
                     // interval applies.
-                    if (Convert.ToBoolean(strategyLogisticSql.Rows[counter][7]))
+                    if (strategyLogisticSql.Rows[counter][7] != DBNull.Value && Convert.ToBoolean(strategyLogisticSql.Rows[counter][7]))
                     {
                         if ((strategyLogisticSql.Rows[counter][8] != DBNull.Value) && (queryResult.Rows[0][lastColumn] != DBNull.Value))
                         {
@@ -337,10 +339,9 @@ namespace Beldavia.RBI.Common
                                     newDmEval.Fields.FindItem(FieldID).Value = srcDmEntity.Fields.FindItem(FieldID).Value;
                                 }
                             }
-                            // The override flag is cast directly to bool, so a null value there
-                            // throws. When the flag is set, the override and the input thickness
+                            // A null override flag is treated as not set. When the flag is set, the override and the input thickness
                             // are copied as base values, because the loop above may skip them.
-                            if ((bool)srcDmEntity.Fields.FindItem("MI_CRDEMEEV_EST_MIN_TCK_OVR_F").Value)
+                            if (object.Equals(srcDmEntity.Fields.FindItem("MI_CRDEMEEV_EST_MIN_TCK_OVR_F").Value, true))
                             {
                                 newDmEval.Fields.FindItem("MI_CRDEMEEV_EST_MIN_TCK_OVR_F").BaseValue = srcDmEntity.Fields.FindItem("MI_CRDEMEEV_EST_MIN_TCK_OVR_F").BaseValue;
                                 newDmEval.Fields.FindItem("MI_CRDEMEEV_EST_MIN_TCK_INP_N").BaseValue = srcDmEntity.Fields.FindItem("MI_CRDEMEEV_EST_MIN_TCK_INP_N").BaseValue;
