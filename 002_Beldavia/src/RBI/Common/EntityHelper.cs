@@ -81,7 +81,7 @@ namespace Beldavia.RBI.Common
                 // here by key.
                 if (_currentFamily == null || _currentFamily.Key != key)
                 {
-                    FamilyCollection fams = _reader.EntityFamilies.Find(FamilyProperty.ID, key, true);
+                    FamilyCollection fams = _reader.EntityFamilies.Find(FamilyProperty.Key, key, true);
                     _currentFamily = fams[0];
                 }
                 return _currentFamily.ID;
