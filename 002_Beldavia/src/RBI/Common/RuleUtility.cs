@@ -20,19 +20,27 @@ namespace Beldavia.RBI.Common
         private static CatalogManager __catalogManager;
         private static ApplicationUser __user;
         private static LibraryCatalogManager __libraryManager;
+        private static readonly object __managerLock = new object();
 
         public static object LoadRuleProject(ApplicationUser user, string projectPath, string className)
         {
             // The catalog managers are cached statically and rebuilt only when a different user
             // instance is passed; comparison is by reference.
-            if (__catalogManager == null || __user != user)
+            CatalogManager catalogManager;
+            LibraryCatalogManager libraryManager;
+            lock (__managerLock)
             {
-                __user = user;
-                __catalogManager = new CatalogManager(user);
-                __libraryManager = new LibraryCatalogManager(__catalogManager);
+                if (__catalogManager == null || __user != user)
+                {
+                    __user = user;
+                    __catalogManager = new CatalogManager(user);
+                    __libraryManager = new LibraryCatalogManager(__catalogManager);
+                }
+                catalogManager = __catalogManager;
+                libraryManager = __libraryManager;
             }
-            string newPath = RootProjectPath(projectPath, __libraryManager);
-            Assembly assy = LoadAssembly(newPath, __catalogManager);
+            string newPath = RootProjectPath(projectPath, libraryManager);
+            Assembly assy = LoadAssembly(newPath, catalogManager);
 
             ConstructorInfo cons = GetConstructor(assy, className);
             object[] arg = new object[]{};
