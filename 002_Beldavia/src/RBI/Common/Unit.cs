@@ -90,7 +90,12 @@ namespace Beldavia.RBI.Common
                 // System keys are added as literals joined by OR. Keys {5, 9} give
                 // "system.ENTY_KEY = 5 OR system.ENTY_KEY = 9)".
                 systemCommand.CommandText += " system.ENTY_KEY = " + entityKeys[0].ToString();
-            }            
+            }
+            else
+            {
+                // No keys given: the condition matches no system.
+                systemCommand.CommandText += " 1 = 0";
+            }
 
             for (int i = 1; i < entityKeys.Length; i++)
             {
