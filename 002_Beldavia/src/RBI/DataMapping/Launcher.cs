@@ -31,9 +31,9 @@ namespace Beldavia.RBI.DataMapping
             //Determines the source Entity Keys
             string[] sourceEntityValues = mUri.Parameters.GetValues(Parameter.SourceEntityKeys.ToString());
             long[] sourceEntityKeys;
-            // GetValues returns null when the parameter is absent, so .Length would throw on a
-            // link without SourceEntityKeys.
-            if (sourceEntityValues.Length > 0) sourceEntityKeys = CopyStringArrayToLongArray(sourceEntityValues);
+            // GetValues returns null when the parameter is absent, so a link without
+            // SourceEntityKeys leaves sourceEntityKeys null.
+            if (sourceEntityValues != null && sourceEntityValues.Length > 0) sourceEntityKeys = CopyStringArrayToLongArray(sourceEntityValues);
             else sourceEntityKeys = null;
 
             //Determine the Data Mapping Group ID.
@@ -117,11 +117,11 @@ namespace Beldavia.RBI.DataMapping
                         {
                             foreach (Entity entity in entityArray)
                             {
-                                // The separator depends on the source index, not on the entity, so
-                                // these lists stay comma-joined only because each call returns one
-                                // record.
-                                familyList += (i == 0 ? "" : ",") + entity.Family.Key.ToString();
-                                entityKeyList += (i == 0 ? "" : ",") + entity.Key.ToString();
+                                // The separator depends on whether the list already holds a value,
+                                // so these lists stay comma-joined however many records each call
+                                // returns.
+                                familyList += (familyList == string.Empty ? "" : ",") + entity.Family.Key.ToString();
+                                entityKeyList += (entityKeyList == string.Empty ? "" : ",") + entity.Key.ToString();
                             }
                         }
                     }
