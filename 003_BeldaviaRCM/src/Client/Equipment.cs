@@ -106,7 +106,7 @@ namespace Beldavia.RCM.Client
 
 			// get analysis node
 			AnalysisNode owner = analyses[Convert.ToInt64(equipRows.Rows[i][equipUidColumn])];
-			if (owner == null || !(owner is FMEAAnalysis))
+			if (owner == null || !(owner is AnalysisBase))
 			{
 				throw new BeldaviaException(string.Format(Resources.ErrorLinkingParentNode,
 					ancestor.ID, equipment.ID));
