@@ -532,8 +532,8 @@ namespace Beldavia.RCM.Client
                         (RelationshipProperty.RelationshipFamilyID, "MIR_HSRSKCA");
 
                     // When nothing is loaded, the relationships are loaded for each definition
-                    // with this family as predecessor. The collection found before that load is
-                    // still the one iterated below.
+                    // with this family as predecessor, and the collection is found again after
+                    // that load.
                     if (relationships.Count == 0)
                     {
                         RelationshipFamily riskFamily =
@@ -547,6 +547,9 @@ namespace Beldavia.RCM.Client
                         {
                             _entity.LoadRelationships(relationshipDefinition);
                         }
+
+                        relationships = _entity.SuccessorRelationships.Find
+                            (RelationshipProperty.RelationshipFamilyID, "MIR_HSRSKCA");
                     }
 
                     _risks = new Beldavia.Core.DataManager.EntityCollection();
