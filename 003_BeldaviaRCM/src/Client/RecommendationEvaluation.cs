@@ -421,7 +421,7 @@ namespace Beldavia.RCM.Client
 				}
 
 				// actual failures count exceed threshold
-				if (Convert.ToBoolean(((DataRecord)recommendation).Fields[EVAL_COUNT_FIELD_ID].Value))
+				if (((DataRecord)recommendation).Fields[EVAL_COUNT_FIELD_ID].Value != DBNull.Value && Convert.ToBoolean(((DataRecord)recommendation).Fields[EVAL_COUNT_FIELD_ID].Value))
 				{
 					int countThreshold = Convert.ToInt32(((DataRecord)recommendation).Fields[COUNT_THRESHOLD_FIELD_ID].Value);
 					int actualFailCount = 0;
@@ -446,7 +446,7 @@ namespace Beldavia.RCM.Client
 				}
 
 				//the actual failures cost exceed threshold
-				if (Convert.ToBoolean(((DataRecord)recommendation).Fields[EVAL_COST_FIELD_ID].Value))
+				if (((DataRecord)recommendation).Fields[EVAL_COST_FIELD_ID].Value != DBNull.Value && Convert.ToBoolean(((DataRecord)recommendation).Fields[EVAL_COST_FIELD_ID].Value))
 				{
 					// Both the threshold and the cost go through Convert.ToInt32, which rounds to
 					// the nearest whole number, so fractional costs are compared after rounding.
