@@ -114,18 +114,28 @@ namespace Beldavia.RCM.Controls
 				return;
 
 			int length = Links[index].Length;
+			int start = Links[index].Start;
 			Links.RemoveAt(index);
 			numLinks--;
 
 			if (index > 0)
 			{
 				// Adds the "->" separator in front of every link but the first.
+				start -= 2;
+				length += 2;
+			}
+			else if (numLinks > 0)
+			{
+				// The first link of several also takes the separator that follows it.
 				length += 2;
 			}
 
-			// Text is always cut from the end, so this is correct only when removing the last
-			// link; removing an earlier one trims the wrong text.
-			Text = Text.Remove(Text.Length - length, length);
+			// The removed link's text is cut and the following links are moved back.
+			for (int i = index; i < numLinks; i++)
+			{
+				Links[i].Start -= length;
+			}
+			Text = Text.Remove(start, length);
 		}
 
         /// <summary>
