@@ -535,7 +535,7 @@ namespace Beldavia.RCM.UI
             string queryString = query.Properties.FindItem("Query Source").Value.ToString();
 
             // Get our regex to make sure it is not malformed
-            Regex re = new Regex(@"^\s+SELECT\sCount.+Sum.+\?.+:s.+\?.+:d.+$", RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace | RegexOptions.IgnoreCase);
+            Regex re = new Regex(@"^\s*SELECT\sCount.+Sum.+\?.+:s.+\?.+:d.+$", RegexOptions.Singleline | RegexOptions.IgnorePatternWhitespace | RegexOptions.IgnoreCase);
 
             // Run it
             Match m = re.Match(queryString);
