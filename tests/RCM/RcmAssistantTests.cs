@@ -135,6 +135,32 @@ namespace Beldavia.Tests.RCM
             Assert.Equal("Months", made.Entity.Fields["MI_RCMEQPMT_REEV_TIME_UNITS_C"].Value);
         }
 
+        /// <summary>With the risk matrix in use (the analysis has a failure effect), linking an asset gives the analysis the asset's site.</summary>
+        [Fact]
+        public void LinkingAnAssetWithASiteGivesTheAnalysisItsSite()
+        {
+            RCMAnalysis analysis = RCMAnalysis.CreateNew(_user);
+            analysis.Entity.Fields["MI_AN_ANALY_TYPE_CHR"].Value = "RCM";
+            FailureEffect.CreateNew(FailureMode.CreateNew(FunctionalFailure.CreateNew(Function.CreateNew(analysis))));
+            Equipment.CreateNew(analysis, 0).Entity.Fields["MI_RCMEQPMT_DESC_C"].Value = "Feed pump";
+            analysis.Save();
+            Entity site = NewRecord("MI_SITEREF", "MI_SITEREF_NAME_C", "Site " + Guid.NewGuid().ToString("N").Substring(0, 6));
+            Entity asset = NewRecord("MI Equipment", "MI_EQUIP000_EQUIP_ID_C", "P-400");
+            Relationship.NewRelationship(_user, MetadataReader.CreateInstance(_user).RelationshipFamilies.FindItem("MIR_HSSTREF").Key, asset, site).Update();
+            string error = null;
+            using (RcmUi ui = new RcmUi())
+            {
+                ChildFrameworkWindow page = ui.Open(new AssistantLauncher(), ListUrl(analysis, "Equipment"));
+                RcmUi.Select(page, 0);
+                ui.On<FinderDialog>(finder => Pick(finder, asset.Key))
+                    .On<Beldavia.Common.Exception.UI.ErrorDialog>(dialog => { error = dialog.Exception.Message; dialog.Close(); });
+                RcmUi.Click(page, "_taskWindow_OnLinkExistingClicked");
+            }
+
+            Assert.Null(error);
+            Assert.Equal(site.Key, Convert.ToInt64(AnalysisBase.LoadExisting(_user, analysis.Entity.Key).Entity.Fields["MI_RCMANALY_SITE_KEY_N"].Value));
+        }
+
         [Fact]
         public void AnEquipmentListOfAnFmeaAnalysisIsRefused()
         {

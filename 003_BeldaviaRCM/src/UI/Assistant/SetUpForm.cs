@@ -767,20 +767,17 @@ namespace Beldavia.RCM.UI.Assistant
 							assetToSiteRelationships = foundEnt.Relationships.Find(Beldavia.Core.DataManager.RelationshipProperty.FamilyId, "MIR_HSSTREF");
 						}
 						// An asset with no site leaves the analysis site empty and is still
-						// linked.
+						// linked, unless the analysis uses a risk matrix.
 						if (assetToSiteRelationships.Count > 0)
 						{
-							// With a risk matrix the asset's site is not adopted and linking stops
-							// with an error. Otherwise the first site found becomes the analysis
-							// site.
-							if (_document.UsesRiskMatrix())
-							{
-								throw new BeldaviaException(string.Format(Beldavia.RCM.UI.Properties.Resources.ERR_ASSET_SITE_NOT_SPECIFIED, foundEnt.ID));
-							}
-							else
-							{
-								this._document.Entity.Fields["MI_RCMANALY_SITE_KEY_N"].Value = assetToSiteRelationships[0].Successor.Key;
-							}
+							// The first site found becomes the analysis site.
+							this._document.Entity.Fields["MI_RCMANALY_SITE_KEY_N"].Value = assetToSiteRelationships[0].Successor.Key;
+						}
+						else if (_document.UsesRiskMatrix())
+						{
+							// With a risk matrix an asset without a site stops linking with an
+							// error.
+							throw new BeldaviaException(string.Format(Beldavia.RCM.UI.Properties.Resources.ERR_ASSET_SITE_NOT_SPECIFIED, foundEnt.ID));
 						}
 					}
 					else
@@ -1299,7 +1296,7 @@ namespace Beldavia.RCM.UI.Assistant
 		{
 			Beldavia.Core.Metadata.Family familyData = this._reader.EntityFamilies.FindItem("MI_RCMEQPMT");
 			Beldavia.Core.RenderingInfo.Reader.RenderingInfoReader datasheetReader = new RenderingInfoReader(BeldaviaApplicationContext.Current.User, familyData);
-			Beldavia.Core.RenderingInfo.Reader.Datasheet sheetForShow  = datasheetReader.Datasheets.Find(Beldavia.Core.RenderingInfo.DataClasses.DatasheetProperty.ID, RCM_EQUIPMENT_DATASHEET, true)[0];
+			Beldavia.Core.RenderingInfo.Reader.Datasheet sheetForShow  = datasheetReader.Datasheets.Find(Beldavia.Core.RenderingInfo.DataClasses.DatasheetProperty.ID, (this._document is FMEAAnalysis) ? FMEA_EQUIPMENT_DATASHEET : RCM_EQUIPMENT_DATASHEET, true)[0];
 
 			DatasheetDialog dialog = new DatasheetDialog();
 			dialog.Initialize(sheetForShow ,equipment.Entity );
