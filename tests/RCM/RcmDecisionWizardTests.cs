@@ -81,6 +81,7 @@ namespace Beldavia.Tests.RCM
             Assert.Equal(Evident + " YES\n\nCould the failure mode cause a loss of function or other damage that might injure or kill someone? YES\n\n"
                 + "Is an on-condition task (checking for signs that the failure is on its way) technically feasible, and does it reduce the probability of the failure to a tolerably low level? YES\n\n",
                 effect.Fields["MI_RCMFEFFT_LOGIC_TX"].Value);
+            Assert.Equal("0, 1, 9, 29", effect.Fields["MI_RCMFEFFT_DECIS_PATH_TX"].Value);
             Assert.StartsWith("On-condition task: check the item for signs of the coming failure", (string)effect.Fields["MI_RCMFEFFT_PROPO_TASK_TX"].Value);
             Assert.StartsWith("Safety consequences" + Environment.NewLine, (string)effect.Fields["MI_RCMFEFFT_CONSI_TX"].Value);
         }

@@ -166,21 +166,29 @@ namespace Beldavia.RCM.UI
 
                 if (i != (_pathLength - 1))
                 {
-                    pathText += ", ";
+                    pathText += _path[i] + ", ";
                     logicText += "\n\n";
                 }
+            }
+
+            if (_pathLength > 0)
+            {
+                pathText += _path[_pathLength - 1];
             }
 
             _entity.Fields[PATH].Value = pathText;
             _entity.Fields[LOGIC].Value = logicText;
 
-            // The last node on the path is the end node; its response text is the proposed task.
-            _entity.Fields[TASK].Value = _responses[_nodes[_path[_pathLength - 1]].ResponseIndex].Text;
-
-            // A negative ConsequenceIndex means no consideration, and CRITERIA then stays empty.
-            if (_nodes[_path[_pathLength - 1]].ConsequenceIndex >= 0)
+            if (_pathLength > 0)
             {
-                _entity.Fields[CRITERIA].Value = _consequences[_nodes[_path[_pathLength - 1]].ConsequenceIndex].Text;
+                // The last node on the path is the end node; its response text is the proposed task.
+                _entity.Fields[TASK].Value = _responses[_nodes[_path[_pathLength - 1]].ResponseIndex].Text;
+
+                // A negative ConsequenceIndex means no consideration, and CRITERIA then stays empty.
+                if (_nodes[_path[_pathLength - 1]].ConsequenceIndex >= 0)
+                {
+                    _entity.Fields[CRITERIA].Value = _consequences[_nodes[_path[_pathLength - 1]].ConsequenceIndex].Text;
+                }
             }
 
             // The fields are persisted before the form closes. If Update throws, the wizard stays
