@@ -136,6 +136,27 @@ namespace Beldavia.Tests.RCM
             Assert.Equal("Seal worn", reloaded.Functions[1].FunctionalFailures[0].FailureModes[0].Description);
         }
 
+        /// <summary>Delete asks first: No, the default answer, keeps the failure mode, and Yes deletes it.</summary>
+        [Fact]
+        public void DeleteTakesTheFailureModeOnlyWhenAnsweredYes()
+        {
+            FunctionalFailure first, second;
+            FailureMode mode;
+            RCMAnalysis analysis = NewAnalysis(out first, out second, out mode);
+            RCMManagerForm form = Open("Mode=Load&EntityKey=" + analysis.Entity.Key);
+
+            foreach (string answer in new[] { "No", "Yes" })
+            {
+                Select(form, mode);
+                EventHandler answerBox = delegate { FormDriver.AnswerBox(new System.Collections.Generic.List<string>(), answer); };
+                Application.Idle += answerBox;
+                try { Task("Delete"); }
+                finally { Application.Idle -= answerBox; }
+
+                Assert.Equal(answer == "No" ? 1 : 0, ((RCMAnalysis)AnalysisBase.LoadExisting(_user, analysis.Entity.Key)).Functions[0].FunctionalFailures[0].FailureModes.Count);
+            }
+        }
+
         [Fact]
         public void BranchSavedAsTemplateLoadsUnderAnotherFunction()
         {

@@ -317,6 +317,7 @@ namespace Beldavia.RCM.UI.RCMManager
 			if (disposing)
 			{
 				//Release managed resources here
+				DataRecord.RecordRefreshedAfterServerUpdate -= new RecordEventHandler(Relationship_RecordRefreshedAfterServerUpdate);
 
 				if (components != null) components.Dispose();
 				if (RecExpBarDockWindow != null)
@@ -1716,8 +1717,8 @@ namespace Beldavia.RCM.UI.RCMManager
 				Entity entity = this.rcmManagerExplorerControl1.SelectedEntity();
 				AnalysisNode node = this._analysis.FindNode(entity.Key);
 				BeldaviaMsgBoxButton result = BeldaviaMsgBox.Show(this, string.Format(Beldavia.RCM.UI.Properties.Resources.DELETE_PROMPT_STRING, entity.ID), string.Format(Beldavia.RCM.UI.Properties.Resources.DELETE_PROMPT_TITLE, entity.Family.Caption), BeldaviaMsgBoxButtons.YesNoCancel, BeldaviaMsgBoxIcon.Question, -1, BeldaviaMsgBoxButton.No);
-				// Only Cancel aborts. No, the default button, still goes on to delete.
-				if (result == BeldaviaMsgBoxButton.Cancel)
+				// Only Yes goes on to delete. No, the default button, and Cancel abort.
+				if (result != BeldaviaMsgBoxButton.Yes)
 				{
 					return;
 				}
@@ -1843,20 +1844,22 @@ namespace Beldavia.RCM.UI.RCMManager
 			{
 				// Both selection handlers are detached while the branch is pasted. Selection
 				// changes caused by the paste then skip the unsaved-data prompt and the datasheet
-				// reload. They are attached again once UpdatePaste has run.
+				// reload. They are attached again afterwards, even if the paste fails.
 				this.rcmManagerExplorerControl1.BeforeEntitySelected -= new Beldavia.Registry.Explorer.UI.ExplorerControl.BeforeEntitySelectedEventHandler(this.explorerControl1_BeforeEntitySelected);
 				this.rcmManagerExplorerControl1.EntitySelected -= new Beldavia.Registry.Explorer.UI.ExplorerControl.EntitySelectedEventHandler(this.explorerControl1_EntitySelected);
 
 				this.rcmManagerExplorerControl1.PasteBranch();
 				this._taskWindow.UpdatePaste(this.rcmManagerExplorerControl1.SelectedEntity().Family.ID, this.rcmManagerExplorerControl1.PasteNodeFamilyID);
 
-				this.rcmManagerExplorerControl1.BeforeEntitySelected += new Beldavia.Registry.Explorer.UI.ExplorerControl.BeforeEntitySelectedEventHandler(this.explorerControl1_BeforeEntitySelected);
-				this.rcmManagerExplorerControl1.EntitySelected += new Beldavia.Registry.Explorer.UI.ExplorerControl.EntitySelectedEventHandler(this.explorerControl1_EntitySelected);
-
 			}
 			catch (System.Exception ex)
 			{
 				this.ShowException(ex);
+			}
+			finally
+			{
+				this.rcmManagerExplorerControl1.BeforeEntitySelected += new Beldavia.Registry.Explorer.UI.ExplorerControl.BeforeEntitySelectedEventHandler(this.explorerControl1_BeforeEntitySelected);
+				this.rcmManagerExplorerControl1.EntitySelected += new Beldavia.Registry.Explorer.UI.ExplorerControl.EntitySelectedEventHandler(this.explorerControl1_EntitySelected);
 			}
 		}
 
