@@ -62,17 +62,12 @@ namespace Beldavia.ApiRbiLink.ApiRbiLinkBO
         public Object LoadPreference(string category, string name, bool isSystem)
         {
             Preference pref;
-            try
+            // A lookup that threw has shown the error dialog and returns an empty value, so only a
+            // preference that is truly missing falls through to creating and saving a new one.
+            if (!TryGetPreference(category, name, out pref))
             {
-                pref = this._pm.GetPreferences(category, name)[category, name];
-            }
-            catch (System.Exception err)
-            {
-                new Beldavia.Common.Exception.UI.ErrorDialog { Exception = err }.ShowDialog();
                 return string.Empty;
             }
-            // A lookup that threw shows the error dialog and returns an empty value above, so only
-            // a preference that is truly missing falls through to creating and saving a new one.
             if (pref != null)
             {
                 return pref.Value;
@@ -101,17 +96,30 @@ namespace Beldavia.ApiRbiLink.ApiRbiLinkBO
         /// <returns>Preference object with corresponding category and name values</returns>
         public Preference GetPreference(string category, string name)
         {
+            // Errors are shown to the user and swallowed, so callers cannot tell a failed lookup
+            // from a missing preference; both yield null.
+            Preference pref;
+            TryGetPreference(category, name, out pref);
+            return pref;
+        }
+
+        /// <summary>
+        /// Looks the preference up (null when it is missing); a lookup that throws shows the error
+        /// dialog and returns false.
+        /// </summary>
+        private bool TryGetPreference(string category, string name, out Preference pref)
+        {
+            pref = null;
             try
             {
-                return this._pm.GetPreferences(category, name)[category, name];
+                pref = this._pm.GetPreferences(category, name)[category, name];
+                return true;
             }
             catch (Exception err)
             {
-                // Errors are shown to the user and swallowed, so callers cannot tell a failed
-                // lookup from a missing preference; both yield null.
                 new Beldavia.Common.Exception.UI.ErrorDialog { Exception = err }.ShowDialog();
+                return false;
             }
-            return null;
         }
 
         /// <summary>
