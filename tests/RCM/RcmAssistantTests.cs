@@ -139,9 +139,8 @@ namespace Beldavia.Tests.RCM
         [Fact]
         public void LinkingAnAssetWithASiteGivesTheAnalysisItsSite()
         {
-            RCMAnalysis analysis = RCMAnalysis.CreateNew(_user);
-            analysis.Entity.Fields["MI_AN_ANALY_TYPE_CHR"].Value = "RCM";
-            FailureEffect.CreateNew(FailureMode.CreateNew(FunctionalFailure.CreateNew(Function.CreateNew(analysis))));
+            AnalysisBase analysis = NewAnalysis(AnalysisType.RCM);
+            FailureEffect.CreateNew(FailureMode.CreateNew(FunctionalFailure.CreateNew(Function.CreateNew((RCMAnalysis)analysis))));
             Equipment.CreateNew(analysis, 0).Entity.Fields["MI_RCMEQPMT_DESC_C"].Value = "Feed pump";
             analysis.Save();
             Entity site = NewRecord("MI_SITEREF", "MI_SITEREF_NAME_C", "Site " + Guid.NewGuid().ToString("N").Substring(0, 6));
