@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Beldavia.Common.BeldaviaMsgBox;
@@ -232,6 +233,29 @@ namespace Beldavia.Tests.RBI
                 Assert.Equal(DialogResult.OK, form.ShowDialog());
                 Assert.Equal("C-" + tag, form.SelectedEntities.Single().ID);
             }
+
+            // A saved query that takes no parameters lists its rows at once.
+            string query = Path.Combine(HostSettings.DataFolder, "Catalog", "Public", "Beldavia", "Modules", "Risk Based Inspection", "Queries", "Select RBI Components.query");
+            string text = File.ReadAllText(query);
+            File.WriteAllText(query, text.Replace("(? :s :id=Asset)", "'P-" + tag + "'"));
+            try
+            {
+                using (SelectComponentForm form = new SelectComponentForm(_user))
+                using (RcmUi ui = new RcmUi())
+                {
+                    ui.On<SelectComponentForm>(f =>
+                    {
+                        RcmUi.Select(f, RowOf(f, "Component", "C-" + tag));
+                        RcmUi.Find<Button>(f, "linkButton").PerformClick();
+                    });
+                    Assert.Equal(DialogResult.OK, form.ShowDialog());
+                    Assert.Equal("C-" + tag, form.SelectedEntities.Single().ID);
+                }
+            }
+            finally
+            {
+                File.WriteAllText(query, text);
+            }
         }
 
         [Fact]
@@ -285,6 +309,22 @@ namespace Beldavia.Tests.RBI
                 RcmUi.ClickCell(page, "Asset", RowOf(page, "Asset", "P-" + tag));
                 Assert.StartsWith("beldavia://Registry/RecommendationManager?QUERY=Public\\Beldavia\\Modules\\Risk Based Inspection\\Queries\\Recommendations by Asset&ASSET_KEYS=" + pump.Key + "&", ui.Window.CurrentUrl);
                 Assert.Empty(ui.Navigated);
+            }
+        }
+
+        [Fact]
+        public void ListsLeftBeforeTheirWindowIsMadeEndTheirQueryWorkers()
+        {
+            // A frame not shown yet gives its pages no handle, so the workers of the System and
+            // Analysis lists (queries without parameters) still wait for one when the next page leaves them.
+            using (MainFrameworkWindow frame = new MainFrameworkWindow())
+            {
+                new Launcher().ProcessUrl(frame, "beldavia://RBICLIENT?Module=System");
+                new Launcher().ProcessUrl(frame, "beldavia://RBICLIENT?Module=Analysis");
+                new Launcher().ProcessUrl(frame, "beldavia://RBICLIENT?Module=Component");
+                frame.Show();
+                Application.DoEvents();
+                Assert.IsType<ComponentListScreen>(frame.CurrentWindow);
             }
         }
 

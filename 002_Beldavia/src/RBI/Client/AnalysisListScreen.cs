@@ -328,18 +328,18 @@ namespace Beldavia.RBI.Client
         /// </summary>
         private void Thread()
         {
-            while (!this.IsHandleCreated)
-            {
-                System.Threading.Thread.Sleep(50);
-            }
             try
             {
+                while (!this.IsHandleCreated)
+                {
+                    System.Threading.Thread.Sleep(50);
+                }
                 this.Invoke(new EventHandler(this.ShowResults));
             }
             catch (ThreadInterruptedException)
             {
-                // UpdateResults interrupts a worker still waiting here (Run Query clicked again
-                // before the results showed) to start the next one: this one just ends.
+                // UpdateResults and OnPageLeave interrupt a worker still waiting here for the
+                // handle or the results: this one just ends.
             }
         }
 

@@ -512,21 +512,21 @@ namespace Beldavia.RBI.Client
             // Control.Invoke throws while no handle exists, so the worker polls every 50 ms until
             // the form has been created. If the handle is never created this loop does not end,
             // which is why OnPageLeave and UpdateResults interrupt the thread.
-            while (!this.IsHandleCreated)
-            {
-                System.Threading.Thread.Sleep(50);
-            }
-
-            // Invoke blocks this worker until ShowResults returns on the UI thread, so Join in
-            // UpdateResults or OnPageLeave waits for the whole grid load to finish.
             try
             {
+                while (!this.IsHandleCreated)
+                {
+                    System.Threading.Thread.Sleep(50);
+                }
+
+                // Invoke blocks this worker until ShowResults returns on the UI thread, so Join in
+                // UpdateResults or OnPageLeave waits for the whole grid load to finish.
                 this.Invoke(new EventHandler(this.ShowResults), null, null);
             }
             catch (ThreadInterruptedException)
             {
-                // UpdateResults interrupts a worker still waiting here (Run Query clicked again
-                // before the results showed) to start the next one: this one just ends.
+                // UpdateResults and OnPageLeave interrupt a worker still waiting here for the
+                // handle or the results: this one just ends.
             }
         }
 

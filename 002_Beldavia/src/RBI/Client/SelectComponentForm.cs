@@ -207,20 +207,21 @@ namespace Beldavia.RBI.Client
         {
             // Invoke needs a window handle. UpdateResults can run from the constructor before the
             // form is shown, so this polls every 50 ms until the handle exists.
-            while (this.IsHandleCreated == false)
-            {
-                System.Threading.Thread.Sleep(50);
-            }
-            // We have to use Invoke here because the code 
-            // runs on a different thread than the UI.
             try
             {
+                while (this.IsHandleCreated == false)
+                {
+                    System.Threading.Thread.Sleep(50);
+                }
+                // We have to use Invoke here because the code 
+                // runs on a different thread than the UI.
                 this.Invoke(new EventHandler(this.ShowResults));
             }
             catch (ThreadInterruptedException)
             {
-                // UpdateResults interrupts a worker still waiting here (Run Query clicked right
-                // after the parameters were ready) to start the next one: this one just ends.
+                // UpdateResults interrupts a worker still waiting here for the handle or the
+                // results (Run Query clicked right after the parameters were ready) to start the
+                // next one: this one just ends.
             }
         }
 
@@ -276,8 +277,8 @@ namespace Beldavia.RBI.Client
             }
 
             // A null first parameter means the query has not been filled in, so the grid is
-            // disabled and no query runs.
-            if (this.parameterContainer.Parameters[0].Value == null)
+            // disabled and no query runs. A query without parameters runs at once.
+            if (this.parameterContainer.Parameters.Length > 0 && this.parameterContainer.Parameters[0].Value == null)
             {
                 this.resultGridControl.Enabled = false;
                 return;

@@ -397,21 +397,21 @@ namespace Beldavia.RBI.Client
         private void Thread()
         {
             // Invoke needs a window handle; the thread polls every 50 ms until the handle exists.
-            while (!this.IsHandleCreated)
-            {
-                System.Threading.Thread.Sleep(50);
-            }
-
-            // ShowResults touches controls, so it runs on the UI thread; the thread itself only
-            // waits.
             try
             {
+                while (!this.IsHandleCreated)
+                {
+                    System.Threading.Thread.Sleep(50);
+                }
+
+                // ShowResults touches controls, so it runs on the UI thread; the thread itself only
+                // waits.
                 this.Invoke(new EventHandler(this.ShowResults), new Object[] {null, null});
             }
             catch (ThreadInterruptedException)
             {
-                // UpdateResults interrupts a worker still waiting here (Run Query clicked again
-                // before the results showed) to start the next one: this one just ends.
+                // UpdateResults and OnPageLeave interrupt a worker still waiting here for the
+                // handle or the results: this one just ends.
             }
         }
 
