@@ -89,6 +89,40 @@ namespace Beldavia.Tests.RBI
             Assert.Equal(before, Count("MI_MRBIANAL"));
         }
 
+        [Fact]
+        public void DataMappingGroupRunsEachQueryThatFindsARowAndReportsAQueryThatFails()
+        {
+            EntitySession session = new EntitySession(_user);
+            RBIComponent component = NewComponent(session, 6.0);
+            string group = "G-" + Guid.NewGuid().ToString("N").Substring(0, 6), folder = "Public\\Beldavia\\Modules\\Risk Based Inspection\\Data Mapping\\";
+            // The first query takes an analysis key, so it finds no row for the component; the second one fills the ID.
+            Entity groupRecord = New(session, "MI_DATA_GRP", "MI_DATA_GRP_ID_C", group, "MI_DATA_GRP_SORCE_ENTTY_FMLY_C", "MI_CCRBICOM");
+            MappingQuery(groupRecord, folder + "Analysis to Consequence Evaluation", "Inventory", "MI_CRITANAL_SYS_INVENTRY_N");
+            MappingQuery(groupRecord, folder + "Component to Analysis", "Component", "MI_AN_ANALY_ID_CHR");
+            Entity analysis = New(session, "MI_MRBIANAL");
+
+            Beldavia.RBI.DataMapping.DataMapping.UpdateFieldValuesOfAnEntity(group, component.Entity.Key, analysis);
+            Assert.Equal(component.ComponentID, analysis.Fields["MI_AN_ANALY_ID_CHR"].Value);
+
+            // A query that the store cannot run stops the mapping with its error.
+            string broken = System.IO.Path.Combine(Beldavia.Platform.HostSettings.DataFolder, "Catalog", folder.Replace('\\', System.IO.Path.DirectorySeparatorChar) + group + ".query");
+            System.IO.File.WriteAllText(broken, "SELECT [MI_CCRBICOM].[MI_NO_SUCH_FIELD] \"Component\" FROM [MI_CCRBICOM] WHERE [MI_CCRBICOM].ENTY_KEY = (? :n :id=ENTY_KEY)");
+            MappingQuery(groupRecord, folder + group, "Component", "MI_AN_ANALY_ID_CHR");
+            Assert.ThrowsAny<Exception>(() => Beldavia.RBI.DataMapping.DataMapping.UpdateFieldValuesOfAnEntity(group, component.Entity.Key, New(session, "MI_MRBIANAL")));
+        }
+
+        /// <summary>Adds to the mapping group a query of the catalog path with one column/field pair.</summary>
+        private void MappingQuery(Entity group, string path, string column, string field)
+        {
+            EntitySession session = new EntitySession(_user);
+            Entity query = New(session, "MI_MPPG_QRY", "MI_MPPG_QRY_ID_C", path, "MI_MPPG_QRY_QUERY_C", path);
+            Entity pair = New(session, "MI_CLMND_PR", "MI_CLMND_PR_QUERY_COLUMN_C", column, "MI_CLMD_MPG_TARGET_FIELD_C", field);
+            foreach (Entity entity in new[] { group, query, pair }) entity.Update();
+            MetadataReader metadata = MetadataReader.CreateInstance(_user);
+            Relationship.NewRelationship(_user, metadata.RelationshipFamilies.FindItem("MIR_MPG_QRY").Key, group, query).Update();
+            Relationship.NewRelationship(_user, metadata.RelationshipFamilies.FindItem("MIR_MPG_PR0").Key, query, pair).Update();
+        }
+
         private object Count(string family)
         {
             Command command = new Command(_user) { CommandText = "SELECT COUNT(*) FROM [" + family + "]" };

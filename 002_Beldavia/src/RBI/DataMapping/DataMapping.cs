@@ -33,9 +33,8 @@ namespace Beldavia.RBI.DataMapping
             {
                 //Get the pairs collection.
                 ValuePairCollection[] vpcArray = GetValuePairCollectionArray(queryKey, sourceEntityKey, targetEntity.ApplicationUser);
-                // This leaves the loop, so queries after one that returns no source row are also
-                // skipped.
-                if (vpcArray == null) break;
+                // A query that returns no source row is skipped; the queries after it still run.
+                if (vpcArray == null) continue;
 
                 foreach (ValuePairCollection vpc in vpcArray)
                 {
@@ -104,12 +103,13 @@ namespace Beldavia.RBI.DataMapping
                 }
                 catch (Exception e)
                 {
-                    // Only the parameter-count failure is rethrown; any other failure leaves
-                    // resultRowset null and the method returns null below.
+                    // The parameter-count failure is rethrown with the query's path; any other
+                    // failure is rethrown as it is.
                     if (e.Message.StartsWith("Parameter count and argument count do not match"))
                     {
                         throw new Exception(string.Format("Query '{0}' did not accept one parameter.", queryPath), e);
                     }
+                    throw;
                 }
                 if (resultRowset == null || resultRowset.Rows.Count == 0) return null;
                 // A mapping needs one source row, because every pair reads from row 0.
