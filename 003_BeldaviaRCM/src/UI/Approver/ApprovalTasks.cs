@@ -256,13 +256,11 @@ namespace Beldavia.RCM.UI.Approver
 							
 							Relationship rAction = Relationship.NewRelationship(_user, hasTasksKey, eAction, eGroupingTask);
 							rAction.Update();
-
-							// This link is created once for every action row, so a task grouping
-							// three actions gets three links to the same analysis. A task with no
-							// action rows gets no link to the analysis here.
-							Relationship rRecommendation = Relationship.NewRelationship(_user, hasTasksKey, recommendation.Entity, eGroupingTask);
-							rRecommendation.Update();
 						}
+
+						// One link to the analysis, however many actions the task groups.
+						Relationship rRecommendation = Relationship.NewRelationship(_user, hasTasksKey, recommendation.Entity, eGroupingTask);
+						rRecommendation.Update();
 
                         Command command = new Command(_user);
                         // Single quotes in the equipment ID are doubled before it is placed inside
