@@ -163,6 +163,21 @@ namespace Beldavia.Tests.ApiRbiLink
 			Assert.Equal(250.0, analysis.Fields["MI_CRITANAL_TOT_DF_N"].Value);
 			Assert.Equal(250.0, Entity.ExistingEntity(User, cracking.Key).Fields["MI_RBDEMEEV_DF_N"].Value);
 			Assert.Equal("admin", analysis.Fields["MI_ARANAL00_UID_EXPOR_CHR"].Value);
+
+			// A calculation that the calculator refuses (no equipment named) fails, with its message shown once.
+			analysis.Fields["MI_ARANAL00_EQUIP_C"].Value = "";
+			List<string> messages = new List<string>();
+			EventHandler idle = delegate { FormDriver.AnswerBox(messages, null); };
+			Application.Idle += idle;
+			try
+			{
+				Assert.False(APIRBICalculatorEngine.Calculate(analysis));
+			}
+			finally
+			{
+				Application.Idle -= idle;
+			}
+			Assert.Contains("Equipment", messages.Single());
 		}
 
 		[Fact]

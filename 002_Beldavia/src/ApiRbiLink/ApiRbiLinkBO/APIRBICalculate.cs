@@ -8,8 +8,8 @@ namespace Beldavia.ApiRbiLink.ApiRbiLinkBO
 	public class APIRBICalculate : APIRBIAction
 	{
 		/// <summary>
-		/// Only BeldaviaException is caught and shown to the user. Other exceptions propagate to
-		/// the caller.
+		/// Every failure propagates to the caller; APIRBICalculatorEngine.Calculate shows a
+		/// BeldaviaException to the user and returns false.
 		/// </summary>
 		public static void Calculate(Entity analysis) 
 		{
@@ -17,9 +17,9 @@ namespace Beldavia.ApiRbiLink.ApiRbiLinkBO
 			{
 				E2GClient.CalculateComponent(analysis);
 			}
-			catch(BeldaviaException ex)
+			catch(BeldaviaException)
 			{
-				BeldaviaMsgBox.Show(Resources.Retrieve("LOGON_FAILED", new object[]{analysis.ID}) + ": " + ex.Message, Resources.Retrieve("LOGON_FAILED_HDR"), BeldaviaMsgBoxButtons.OK, BeldaviaMsgBoxIcon.Error, 250, BeldaviaMsgBoxButton.FirstButton);
+				throw;
 			}
 		}
 	}

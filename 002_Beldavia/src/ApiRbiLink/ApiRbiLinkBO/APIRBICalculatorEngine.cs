@@ -7,8 +7,7 @@ namespace Beldavia.ApiRbiLink.ApiRbiLinkBO
 	public class APIRBICalculatorEngine
 	{
 		/// <summary>
-		/// Returns false after showing the error. Failures already handled inside
-		/// APIRBICalculate.Calculate are not seen here, so this still returns true for them.
+		/// Returns false after showing the error.
 		/// </summary>
 		public static bool Calculate(Entity analysis)
 		{
