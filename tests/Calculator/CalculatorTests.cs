@@ -140,6 +140,15 @@ namespace Beldavia.Tests.Calculator
 			Assert.Equal(8.0, analysis.Fields["MI_CRITANAL_INT_INS_PRIO_RNK_C"].Value);
 			Assert.Equal(15050.0, (double)analysis.Fields["MI_CRITANAL_MTL_ALLOW_STRESS_N"].Value, 6);
 			Assert.Equal(40000.0, analysis.Fields["MI_CRITANAL_SYS_INVENTRY_N"].Value);
+
+			// A tank bottom's toxic volume: the floor's area (inside diameter 24 in) times the structural
+			// minimum thickness (1), weighed by the fluid's density (50).
+			string[] tank = { "MI_CRITANAL_EQ_TYPE_C", "Tank Bottom", "MI_CRITANAL_EQ_INSIDE_DIAM_N", "24", "MI_CRITANAL_EQ_STRCT_MIN_TCK_N", "1", "MI_CRITANAL_FLD_DENSITY_N", "50" };
+			for (int i = 0; i < tank.Length; i += 2)
+				analysis.Fields[tank[i]].Value = tank[i + 1];
+			analysis.Update();
+			Launch("Action=CalculateCriticalityRating&Options=SuppressUI&EntityKeys=" + analysis.Key);
+			Assert.Equal(Math.PI * 50, (double)Reload(analysis).Fields["MI_CRITANAL_SYS_INVENTRY_N"].Value, 6);
 		}
 
 		[Fact]

@@ -2456,9 +2456,9 @@ namespace Beldavia.Common.CustomForms.Calculator
 
                     // A non-piping vessel's toxic volume is the circle area for the inside
                     // diameter in feet, times the structural minimum thickness, times the
-                    // potential. Example: insideDia = 24, structMinTck = 1, pt = 1 gives PI * 2 *
-                    // 2, about 12.57.
-                    totalVolume = Math.PI * (insideDia / 12D) * (insideDia / 12D) * structMinTck * pt;
+                    // potential. Example: insideDia = 24, structMinTck = 1, pt = 1 gives PI / 4 *
+                    // 2 * 2, about 3.14.
+                    totalVolume = Math.PI / 4D * (insideDia / 12D) * (insideDia / 12D) * structMinTck * pt;
                 }
 
                 // A zero volume means the equipment inputs were empty, because CDbl turns DBNull
