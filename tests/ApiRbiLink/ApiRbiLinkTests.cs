@@ -166,18 +166,11 @@ namespace Beldavia.Tests.ApiRbiLink
 
 			// A calculation that the calculator refuses (no equipment named) fails, with its message shown once.
 			analysis.Fields["MI_ARANAL00_EQUIP_C"].Value = "";
-			List<string> messages = new List<string>();
-			EventHandler idle = delegate { FormDriver.AnswerBox(messages, null); };
-			Application.Idle += idle;
-			try
+			using (FormDriver<Form> boxes = new FormDriver<Form>())
 			{
 				Assert.False(APIRBICalculatorEngine.Calculate(analysis));
+				Assert.Contains("Equipment", boxes.Messages.Single());
 			}
-			finally
-			{
-				Application.Idle -= idle;
-			}
-			Assert.Contains("Equipment", messages.Single());
 		}
 
 		[Fact]
